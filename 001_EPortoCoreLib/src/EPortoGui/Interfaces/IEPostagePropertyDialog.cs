@@ -1,0 +1,17 @@
+using System;
+using EPortoCoreLib.Interfaces;
+
+namespace EPortoGui.Interfaces
+{
+    public interface IEPostagePropertyDialog : IDialog
+    {
+        event EventHandler ApplyChangesClick;
+        event EventHandler AddSenderAddress;
+        IFrankingObject FrankingObject { get; set; }
+        /// <summary>
+        /// Bound to the ListLabel25 type, so a different List &amp; Label version needs a matching
+        /// change.
+        /// </summary>
+        evrilix.ListLabel25.ListLabel ListLabelParent { get; set; }
+    }
+}

@@ -1,0 +1,185 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices.ComTypes;
+using System.Runtime.InteropServices;
+
+namespace evrilix.ListLabel19
+{
+    /// <summary>
+    /// Exposes a .NET Stream to native code as a COM IStream. Only reading, writing, seeking,
+    /// resizing and size queries are forwarded. The other members do nothing or throw.
+    /// </summary>
+    [Guid("EB6EE2AB-5FE7-4467-AD4F-52656F8E1854")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComVisibleAttribute(true)]
+    internal class StreamWrapper : IStream
+    {
+
+        #region Private properties
+
+        private Stream _originalStream;
+
+        #endregion
+
+        #region constructor
+
+        /// <summary>
+        /// The stream is required; null throws ArgumentNullException.
+        /// </summary>
+        public StreamWrapper(Stream stream)
+        {
+            if (stream != null)
+            {
+                this._originalStream = stream;
+            }
+            else
+            {
+                throw new ArgumentNullException("stream");
+            }
+        }
+
+        #endregion
+
+        #region IStream Members
+
+        public void Clone(out IStream ppstm)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Commit(int grfCommitFlags)
+        {
+        }
+
+        public void CopyTo(IStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void LockRegion(long libOffset, long cb, int dwLockType)
+        {
+        }
+
+        /// <summary>
+        /// Reads into the start of pv and reports the actual byte count, which may be less than cb
+        /// at the end of the stream.
+        /// </summary>
+        public void Read(byte[] pv, int cb, IntPtr pcbRead)
+        {
+            int length = _originalStream.Read(pv, 0, cb);
+            Marshal.WriteInt32(pcbRead, length);
+        }
+
+        public void Revert()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition)
+        {
+            // The COM origin values 0, 1 and 2 map directly onto SeekOrigin Begin, Current and
+            // End.
+            long pos = _originalStream.Seek(dlibMove, (SeekOrigin)dwOrigin);
+            Marshal.WriteInt64(plibNewPosition, pos);
+        }
+
+        public void SetSize(long libNewSize)
+        {
+            _originalStream.SetLength(libNewSize);
+        }
+
+        /// <summary>
+        /// Only the size is filled in. Every other STATSTG field keeps its default.
+        /// </summary>
+        public void Stat(out System.Runtime.InteropServices.ComTypes.STATSTG pstatstg, int grfStatFlag)
+        {
+            pstatstg = new System.Runtime.InteropServices.ComTypes.STATSTG();
+            pstatstg.cbSize = _originalStream.Length;
+        }
+
+        public void UnlockRegion(long libOffset, long cb, int dwLockType)
+        {
+        }
+
+        /// <summary>
+        /// Stream.Write either writes all cb bytes or throws, so cb is reported as written.
+        /// </summary>
+        public void Write(byte[] pv, int cb, IntPtr pcbWritten)
+        {
+            _originalStream.Write(pv, 0, cb);
+            Marshal.WriteInt32(pcbWritten, cb);
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// This class is itself a MemoryStream, so data that native code writes through IStream can be
+    /// read back from this object directly. Unlike StreamWrapper, SetSize throws.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComVisibleAttribute(true)]
+    [Guid("EB6EE2AB-5FE7-4467-AD4F-52656F8E1854")]
+    internal class MemoryStreamWrapper : MemoryStream, IStream
+    {
+        #region IStream Members
+
+        public void Clone(out IStream ppstm)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Commit(int grfCommitFlags)
+        {
+        }
+
+        public void CopyTo(IStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void LockRegion(long libOffset, long cb, int dwLockType)
+        {
+        }
+
+        public void Read(byte[] pv, int cb, IntPtr pcbRead)
+        {
+            int length = base.Read(pv, 0, cb);
+            Marshal.WriteInt32(pcbRead, length);
+        }
+
+        public void Revert()
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition)
+        {
+            long pos = base.Seek(dlibMove, (SeekOrigin)dwOrigin);
+            Marshal.WriteInt64(plibNewPosition, pos);
+        }
+
+        public void SetSize(long libNewSize)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Stat(out System.Runtime.InteropServices.ComTypes.STATSTG pstatstg, int grfStatFlag)
+        {
+            pstatstg = new System.Runtime.InteropServices.ComTypes.STATSTG();
+            pstatstg.cbSize = Length;
+        }
+
+        public void UnlockRegion(long libOffset, long cb, int dwLockType)
+        {
+        }
+
+        public void Write(byte[] pv, int cb, IntPtr pcbWritten)
+        {
+            base.Write(pv, 0, cb);
+            Marshal.WriteInt32(pcbWritten, cb);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// No members; instances carry no state.
+/// </summary>
+internal class resfinder {
+    public resfinder() {
+    }
+}
