@@ -384,7 +384,6 @@ namespace DBInstaller
 		private void Form1_Load (object sender, EventArgs e)
 		{
 			this.lbl_server = this.Label7.Text;
-			this.nodownload ();
 			try {
 				this.form_start ();
 				this.cl_download.Logdatei_ausgeben = true;
@@ -418,7 +417,7 @@ namespace DBInstaller
 							this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   Übergabepfad: " + this.cl_installation.uebergabestring);
 						}
 						
-						if (Operators.CompareString (Conversions.ToString (checked (this.cl_installation.uebergabestring [this.cl_installation.uebergabestring.Length - 2])),"\\",false) != 0) {
+						if (Operators.CompareString (Conversions.ToString (checked (this.cl_installation.uebergabestring [this.cl_installation.uebergabestring.Length - 1])),"\\",false) != 0) {
 							this.cl_installation.uebergabestring = Conversions.ToString (Operators.ConcatenateObject (this.cl_installation.uebergabestring,"\\"));
 						}
 						
@@ -440,6 +439,7 @@ namespace DBInstaller
 				ProjectData.ClearProjectError ();
 			}
 			
+			this.nodownload ();
 			try {
 				this.agb_pfadvolständig ();
 			} catch (Exception ex) {
@@ -548,13 +548,13 @@ namespace DBInstaller
 		{
 			try {
 				string text = "";
-				if (Operators.CompareString (Conversions.ToString (this.cl_installation.uebergabestring [this.cl_installation.uebergabestring.Length - 2]),"\\",false) != 0) {
+				if (Operators.CompareString (Conversions.ToString (this.cl_installation.uebergabestring [this.cl_installation.uebergabestring.Length - 1]),"\\",false) != 0) {
 					this.cl_installation.uebergabestring = Conversions.ToString (Operators.ConcatenateObject (this.cl_installation.uebergabestring,"\\"));
 				}
 				
 				text = this.cl_installation.uebergabestring;
 				if (File.Exists ("" + text + "AGB" + "\\" + "AGB.txt")) {
-					this.agb_übergabepfad = "" + text + "agb_pfad\\";
+					this.agb_übergabepfad = "" + text + "AGB\\";
 				} else {
 					if (!File.Exists ("" + text)) {
 						string a = "http://www.vendor-download.example/service/sqlserverinst/AGB.txt";
@@ -580,7 +580,7 @@ namespace DBInstaller
 		{
 			try {
 				string text = "";
-				if (Operators.CompareString (Conversions.ToString (this.cl_installation.uebergabestring [this.cl_installation.uebergabestring.Length - 2]),"\\",false) != 0) {
+				if (Operators.CompareString (Conversions.ToString (this.cl_installation.uebergabestring [this.cl_installation.uebergabestring.Length - 1]),"\\",false) != 0) {
 					this.cl_installation.uebergabestring = Conversions.ToString (Operators.ConcatenateObject (this.cl_installation.uebergabestring,"\\"));
 				}
 				

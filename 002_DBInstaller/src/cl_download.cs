@@ -22,7 +22,7 @@ namespace DBInstaller
         public int lblstatpositiontop = 50;
         public bool labelausgabe = false;
         public bool Logdatei_ausgeben = false;
-        string Speicherpfad = @"c:\temp\AFSTEMP\";
+        string Speicherpfad = @"C:\Temp\AFSTEMP\";
         public object beginndownload = true;
         public void Downloaddata(Object sender, ProgressBar progressbar, string link1, string link2, string Dateiname, string labeltext)
         {
