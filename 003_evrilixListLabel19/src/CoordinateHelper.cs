@@ -123,6 +123,26 @@ namespace evrilix.ListLabel19
                             break;
                     }
                     break;
+                case ConversionUnit.CM:
+                    switch (target)
+                    {
+                        case LlUnits.Inch_1_100:
+                            result = value / 254;
+                            break;
+                        case LlUnits.Inch_1_1000:
+                            result = value / 25.4;
+                            break;
+                        case LlUnits.Millimeter_1_10:
+                            result = value / 100;
+                            break;
+                        case LlUnits.Millimeter_1_100:
+                            result = value / 10;
+                            break;
+                        case LlUnits.Millimeter_1_1000:
+                            result = value;
+                            break;
+                    }
+                    break;
             }
 
             return result;
@@ -182,7 +202,11 @@ namespace evrilix.ListLabel19
             /// <summary>
              /// Redables GDI twip unit. Point and twip are used to describe screen and paper coordinates, while pixel specifies the coordinates on the screen only.
             /// </summary>
-            Twip
+            Twip,
+            /// <summary>
+            /// The internal coordinate model, 1/1000 mm (SCM); 25400 units make one inch.
+            /// </summary>
+            CM
         }  ;
     }
 }

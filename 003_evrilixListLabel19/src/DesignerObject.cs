@@ -42,7 +42,32 @@ namespace evrilix.ListLabel19 {
             DesignerProperties = new DesignerPropertyCollection(this);
         }
 
-        int JobHandle { get; set; }
+        /// <summary>
+        /// The job the engine hosts this object in, handed over by SetLLJob.
+        /// </summary>
+        [Browsable(false)]
+        protected int JobHandle { get; private set; }
+
+        /// <summary>
+        /// The export format of the running print job, for example "PRV" for the preview.
+        /// </summary>
+        [Browsable(false)]
+        public string ExportFormat {
+            get {
+                return LlCore.LlPrintGetOptionString(JobHandle, (int)LlPrintOptionString.Export);
+            }
+        }
+
+        /// <summary>
+        /// True when the page being printed lies outside the pages chosen for printing.
+        /// </summary>
+        [Browsable(false)]
+        public bool PageIsOutOfPrintingRange {
+            get {
+                int page = LlCore.LlPrintGetOption(JobHandle, LlPrintOption.PageIndex);
+                return page < LlCore.LlPrintGetOption(JobHandle, LlPrintOption.FirstPage) || page > LlCore.LlPrintGetOption(JobHandle, LlPrintOption.LastPage);
+            }
+        }
 
         public bool SupportsContentDialog { get; set; }
 
@@ -162,7 +187,7 @@ namespace evrilix.ListLabel19 {
             return 0;
         }
         int IDesignerObject.SetOptionString(string sOption, string sText) {
-            //Not implemented
+            OnSetOptionString(new SetOptionStringEventArgs(sOption, sText));
             return 0;
         }
         int IDesignerObject.GetOptionString(string sOption, out string psText) {
@@ -304,7 +329,9 @@ namespace evrilix.ListLabel19 {
         }
 
         int IDesignerObject.ForceResetPrintState() {
+            // The engine forces the reset when a print job starts.
             EventArgs eventArgs = new EventArgs();
+            OnPrintStartDesignerObject(eventArgs);
             OnResetPrintState(eventArgs);
             PrintFinished = false;
 
@@ -563,6 +590,20 @@ namespace evrilix.ListLabel19 {
         protected virtual void OnResetPrintState(EventArgs e) {
             if(ResetPrintState != null)
                 ResetPrintState(this, e);
+        }
+
+        [Browsable(true)]
+        public event EventHandler<EventArgs> PrintStartDesignerObject;
+        protected virtual void OnPrintStartDesignerObject(EventArgs e) {
+            if(PrintStartDesignerObject != null)
+                PrintStartDesignerObject(this, e);
+        }
+
+        [Browsable(true)]
+        public event EventHandler<SetOptionStringEventArgs> SetOptionString;
+        protected virtual void OnSetOptionString(SetOptionStringEventArgs e) {
+            if(SetOptionString != null)
+                SetOptionString(this, e);
         }
 
         [Browsable(true)]

@@ -182,4 +182,94 @@ namespace evrilix.ListLabel19
 
         #endregion
     }
+
+    /// <summary>
+    /// Exposes a COM IStream as a .NET Stream, the reverse of StreamWrapper. The counts and
+    /// positions the IStream reports go through one small unmanaged buffer.
+    /// </summary>
+    internal class ComStreamWrapper : Stream
+    {
+        private IStream _originalStream;
+        private IntPtr _resultBuffer = Marshal.AllocHGlobal(sizeof(long));
+
+        public ComStreamWrapper(IStream stream)
+        {
+            if (stream == null)
+                throw new ArgumentNullException("stream");
+            _originalStream = stream;
+        }
+
+        public override bool CanRead { get { return true; } }
+
+        public override bool CanSeek { get { return true; } }
+
+        public override bool CanWrite { get { return true; } }
+
+        public override long Length
+        {
+            get
+            {
+                System.Runtime.InteropServices.ComTypes.STATSTG statstg;
+                // 1 is STATFLAG_NONAME: only the size is wanted.
+                _originalStream.Stat(out statstg, 1);
+                return statstg.cbSize;
+            }
+        }
+
+        public override long Position
+        {
+            get { return Seek(0, SeekOrigin.Current); }
+            set { Seek(value, SeekOrigin.Begin); }
+        }
+
+        public override void Flush()
+        {
+            _originalStream.Commit(0);
+        }
+
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            // IStream reads into the start of its array, so an offset needs a temporary buffer.
+            byte[] target = (offset == 0) ? buffer : new byte[count];
+            Marshal.WriteInt32(_resultBuffer, 0);
+            _originalStream.Read(target, count, _resultBuffer);
+            int read = Marshal.ReadInt32(_resultBuffer);
+            if (target != buffer)
+                Array.Copy(target, 0, buffer, offset, read);
+            return read;
+        }
+
+        public override long Seek(long offset, SeekOrigin origin)
+        {
+            Marshal.WriteInt64(_resultBuffer, 0);
+            _originalStream.Seek(offset, (int)origin, _resultBuffer);
+            return Marshal.ReadInt64(_resultBuffer);
+        }
+
+        public override void SetLength(long value)
+        {
+            _originalStream.SetSize(value);
+        }
+
+        public override void Write(byte[] buffer, int offset, int count)
+        {
+            byte[] source = buffer;
+            if (offset != 0)
+            {
+                source = new byte[count];
+                Array.Copy(buffer, offset, source, 0, count);
+            }
+            _originalStream.Write(source, count, _resultBuffer);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (_resultBuffer != IntPtr.Zero)
+            {
+                Marshal.FreeHGlobal(_resultBuffer);
+                _resultBuffer = IntPtr.Zero;
+            }
+            base.Dispose(disposing);
+        }
+    }
 }

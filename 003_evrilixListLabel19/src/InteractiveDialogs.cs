@@ -88,6 +88,7 @@ namespace evrilix.ListLabel19.DataProviders
     using System.Drawing;
     using System.Linq;
     using System.Reflection;
+    using LitJson;
 
     /// <summary>
     /// Flags enum, so Table and View can be combined (3 means both); None is 0 so an empty mask
@@ -138,14 +139,23 @@ namespace evrilix.ListLabel19.DataProviders
     public enum NodeType
     {
         /// <summary>
-        /// Flat
+        /// Structural: flattened into its parent, not a table of its own
         /// </summary>
-        Flat = 0,
+        Structural = 0,
 
         /// <summary>
-        /// Table
+        /// Database: becomes a table
         /// </summary>
-        Table = 1,
+        Database = 1,
+    }
+
+    /// <summary>
+    /// How a serialized XmlDataProvider stores its source: the document itself or its URI.
+    /// </summary>
+    internal enum XmlDataProviderSerialization
+    {
+        Document = 0,
+        Uri = 1,
     }
 
     /// <summary>

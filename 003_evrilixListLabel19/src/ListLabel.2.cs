@@ -78,8 +78,8 @@ namespace evrilix.ListLabel19
             // each with its own backing field. This makes subscribing and unsubscribing from any
             // thread safe against lost updates. A field-like event with the default accessors
             // would give the same guarantee, but these accessors fix which field each event uses.
-            add { AddToHandler(ref fy, value); }
-            remove { RemoveFromHandler(ref fy, value); }
+            add { AddToHandler(ref _defineVariablesHandler, value); }
+            remove { RemoveFromHandler(ref _defineVariablesHandler, value); }
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace evrilix.ListLabel19
         {
             // Separate field from DefineVariables, so a handler for variables is not subscribed
             // for fields, and the reverse.
-            add { AddToHandler(ref fz, value); }
-            remove { RemoveFromHandler(ref fz, value); }
+            add { AddToHandler(ref _defineFieldsHandler, value); }
+            remove { RemoveFromHandler(ref _defineFieldsHandler, value); }
         }
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace evrilix.ListLabel19
         [Description("This event is called by the methods Print or Design for allowing any Options to be set after LlPrint[WithBox]Start.")]
         public event DefinePrintOptionsHandler DefinePrintOptions
         {
-            add { AddToHandler(ref ga, value); }
-            remove { RemoveFromHandler(ref ga, value); }
+            add { AddToHandler(ref _definePrintOptionsHandler, value); }
+            remove { RemoveFromHandler(ref _definePrintOptionsHandler, value); }
         }
 
 
@@ -116,8 +116,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used to provide an external help system.")]
         public event ShowHelpHandler ShowHelp
         {
-            add { AddToHandler(ref gb, value); }
-            remove { RemoveFromHandler(ref gb, value); }
+            add { AddToHandler(ref _showHelpHandler, value); }
+            remove { RemoveFromHandler(ref _showHelpHandler, value); }
         }
 
         /// <summary>
@@ -128,8 +128,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to control which menu items and buttons are available in the Designer. The event is called when a menu is changed.")]
         public event EnableMenuHandler EnableMenu
         {
-            add { AddToHandler(ref gc, value); }
-            remove { RemoveFromHandler(ref gc, value); }
+            add { AddToHandler(ref _enableMenuHandler, value); }
+            remove { RemoveFromHandler(ref _enableMenuHandler, value); }
         }
 
         /// <summary>
@@ -140,8 +140,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to disable menu items and toolbar buttons. It is called whenever a menu is created.")]
         public event ModifyMenuHandler ModifyMenu
         {
-            add { AddToHandler(ref gd, value); }
-            remove { RemoveFromHandler(ref gd, value); }
+            add { AddToHandler(ref _modifyMenuHandler, value); }
+            remove { RemoveFromHandler(ref _modifyMenuHandler, value); }
         }
 
         /// <summary>
@@ -152,8 +152,8 @@ namespace evrilix.ListLabel19
         [Description("This event is triggered, if a menu item or toolbar button was clicked in the Designer.")]
         public event SelectMenuHandler SelectMenu
         {
-            add { AddToHandler(ref ge, value); }
-            remove { RemoveFromHandler(ref ge, value); }
+            add { AddToHandler(ref _selectMenuHandler, value); }
+            remove { RemoveFromHandler(ref _selectMenuHandler, value); }
         }
 
         /// <summary>
@@ -164,8 +164,8 @@ namespace evrilix.ListLabel19
         [Description("This event is used to query the status of the toolbar buttons in the stand alone real data preview.")]
         public event ViewerButtonStateHandler ViewerButtonState
         {
-            add { AddToHandler(ref gf, value); }
-            remove { RemoveFromHandler(ref gf, value); }
+            add { AddToHandler(ref _viewerButtonStateHandler, value); }
+            remove { RemoveFromHandler(ref _viewerButtonStateHandler, value); }
         }
 
         /// <summary>
@@ -175,8 +175,8 @@ namespace evrilix.ListLabel19
         [Description("This event is called if a button was clicked in the stand alone real data preview.")]
         public event ViewerButtonClickedHandler ViewerButtonClicked
         {
-            add { AddToHandler(ref gg, value); }
-            remove { RemoveFromHandler(ref gg, value); }
+            add { AddToHandler(ref _viewerButtonClickedHandler, value); }
+            remove { RemoveFromHandler(ref _viewerButtonClickedHandler, value); }
         }
 
         /// <summary>
@@ -186,8 +186,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to provide description texts for a variable or field.")]
         public event VariableHelpTextHandler VariableHelpText
         {
-            add { AddToHandler(ref gh, value); }
-            remove { RemoveFromHandler(ref gh, value); }
+            add { AddToHandler(ref _variableHelpTextHandler, value); }
+            remove { RemoveFromHandler(ref _variableHelpTextHandler, value); }
         }
 
         /// <summary>
@@ -197,8 +197,8 @@ namespace evrilix.ListLabel19
         [Description("This event is called if an expression error was detected within a project.")]
         public event ExpressionErrorHandler ExpressionError
         {
-            add { AddToHandler(ref gi, value); }
-            remove { RemoveFromHandler(ref gi, value); }
+            add { AddToHandler(ref _expressionErrorHandler, value); }
+            remove { RemoveFromHandler(ref _expressionErrorHandler, value); }
         }
         /// <summary>
         /// This event is called if the last record passed was not printed because it did not match the filter condition.
@@ -208,8 +208,8 @@ namespace evrilix.ListLabel19
         [Description("This event is called if the last record passed was not printed because it did not match the filter condition.")]
         public event FailsFilterHandler FailsFilter
         {
-            add { AddToHandler(ref gj, value); }
-            remove { RemoveFromHandler(ref gj, value); }
+            add { AddToHandler(ref _failsFilterHandler, value); }
+            remove { RemoveFromHandler(ref _failsFilterHandler, value); }
         }
         /// <summary>
         /// This event allows the host application to modify the printer DC.
@@ -222,8 +222,8 @@ namespace evrilix.ListLabel19
         {
             // The three DC events share one description but each keeps its own field. Subscribing
             // to one does not subscribe to the other two.
-            add { AddToHandler(ref gk, value); }
-            remove { RemoveFromHandler(ref gk, value); }
+            add { AddToHandler(ref _changeDCPropertiesCreateHandler, value); }
+            remove { RemoveFromHandler(ref _changeDCPropertiesCreateHandler, value); }
         }
         /// <summary>
         /// This event allows the host application to modify the printer DC.
@@ -236,8 +236,8 @@ namespace evrilix.ListLabel19
         {
             // Separate from ChangeDCPropertiesCreate and ChangeDCPropertiesDoc despite the
             // identical summary; unsubscribing here leaves those handlers in place.
-            add { AddToHandler(ref gl, value); }
-            remove { RemoveFromHandler(ref gl, value); }
+            add { AddToHandler(ref _changeDCPropertiesPageHandler, value); }
+            remove { RemoveFromHandler(ref _changeDCPropertiesPageHandler, value); }
         }
         /// <summary>
         /// This event allows the host application to modify the printer DC.
@@ -248,8 +248,8 @@ namespace evrilix.ListLabel19
         [Browsable(false)]
         public event ChangeDCPropertiesDocHandler ChangeDCPropertiesDoc
         {
-            add { AddToHandler(ref gm, value); }
-            remove { RemoveFromHandler(ref gm, value); }
+            add { AddToHandler(ref _changeDCPropertiesDocHandler, value); }
+            remove { RemoveFromHandler(ref _changeDCPropertiesDocHandler, value); }
         }
         /// <summary>
         /// An event indicating that a possibly time consuming operation with the objects will be performed.
@@ -260,8 +260,8 @@ namespace evrilix.ListLabel19
         [Description("An event indicating that a possibly time consuming operation with the objects will be performed.")]
         public event InfoMeterHandler InfoMeter
         {
-            add { AddToHandler(ref gn, value); }
-            remove { RemoveFromHandler(ref gn, value); }
+            add { AddToHandler(ref _infoMeterHandler, value); }
+            remove { RemoveFromHandler(ref _infoMeterHandler, value); }
         }
         /// <summary>
         /// This event can be used to modify the colouring of table lines, e.g. colour every second line. It is
@@ -273,8 +273,8 @@ namespace evrilix.ListLabel19
         {
             // DrawTableLine and DrawTableField are stored apart, so a host can colour whole lines,
             // single fields, or both by subscribing to one or both events.
-            add { AddToHandler(ref go, value); }
-            remove { RemoveFromHandler(ref go, value); }
+            add { AddToHandler(ref _drawTableLineHandler, value); }
+            remove { RemoveFromHandler(ref _drawTableLineHandler, value); }
         }
         /// <summary>
         /// This event can be used to modify the colouring of table fields. It is triggered if TableColoring is set
@@ -284,8 +284,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used to modify the colouring of table fields. It is triggered if TableColoring is set to COLORING_PROGRAM or COLORING_DONTCARE.")]
         public event DrawTableFieldHandler DrawTableField
         {
-            add { AddToHandler(ref gp, value); }
-            remove { RemoveFromHandler(ref gp, value); }
+            add { AddToHandler(ref _drawTableFieldHandler, value); }
+            remove { RemoveFromHandler(ref _drawTableFieldHandler, value); }
         }
         /// <summary>
         /// This event can be used by the application to provide additional drawings on label- or card-projects.
@@ -295,8 +295,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to provide additional drawings on label- or card-projects. Important: No method resulting in output (e.g. LlPrint) may be called within the event.")]
         public event DrawProjectHandler DrawProject
         {
-            add { AddToHandler(ref gq, value); }
-            remove { RemoveFromHandler(ref gq, value); }
+            add { AddToHandler(ref _drawProjectHandler, value); }
+            remove { RemoveFromHandler(ref _drawProjectHandler, value); }
         }
         /// <summary>
         /// This event can be used by the application to provide additional drawings on a page.
@@ -305,8 +305,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to provide additional drawings on a page.")]
         public event DrawPageHandler DrawPage
         {
-            add { AddToHandler(ref gr, value); }
-            remove { RemoveFromHandler(ref gr, value); }
+            add { AddToHandler(ref _drawPageHandler, value); }
+            remove { RemoveFromHandler(ref _drawPageHandler, value); }
         }
         /// <summary>
         /// This event can be used by the application to influence the output of a certain object.
@@ -317,8 +317,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to influence the output of a certain object. The application itself can draw into the object rectangle or hide the object. Important: No method resulting in output (e.g. LlPrint) may be called within the event. ")]
         public event DrawObjectHandler DrawObject
         {
-            add { AddToHandler(ref gs, value); }
-            remove { RemoveFromHandler(ref gs, value); }
+            add { AddToHandler(ref _drawObjectHandler, value); }
+            remove { RemoveFromHandler(ref _drawObjectHandler, value); }
         }
         /// <summary>
         /// This event allows the application to provide one or two device contexts to use with the Designer and for printing.
@@ -329,8 +329,8 @@ namespace evrilix.ListLabel19
         [Browsable(false)]
         public event HostPrinterHandler HostPrinter
         {
-            add { AddToHandler(ref gt, value); }
-            remove { RemoveFromHandler(ref gt, value); }
+            add { AddToHandler(ref _hostPrinterHandler, value); }
+            remove { RemoveFromHandler(ref _hostPrinterHandler, value); }
         }
         /// <summary>
         /// Asks the application for the interpretation of the contents of the function External$ in an expression.
@@ -341,8 +341,8 @@ namespace evrilix.ListLabel19
         {
             // Handlers here answer External$ in expressions; several subscribers are combined into
             // one list in the order they were added.
-            add { AddToHandler(ref gu, value); }
-            remove { RemoveFromHandler(ref gu, value); }
+            add { AddToHandler(ref _evaluateHandler, value); }
+            remove { RemoveFromHandler(ref _evaluateHandler, value); }
         }
         /// <summary>
         /// This event asks the program to provide an object specific dialog for an user object. This dialog should provide
@@ -355,8 +355,8 @@ namespace evrilix.ListLabel19
         [Description("This event asks the program to provide an object specific dialog for an user object. This dialog should provide settings for the object parameters. It is only called for variables/fields declared as LL_DRAWING_USEROBJ_DLG. Important: No method resulting in output (e.g. LlPrint) may be called within the event.")]
         public event EditUserObjectHandler EditUserObject
         {
-            add { AddToHandler(ref gv, value); }
-            remove { RemoveFromHandler(ref gv, value); }
+            add { AddToHandler(ref _editUserObjectHandler, value); }
+            remove { RemoveFromHandler(ref _editUserObjectHandler, value); }
         }
         /// <summary>
         /// This event is called to provide drawing routines for an user object.
@@ -368,8 +368,8 @@ namespace evrilix.ListLabel19
         [Browsable(false)]
         public event DrawUserObjectHandler DrawUserObject
         {
-            add { AddToHandler(ref gw, value); }
-            remove { RemoveFromHandler(ref gw, value); }
+            add { AddToHandler(ref _drawUserObjectHandler, value); }
+            remove { RemoveFromHandler(ref _drawUserObjectHandler, value); }
         }
         /// <summary>
         /// This event informs the application about the progress of the print job.
@@ -381,8 +381,8 @@ namespace evrilix.ListLabel19
         {
             // Handlers are combined in subscription order. Adding the same handler twice stores it
             // twice, and one removal takes out only the later copy.
-            add { AddToHandler(ref gx, value); }
-            remove { RemoveFromHandler(ref gx, value); }
+            add { AddToHandler(ref _printJobInfoHandler, value); }
+            remove { RemoveFromHandler(ref _printJobInfoHandler, value); }
         }
 #endregion
     }

@@ -45,6 +45,9 @@ namespace evrilix.ListLabel19
         private List<string> _passedTables = new List<string>();
         private List<string> _suppressedTables = new List<string>();
         private List<string> _passedRelations = new List<string>();
+        // An export context supplied by a hosting web application; nothing in the library sets it,
+        // so a web job needs export options to have a destination.
+        private object _exportSystemContext = null;
 
         private string m_DataMember = string.Empty;
         private string m_AutoProjectFile = string.Empty;
@@ -62,49 +65,49 @@ namespace evrilix.ListLabel19
         [LlCategory("Designer"), Description("This event is called if a project file is stored in the Designer.")]
         public event SaveFilenameHandler SaveFilename
         {
-            add { gy += value; }
-            remove { gy -= value; }
+            add { _saveFilenameHandler += value; }
+            remove { _saveFilenameHandler -= value; }
         }
 
         [LlCategory("Print"), Description("This event is called whenever the progress information is updated in databound mode.")]
         public event NotifyProgressHandler NotifyProgress
         {
-            add { gz += value; }
-            remove { gz -= value; }
+            add { _notifyProgressHandler += value; }
+            remove { _notifyProgressHandler -= value; }
         }
 
         [LlCategory("Designer"), Description("This event is called whenever a project is loaded in the Designer.")]
         public event ProjectLoadedHandler ProjectLoaded
         {
-            add { ha += value; }
-            remove { ha -= value; }
+            add { _projectLoadedHandler += value; }
+            remove { _projectLoadedHandler -= value; }
         }
 
         [LlCategory("Designer"), Description("This event is used to provide printing events for the Designer.")]
         public event DesignerPrintJobHandler DesignerPrintJob
         {
-            add { hb += value; }
-            remove { hb -= value; }
+            add { _designerPrintJobHandler += value; }
+            remove { _designerPrintJobHandler -= value; }
         }
 
         [LlCategory("Designer"), Description("This event is used to provide drill down reporting functionality.")]
         public event DrilldownJobHandler DrilldownJob
         {
-            add { hc += value; }
-            remove { hc -= value; }
+            add { _drilldownJobHandler += value; }
+            remove { _drilldownJobHandler -= value; }
         }
 
         [LlCategory("Designer"), Description("This event is triggered whenever an inplace Designer window is closed and can be used for cleanup.")]
         internal event EventHandler<EventArgs> InplaceDesignerClosed
         {
-            add { hd += value; }
-            remove { hd -= value; }
+            add { _eventHandler += value; }
+            remove { _eventHandler -= value; }
         }
 
         public event EventHandler<HyperLinkClickedEventArgs> HandleHyperlinkAction
         {
-            add { he += value; }
-            remove { he -= value; }
+            add { _hyperLinkClickedHandler += value; }
+            remove { _hyperLinkClickedHandler -= value; }
         }
 
         /// <summary>
@@ -123,6 +126,26 @@ namespace evrilix.ListLabel19
             // key may still set the language.
             Init(_language, null, true, null);
             container.Add(this);
+        }
+
+        /// <summary>
+        /// Initializes a ListLabel component on a copy of an existing job, e.g. the job a designer
+        /// object lives in. The copy keeps that job's options; no callbacks are registered.
+        /// </summary>
+        /// <param name="jobHandle">The handle of the job to copy.</param>
+        public ListLabel(int jobHandle)
+        {
+            _creatingThreadId = GetCurrentThreadId();
+            _worker = new ListLabelPrintWorker(this);
+            _exportOptions = new ListLabelExportOptions(this);
+            _core = new LlCore(this);
+            Core.LlJobOpenCopy(jobHandle);
+            Dictionary = new ListLabelDictionary(this);
+            _projectParamaters = new ProjectParameters(Core);
+            _fileExtensions = new FileExtensions(Core);
+            _designerFunctions = new DesignerFunctionCollection();
+            _designerObjects = new DesignerObjectCollection();
+            _designerActions = new DesignerActionCollection();
         }
 
         /// <summary>

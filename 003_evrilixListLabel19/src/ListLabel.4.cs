@@ -12,7 +12,7 @@ namespace evrilix.ListLabel19 {
                     case 0: {
                         // Per-name handlers in _userObjects also need this path, so it runs even
                         // when no DrawUserObject subscriber is attached.
-                        if (this.DrawUserObject != null || this._userObjects.Count > 0) {
+                        if (this._drawUserObjectHandler != null || this._userObjects.Count > 0) {
                             LlDrawUserObj drawObj = (LlDrawUserObj)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlDrawUserObj));
                             DrawUserObjectEventArgs e = new DrawUserObjectEventArgs(drawObj, this.Core.NeedsScalingInCallback);
                             try {
@@ -41,7 +41,7 @@ namespace evrilix.ListLabel19 {
                     case 1: {
                         // As with drawing, a registered per-name dialog handler is enough to
                         // handle this message without an EditUserObject subscriber.
-                        if (this.EditUserObject != null || this._userObjectsDialogs.Count > 0) {
+                        if (this._editUserObjectHandler != null || this._userObjectsDialogs.Count > 0) {
                             LlEditUserObj editObj = (LlEditUserObj)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlEditUserObj));
                             EditUserObjectEventArgs e = new EditUserObjectEventArgs(editObj);
                             try {
@@ -63,7 +63,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 10: {
-                        if (this.DrawTableLine != null) {
+                        if (this._drawTableLineHandler != null) {
                             LlTableLine tableLine = (LlTableLine)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlTableLine));
                             DrawTableLineEventArgs e = new DrawTableLineEventArgs(tableLine, this.Core.NeedsScalingInCallback);
                             try {
@@ -77,7 +77,7 @@ namespace evrilix.ListLabel19 {
                     }
                     case 11: {
 
-                        if (this.DrawTableField != null) {
+                        if (this._drawTableFieldHandler != null) {
                             LlTableField tableField = (LlTableField)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlTableField));
                             DrawTableFieldEventArgs e = new DrawTableFieldEventArgs(tableField, this.Core.NeedsScalingInCallback);
                             try {
@@ -90,7 +90,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 12: {
-                        if (this.Evaluate != null) {
+                        if (this._evaluateHandler != null) {
                             LlExtFct evalStruct = (LlExtFct)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlExtFct));
                             EvaluateEventArgs e = new EvaluateEventArgs(evalStruct);
                             this.OnEvaluate(e);
@@ -101,7 +101,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 20: {
-                        if (this.DrawObject != null) {
+                        if (this._drawObjectHandler != null) {
                             LlObject objectStruct = (LlObject)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlObject));
                             DrawObjectEventArgs e = new DrawObjectEventArgs(objectStruct, this.Core.NeedsScalingInCallback);
                             try {
@@ -120,7 +120,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 21: {
-                        if (this.DrawPage != null) {
+                        if (this._drawPageHandler != null) {
                             LlPage page = (LlPage)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlPage));
                             DrawPageEventArgs e = new DrawPageEventArgs(page, this.Core.NeedsScalingInCallback);
                             try {
@@ -133,7 +133,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 22: {
-                        if (this.DrawProject != null) {
+                        if (this._drawProjectHandler != null) {
                             LlProjectStruct project = (LlProjectStruct)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlProjectStruct));
                             DrawProjectEventArgs e = new DrawProjectEventArgs(project, this.Core.NeedsScalingInCallback);
                             try {
@@ -146,7 +146,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 30: {
-                        if (this.ShowHelp != null) {
+                        if (this._showHelpHandler != null) {
                             using DesignerWindow dw = new DesignerWindow();
                             // lParam packs two 16-bit values: the high word is the help type and
                             // the low word is the help identifier.
@@ -157,14 +157,14 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 31: {
-                        if (this.EnableMenu != null) {
+                        if (this._enableMenuHandler != null) {
                             using DesignerWindow dw = new DesignerWindow();
                             this.OnEnableMenu(new EnableMenuEventArgs(lParam, dw));
                         }
                         break;
                     }
                     case 32: {
-                        if (this.ModifyMenu != null) {
+                        if (this._modifyMenuHandler != null) {
                             using DesignerWindow dw = new DesignerWindow();
                             this.OnModifyMenu(new ModifyMenuEventArgs(lParam, dw));
                         }
@@ -180,7 +180,7 @@ namespace evrilix.ListLabel19 {
                                 return 1;
                             }
                         }
-                        if (this.SelectMenu != null) {
+                        if (this._selectMenuHandler != null) {
                             using DesignerWindow dw = new DesignerWindow();
                             SelectMenuEventArgs e = new SelectMenuEventArgs((int)lParam, dw);
                             this.OnSelectMenu(e);
@@ -189,7 +189,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 34: {
-                        if (this.ViewerButtonState != null) {
+                        if (this._viewerButtonStateHandler != null) {
                             using ViewerWindow vw = new ViewerWindow();
                             // Here the high word is the button id and the low word is its current
                             // state. The handler's chosen state is the return value.
@@ -200,7 +200,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 38: {
-                        if (this.ViewerButtonClicked != null) {
+                        if (this._viewerButtonClickedHandler != null) {
                             using ViewerWindow vw = new ViewerWindow();
                             ViewerButtonClickedEventArgs e = new ViewerButtonClickedEventArgs((int)lParam, vw);
                             this.OnViewerButtonClicked(e);
@@ -209,7 +209,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 35: {
-                        if (this.VariableHelpText != null) {
+                        if (this._variableHelpTextHandler != null) {
                             VariableHelpTextEventArgs e = new VariableHelpTextEventArgs(System.Runtime.InteropServices.Marshal.PtrToStringUni(lParam));
                             this.OnVariableHelpText(e);
                             // The help text is copied into COM task memory and its address is
@@ -221,19 +221,19 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 51: {
-                        if (this.ExpressionError != null) {
+                        if (this._expressionErrorHandler != null) {
                             this.OnExpressionError(new ExpressionErrorEventArgs(System.Runtime.InteropServices.Marshal.PtrToStringUni(lParam)));
                         }
                         break;
                     }
                     case 1000: {
-                        if (this.FailsFilter != null) {
+                        if (this._failsFilterHandler != null) {
                             this.OnFailsFilter(System.EventArgs.Empty);
                         }
                         break;
                     }
                     case 52: {
-                        if (this.ChangeDCPropertiesCreate != null) {
+                        if (this._changeDCPropertiesCreateHandler != null) {
                             ChangeDCPropertiesCreateEventArgs e = new ChangeDCPropertiesCreateEventArgs((LlPrinter)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlPrinter)));
                             this.OnChangeDCPropertiesCreate(e);
                             System.Runtime.InteropServices.Marshal.StructureToPtr(e.CallbackData, lParam, false);
@@ -241,7 +241,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 54: {
-                        if (this.ChangeDCPropertiesPage != null) {
+                        if (this._changeDCPropertiesPageHandler != null) {
                             ChangeDCPropertiesPageEventArgs e = new ChangeDCPropertiesPageEventArgs((LlPrinter)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlPrinter)));
                             this.OnChangeDCPropertiesPage(e);
                             System.Runtime.InteropServices.Marshal.StructureToPtr(e.CallbackData, lParam, false);
@@ -249,7 +249,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 53: {
-                        if (this.ChangeDCPropertiesDoc != null) {
+                        if (this._changeDCPropertiesDocHandler != null) {
                             ChangeDCPropertiesDocEventArgs e = new ChangeDCPropertiesDocEventArgs((LlPrinter)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlPrinter)));
                             this.OnChangeDCPropertiesDoc(e);
                             System.Runtime.InteropServices.Marshal.StructureToPtr(e.CallbackData, lParam, false);
@@ -257,7 +257,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 37: {
-                        if (this.InfoMeter != null) {
+                        if (this._infoMeterHandler != null) {
                             InfoMeterEventArgs e = new InfoMeterEventArgs((LlMeterInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlMeterInfo)));
                             try {
                                 this.OnInfoMeter(e);
@@ -269,20 +269,20 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 58: {
-                        if (this.PrintJobInfo != null) {
+                        if (this._printJobInfoHandler != null) {
                             PrintJobInfoEventArgs printJobInfoEventArgs = new PrintJobInfoEventArgs((LlPrintJobInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlPrintJobInfo)));
                             this.OnPrintJobInfo(printJobInfoEventArgs);
                         }
                         break;
                     }
                     case 61: {
-                        if (this.SaveFilename != null) {
+                        if (this._saveFilenameHandler != null) {
                             this.OnSaveFilename(new SaveFilenameEventArgs(System.Runtime.InteropServices.Marshal.PtrToStringUni(lParam), true));
                         }
                         break;
                     }
                     case 63: {
-                        if (this.ProjectLoaded != null) {
+                        if (this._projectLoadedHandler != null) {
                             this.OnProjectLoaded(System.EventArgs.Empty);
                         }
                         break;
@@ -304,7 +304,7 @@ namespace evrilix.ListLabel19 {
                         return 1;
                     }
                     case 66: {
-                        if (this.DesignerPrintJob != null) {
+                        if (this._designerPrintJobHandler != null) {
                             DesignerPrintJobEventArgs e = new DesignerPrintJobEventArgs((LlDesignerPrintJobInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlDesignerPrintJobInfo)));
                             this.OnDesignerPrintJob(e);
                             return e.ReturnValue;
@@ -312,7 +312,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 67: {
-                        if (this.DrilldownJob != null) {
+                        if (this._drilldownJobHandler != null) {
                             DrilldownJobEventArgs e = new DrilldownJobEventArgs((LlDrilldownJobInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlDrilldownJobInfo)));
                             this.OnDrilldownJob(e);
                             return e.ReturnValue;
@@ -329,7 +329,7 @@ namespace evrilix.ListLabel19 {
                             return 0;
                     }
                     case 40: {
-                        if (this.HostPrinter != null) {
+                        if (this._hostPrinterHandler != null) {
                             HostPrinterEventArgs e = new HostPrinterEventArgs((LlPrinter)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlPrinter)));
                             this.OnHostPrinter(e);
                             System.Runtime.InteropServices.Marshal.StructureToPtr(e.CallbackData, lParam, false);
@@ -353,7 +353,7 @@ namespace evrilix.ListLabel19 {
                         break;
                     }
                     case 84: {
-                        if (this.HandleHyperlinkAction != null) {
+                        if (this._hyperLinkClickedHandler != null) {
                             HyperLinkClickedEventArgs e = new HyperLinkClickedEventArgs((LlHyperLinkClicked)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(LlHyperLinkClicked)));
                             this.OnHandleHyperlinkAction(e);
                             ((System.IDisposable)e)?.Dispose();
@@ -370,54 +370,54 @@ namespace evrilix.ListLabel19 {
             }
             return 0;
         }
-        protected virtual void OnDefineVariables(DefineElementsEventArgs e) { if (this.DefineVariables != null) { this.DefineVariables(this, e); } }
-        protected virtual void OnDefineFields(DefineElementsEventArgs e) { if (this.DefineFields != null) { this.DefineFields(this, e); } }
-        protected virtual void OnDefinePrintOptions(System.EventArgs e) { if (this.DefinePrintOptions != null) { this.DefinePrintOptions(this, e); } }
-        protected virtual void OnFailsFilter(System.EventArgs e) { if (this.FailsFilter != null) { this.FailsFilter(this, e); } }
-        protected virtual void OnDrawUserObject(DrawUserObjectEventArgs e) { if (this.DrawUserObject != null) { this.DrawUserObject(this, e); } }
-        protected virtual void OnEditUserObject(EditUserObjectEventArgs e) { if (this.EditUserObject != null) { this.EditUserObject(this, e); } }
-        protected virtual void OnShowHelp(ShowHelpEventArgs e) { if (this.ShowHelp != null) { this.ShowHelp(this, e); } }
-        protected virtual void OnEnableMenu(EnableMenuEventArgs e) { if (this.EnableMenu != null) { this.EnableMenu(this, e); } }
-        protected virtual void OnModifyMenu(ModifyMenuEventArgs e) { if (this.ModifyMenu != null) { this.ModifyMenu(this, e); } }
-        protected virtual void OnSelectMenu(SelectMenuEventArgs e) { if (this.SelectMenu != null) { this.SelectMenu(this, e); } }
-        protected virtual void OnViewerButtonState(ViewerButtonStateEventArgs e) { if (this.ViewerButtonState != null) { this.ViewerButtonState(this, e); } }
-        protected virtual void OnViewerButtonClicked(ViewerButtonClickedEventArgs e) { if (this.ViewerButtonClicked != null) { this.ViewerButtonClicked(this, e); } }
-        protected virtual void OnVariableHelpText(VariableHelpTextEventArgs e) { if (this.VariableHelpText != null) { this.VariableHelpText(this, e); } }
-        protected virtual void OnExpressionError(ExpressionErrorEventArgs e) { if (this.ExpressionError != null) { this.ExpressionError(this, e); } }
-        protected virtual void OnEvaluate(EvaluateEventArgs e) { if (this.Evaluate != null) { this.Evaluate(this, e); } }
-        protected virtual void OnChangeDCPropertiesCreate(ChangeDCPropertiesCreateEventArgs e) { if (this.ChangeDCPropertiesCreate != null) { this.ChangeDCPropertiesCreate(this, e); } }
-        protected virtual void OnChangeDCPropertiesPage(ChangeDCPropertiesPageEventArgs e) { if (this.ChangeDCPropertiesPage != null) { this.ChangeDCPropertiesPage(this, e); } }
-        protected virtual void OnChangeDCPropertiesDoc(ChangeDCPropertiesDocEventArgs e) { if (this.ChangeDCPropertiesDoc != null) { this.ChangeDCPropertiesDoc(this, e); } }
-        protected virtual void OnInfoMeter(InfoMeterEventArgs e) { if (this.InfoMeter != null) { this.InfoMeter(this, e); } }
-        protected virtual void OnPrintJobInfo(PrintJobInfoEventArgs e) { if (this.PrintJobInfo != null) { this.PrintJobInfo(this, e); } }
-        protected virtual void OnDrawTableLine(DrawTableLineEventArgs e) { if (this.DrawTableLine != null) { this.DrawTableLine(this, e); } }
-        protected virtual void OnDrawTableField(DrawTableFieldEventArgs e) { if (this.DrawTableField != null) { this.DrawTableField(this, e); } }
-        protected virtual void OnDrawProject(DrawProjectEventArgs e) { if (this.DrawProject != null) { this.DrawProject(this, e); } }
-        protected virtual void OnDrawPage(DrawPageEventArgs e) { if (this.DrawPage != null) { this.DrawPage(this, e); } }
-        protected virtual void OnDrawObject(DrawObjectEventArgs e) { if (this.DrawObject != null) { this.DrawObject(this, e); } }
-        protected virtual void OnHostPrinter(HostPrinterEventArgs e) { if (this.HostPrinter != null) { this.HostPrinter(this, e); } }
+        protected virtual void OnDefineVariables(DefineElementsEventArgs e) { if (this._defineVariablesHandler != null) { this._defineVariablesHandler(this, e); } }
+        protected virtual void OnDefineFields(DefineElementsEventArgs e) { if (this._defineFieldsHandler != null) { this._defineFieldsHandler(this, e); } }
+        protected virtual void OnDefinePrintOptions(System.EventArgs e) { if (this._definePrintOptionsHandler != null) { this._definePrintOptionsHandler(this, e); } }
+        protected virtual void OnFailsFilter(System.EventArgs e) { if (this._failsFilterHandler != null) { this._failsFilterHandler(this, e); } }
+        protected virtual void OnDrawUserObject(DrawUserObjectEventArgs e) { if (this._drawUserObjectHandler != null) { this._drawUserObjectHandler(this, e); } }
+        protected virtual void OnEditUserObject(EditUserObjectEventArgs e) { if (this._editUserObjectHandler != null) { this._editUserObjectHandler(this, e); } }
+        protected virtual void OnShowHelp(ShowHelpEventArgs e) { if (this._showHelpHandler != null) { this._showHelpHandler(this, e); } }
+        protected virtual void OnEnableMenu(EnableMenuEventArgs e) { if (this._enableMenuHandler != null) { this._enableMenuHandler(this, e); } }
+        protected virtual void OnModifyMenu(ModifyMenuEventArgs e) { if (this._modifyMenuHandler != null) { this._modifyMenuHandler(this, e); } }
+        protected virtual void OnSelectMenu(SelectMenuEventArgs e) { if (this._selectMenuHandler != null) { this._selectMenuHandler(this, e); } }
+        protected virtual void OnViewerButtonState(ViewerButtonStateEventArgs e) { if (this._viewerButtonStateHandler != null) { this._viewerButtonStateHandler(this, e); } }
+        protected virtual void OnViewerButtonClicked(ViewerButtonClickedEventArgs e) { if (this._viewerButtonClickedHandler != null) { this._viewerButtonClickedHandler(this, e); } }
+        protected virtual void OnVariableHelpText(VariableHelpTextEventArgs e) { if (this._variableHelpTextHandler != null) { this._variableHelpTextHandler(this, e); } }
+        protected virtual void OnExpressionError(ExpressionErrorEventArgs e) { if (this._expressionErrorHandler != null) { this._expressionErrorHandler(this, e); } }
+        protected virtual void OnEvaluate(EvaluateEventArgs e) { if (this._evaluateHandler != null) { this._evaluateHandler(this, e); } }
+        protected virtual void OnChangeDCPropertiesCreate(ChangeDCPropertiesCreateEventArgs e) { if (this._changeDCPropertiesCreateHandler != null) { this._changeDCPropertiesCreateHandler(this, e); } }
+        protected virtual void OnChangeDCPropertiesPage(ChangeDCPropertiesPageEventArgs e) { if (this._changeDCPropertiesPageHandler != null) { this._changeDCPropertiesPageHandler(this, e); } }
+        protected virtual void OnChangeDCPropertiesDoc(ChangeDCPropertiesDocEventArgs e) { if (this._changeDCPropertiesDocHandler != null) { this._changeDCPropertiesDocHandler(this, e); } }
+        protected virtual void OnInfoMeter(InfoMeterEventArgs e) { if (this._infoMeterHandler != null) { this._infoMeterHandler(this, e); } }
+        protected virtual void OnPrintJobInfo(PrintJobInfoEventArgs e) { if (this._printJobInfoHandler != null) { this._printJobInfoHandler(this, e); } }
+        protected virtual void OnDrawTableLine(DrawTableLineEventArgs e) { if (this._drawTableLineHandler != null) { this._drawTableLineHandler(this, e); } }
+        protected virtual void OnDrawTableField(DrawTableFieldEventArgs e) { if (this._drawTableFieldHandler != null) { this._drawTableFieldHandler(this, e); } }
+        protected virtual void OnDrawProject(DrawProjectEventArgs e) { if (this._drawProjectHandler != null) { this._drawProjectHandler(this, e); } }
+        protected virtual void OnDrawPage(DrawPageEventArgs e) { if (this._drawPageHandler != null) { this._drawPageHandler(this, e); } }
+        protected virtual void OnDrawObject(DrawObjectEventArgs e) { if (this._drawObjectHandler != null) { this._drawObjectHandler(this, e); } }
+        protected virtual void OnHostPrinter(HostPrinterEventArgs e) { if (this._hostPrinterHandler != null) { this._hostPrinterHandler(this, e); } }
         #region Auto Design Events
-        protected virtual void OnAutoDefineVariable(AutoDefineElementEventArgs e) { if (this.AutoDefineVariable != null) { this.AutoDefineVariable(this, e); } }
-        protected virtual void OnAutoDefineField(AutoDefineElementEventArgs e) { if (this.AutoDefineField != null) { this.AutoDefineField(this, e); } }
-        protected virtual void OnAutoDefineTable(AutoDefineDataItemEventArgs e) { if (this.AutoDefineTable != null) { this.AutoDefineTable(this, e); } }
-        protected virtual void OnAutoDefineTableRelation(AutoDefineDataItemEventArgs e) { if (this.AutoDefineTableRelation != null) { this.AutoDefineTableRelation(this, e); } }
-        protected virtual void OnAutoDefineTableSortOrder(AutoDefineDataItemEventArgs e) { if (this.AutoDefineTableSortOrder != null) { this.AutoDefineTableSortOrder(this, e); } }
-        protected virtual void OnAutoDefineNewLine(AutoDefineNewLineEventArgs e) { if (this.AutoDefineNewLine != null) { this.AutoDefineNewLine(this, e); } }
-        protected virtual void OnAutoDefineNewPage(AutoDefineNewPageEventArgs e) { if (this.AutoDefineNewPage != null) { this.AutoDefineNewPage(this, e); } }
+        protected virtual void OnAutoDefineVariable(AutoDefineElementEventArgs e) { if (this._autoDefineVariableHandler != null) { this._autoDefineVariableHandler(this, e); } }
+        protected virtual void OnAutoDefineField(AutoDefineElementEventArgs e) { if (this._autoDefineFieldHandler != null) { this._autoDefineFieldHandler(this, e); } }
+        protected virtual void OnAutoDefineTable(AutoDefineDataItemEventArgs e) { if (this._autoDefineTableHandler != null) { this._autoDefineTableHandler(this, e); } }
+        protected virtual void OnAutoDefineTableRelation(AutoDefineDataItemEventArgs e) { if (this._autoDefineTableRelationHandler != null) { this._autoDefineTableRelationHandler(this, e); } }
+        protected virtual void OnAutoDefineTableSortOrder(AutoDefineDataItemEventArgs e) { if (this._autoDefineTableSortOrderHandler != null) { this._autoDefineTableSortOrderHandler(this, e); } }
+        protected virtual void OnAutoDefineNewLine(AutoDefineNewLineEventArgs e) { if (this._autoDefineNewLineHandler != null) { this._autoDefineNewLineHandler(this, e); } }
+        protected virtual void OnAutoDefineNewPage(AutoDefineNewPageEventArgs e) { if (this._autoDefineNewPageHandler != null) { this._autoDefineNewPageHandler(this, e); } }
         #endregion
         #region Completion Events
-        protected virtual void OnProjectLoaded(System.EventArgs e) { if (this.ProjectLoaded != null) { this.ProjectLoaded(this, e); } }
-        protected virtual void OnSaveFilename(SaveFilenameEventArgs e) { if (this.SaveFilename != null) { this.SaveFilename(this, e); } }
+        protected virtual void OnProjectLoaded(System.EventArgs e) { if (this._projectLoadedHandler != null) { this._projectLoadedHandler(this, e); } }
+        protected virtual void OnSaveFilename(SaveFilenameEventArgs e) { if (this._saveFilenameHandler != null) { this._saveFilenameHandler(this, e); } }
         /// <summary>
         /// Progress is suppressed while any designer is open (OpenDesigners is not zero).
         /// </summary>
-        protected virtual void OnNotifyProgress(NotifyProgressEventArgs e) { if (this.OpenDesigners == 0 && this.NotifyProgress != null) { this.NotifyProgress(this, e); } }
-        protected virtual void OnDesignerPrintJob(DesignerPrintJobEventArgs e) { if (this.DesignerPrintJob != null) { this.DesignerPrintJob(this, e); } }
-        protected virtual void OnDrilldownJob(DrilldownJobEventArgs e) { if (this.DrilldownJob != null) { this.DrilldownJob(this, e); } }
-        protected virtual void OnHandleHyperlinkAction(HyperLinkClickedEventArgs e) { if (this.HandleHyperlinkAction != null) { this.HandleHyperlinkAction(this, e); } }
+        protected virtual void OnNotifyProgress(NotifyProgressEventArgs e) { if (this.OpenDesigners == 0 && this._notifyProgressHandler != null) { this._notifyProgressHandler(this, e); } }
+        protected virtual void OnDesignerPrintJob(DesignerPrintJobEventArgs e) { if (this._designerPrintJobHandler != null) { this._designerPrintJobHandler(this, e); } }
+        protected virtual void OnDrilldownJob(DrilldownJobEventArgs e) { if (this._drilldownJobHandler != null) { this._drilldownJobHandler(this, e); } }
+        protected virtual void OnHandleHyperlinkAction(HyperLinkClickedEventArgs e) { if (this._hyperLinkClickedHandler != null) { this._hyperLinkClickedHandler(this, e); } }
         #endregion
         #region User Designers
-        protected virtual void OnInplaceDesignerClosed(System.EventArgs e) { if (this.InplaceDesignerClosed != null) { this.InplaceDesignerClosed(this, e); } }
+        protected virtual void OnInplaceDesignerClosed(System.EventArgs e) { if (this._eventHandler != null) { this._eventHandler(this, e); } }
         #endregion
         #region Methods
         /// <summary>
@@ -556,7 +556,7 @@ namespace evrilix.ListLabel19 {
                 if (this.DataSource != null) {
                     this.AutoDesign(designerTitle, projectType, projectFile, showFileSelect);
                 }
-                else if (this.DefineVariables != null || this.DefineFields != null) {
+                else if (this._defineVariablesHandler != null || this._defineFieldsHandler != null) {
                     this.SimpleDesign(userData, windowHandle, designerTitle, projectType, projectFile, showFileSelect);
                 }
                 else {
@@ -573,7 +573,7 @@ namespace evrilix.ListLabel19 {
         /// CategoryDesigner.
         /// </summary>
         protected virtual void SimpleDesign(object userData, System.IntPtr windowHandle, string designerTitle, LlProject projectType, string projectFile, bool showFileSelect) {
-            if (this.IsRunningInWebApp()) {
+            if (IsRunningInWebApp()) {
                 throw new LL_NoWebDesigner_Exception("The Designer is not available in web applications. Make sure to deploy predefined projects or a Winforms application for design.");
             }
             LlProject projectTypeBackup = projectType;
@@ -581,14 +581,14 @@ namespace evrilix.ListLabel19 {
             bool eof = false;
 
             if (designerTitle == null) {
-                designerTitle = this.CategoryDesigner;
+                designerTitle = CategoryDesigner;
             }
             if (showFileSelect) {
                 // The dialog may replace projectFile with the user's choice through ref, and the
                 // file that is opened and reported is that choice.
                 this.Core.LlSelectFileDlgTitleEx(windowHandle, designerTitle, projectType, ref projectFile);
             }
-            if (this.SaveFilename != null) {
+            if (this._saveFilenameHandler != null) {
                 this.OnSaveFilename(new SaveFilenameEventArgs(projectFile, false));
             }
 
@@ -624,7 +624,7 @@ namespace evrilix.ListLabel19 {
 
 
             // Fields are only defined for project types that VerifyProjectType accepts as List.
-            if (this.VerifyProjectType(projectType, LlProject.List)) {
+            if (VerifyProjectType(projectType, LlProject.List)) {
                 this.Fields.Clear();
 
                 e = new DefineElementsEventArgs(userData, true, count, eof, false);
@@ -689,10 +689,10 @@ namespace evrilix.ListLabel19 {
             }
 
             // web application specific adjustments
-            if (this.IsRunningInWebApp() && exportTarget != "PRV") {
+            if (IsRunningInWebApp() && exportTarget != "PRV") {
                 this.Core.LlXSetParameter(LlExtensionType.Export, exportTarget, "Export.Quiet", "1");
             }
-            if (this.IsRunningInWebApp() && exportTarget != "PRV") {
+            if (IsRunningInWebApp() && exportTarget != "PRV") {
                 this.Core.LlXSetParameter(LlExtensionType.Export, exportTarget, "Export.SignResult", "0");
             }
 

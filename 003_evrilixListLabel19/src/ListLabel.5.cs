@@ -16,29 +16,6 @@ using evrilix.ListLabel19.DesignerExtensions;
 namespace evrilix.ListLabel19
 {
     /// <summary>
-    /// Print Mode
-    /// </summary>
-    public enum LlPrintMode : int
-    {
-        /// <summary>
-        /// Print directly to the destination printer
-        /// </summary>
-        Print = 1,
-        /// <summary>
-        /// Print job is immediately exported to a file or a stream
-        /// </summary>
-        Export = 2,
-        /// <summary>
-        /// Print to the standard Windows print preview. Please uses IncrementalPreview = false and ListLabelPreviewControl to avoid issues here!
-        /// </summary>
-        Preview = 3,
-        /// <summary>
-        /// Print to a Preview Control (hard-coupled to _PrintPreviewControl or _PrintPreviewDialog, otherwise use _IncrementalPreview and ListLabelPreviewControl)
-        /// </summary>
-        PreviewControl = 4
-    }
-
-    /// <summary>
     /// The main component used for printing, designing and exporting.
     /// </summary>
     public partial class ListLabel : Component, IDesignerFunctionEnumeration, IDesignerObjectEnumeration
@@ -403,7 +380,7 @@ namespace evrilix.ListLabel19
                     // Simple DataBinding always has highest prio!
                     AutoPrint(projectType, projectFile, showFileSelect, printMode, boxType, windowHandle, dialogTitle, showPrintOptions, tempPath);
                 }
-                else if (_fvarSimple != null || _ffieldSimple != null)
+                else if (_defineVariablesHandler != null || _defineFieldsHandler != null)
                 {
                     // simple variables
                     SimplePrint(userData, projectType, projectFile, showFileSelect, printMode, boxType, windowHandle, dialogTitle, showPrintOptions, tempPath);
@@ -552,7 +529,7 @@ namespace evrilix.ListLabel19
                 Core.LlSelectFileDlgTitleEx(windowHandle, dialogTitle, projectType, ref projectFile);
             }
             // for Query Editor "Save As"
-            if (QueryProjectFilename != null)
+            if (_saveFilenameHandler != null)
             {
                 OnSaveFilename(new SaveFilenameEventArgs(projectFile, false));
             }
@@ -767,7 +744,7 @@ namespace evrilix.ListLabel19
                     {
                         progress = 100;
                     }
-                    if (NotifyProgress != null)
+                    if (_notifyProgressHandler != null)
                     {
                         // displayText is passed by ref, so a handler may change the status text
                         // shown in the box.
@@ -891,7 +868,7 @@ namespace evrilix.ListLabel19
                         {
                             progress = 100;
                         }
-                        if (NotifyProgress != null)
+                        if (_notifyProgressHandler != null)
                         {
                             NotifyProgressEventArgs notifyArgs = new NotifyProgressEventArgs(ref displayText, progress);
                             OnNotifyProgress(notifyArgs);

@@ -10,10 +10,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
-using evrilix.ListLabel19.DBObjectSourceModel;
 using evrilix.ListLabel19.DesignerExtensions;
-using evrilix.ListLabel19.EventArgs;
-using evrilix.ListLabel19.Interfaces;
 
 namespace evrilix.ListLabel19
 {

@@ -1049,11 +1049,11 @@ namespace evrilix.ListLabel19
             {
                 if (asFields && this.AutoProjectType == LlProject.List)
                 {
-                    this.Fields.AddFromDataRow(row, row.Table.TableName, this.fr);
+                    this.Fields.AddFromDataRow(row, row.Table.TableName, this._autoDefineFieldHandler);
                 }
                 else
                 {
-                    this.Variables.AddFromDataRow(row, row.Table.TableName, this.fs);
+                    this.Variables.AddFromDataRow(row, row.Table.TableName, this._autoDefineVariableHandler);
                 }
             }
             else
@@ -1154,10 +1154,10 @@ namespace evrilix.ListLabel19
             {
                 foreach (LlDataItem item in record)
                 {
-                    // When a handler is attached to fr, each field goes through it, so the handler
+                    // When a handler is attached to _autoDefineFieldHandler, each field goes through it, so the handler
                     // can suppress the field, rename it, change its value or force its type. A
                     // forced type stores the value as a string.
-                    if (fr != null)
+                    if (_autoDefineFieldHandler != null)
                     {
                         AutoDefineElementEventArgs e = new AutoDefineElementEventArgs(isDesignMode, item.Name, item.Value, 0);
                         OnAutoDefineField(e);
@@ -1190,7 +1190,7 @@ namespace evrilix.ListLabel19
             {
                 foreach (LlDataItem item in record)
                 {
-                    if (fs != null)
+                    if (_autoDefineVariableHandler != null)
                     {
                         AutoDefineElementEventArgs e = new AutoDefineElementEventArgs(isDesignMode, item.Name, item.Value, 0);
                         OnAutoDefineVariable(e);

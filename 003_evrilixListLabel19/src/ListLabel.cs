@@ -191,9 +191,9 @@ namespace evrilix.ListLabel19
                     // Declare table as field
 
                     if (string.IsNullOrEmpty(prefix))
-                        Fields.AddFromInterface(row, ctrTable, fr);
+                        Fields.AddFromInterface(row, ctrTable, _autoDefineFieldHandler);
                     else
-                        Fields.AddFromInterface(row, prefix, fr);
+                        Fields.AddFromInterface(row, prefix, _autoDefineFieldHandler);
 
                 }
                 else if (level < 0 || (level == 0 && AutoMasterMode == LlAutoMasterMode.AsVariables))
@@ -201,9 +201,9 @@ namespace evrilix.ListLabel19
                     // Declare table as variable
 
                     if (string.IsNullOrEmpty(prefix))
-                        Variables.AddFromInterface(row, ctrTable, fs);
+                        Variables.AddFromInterface(row, ctrTable, _autoDefineVariableHandler);
                     else
-                        Variables.AddFromInterface(row, prefix, fs);
+                        Variables.AddFromInterface(row, prefix, _autoDefineVariableHandler);
                 }
 
                 // add parent tables as subvariable
@@ -342,7 +342,7 @@ namespace evrilix.ListLabel19
                     // Without a user interface, printing in a web application needs a destination
                     // from ExportOptions, or from the handler checked alongside it.
                     if (ExportOptions.Count == 0 &&
-                        ga == null)
+                        _definePrintOptionsHandler == null)
                          throw new LL_NoDestination_Exception("No destination error - make sure to add \"Export.File\", \"Export.Target\" and \"Export.Path\" to the ExportOptions enumeration!");
                 }
             } 
@@ -380,7 +380,7 @@ namespace evrilix.ListLabel19
 
                     // fire event
 
-                    if (gy != null)
+                    if (_saveFilenameHandler != null)
                         OnSaveFilename(new SaveFilenameEventArgs(workingFile, false));
                 }
 
@@ -616,7 +616,7 @@ namespace evrilix.ListLabel19
                     // Values never reach 100 inside the loop.
                     int percentValue = Convert.ToInt32(rowIndex / (double)rowCount * 100);
 
-                    if (gz != null)
+                    if (_notifyProgressHandler != null)
                     {
                         // e.Value is returned by reference and cuold be replaced by the customer
 
@@ -686,7 +686,7 @@ namespace evrilix.ListLabel19
 
             // A final 100 percent is reported after the loop, because the loop itself never
             // reaches 100.
-            if (gz != null)
+            if (_notifyProgressHandler != null)
             {
                 // e.Value is returned by reference and cuold be replaced by the customer
 
@@ -790,7 +790,7 @@ namespace evrilix.ListLabel19
 
             // fire event
 
-            if (gy != null)
+            if (_saveFilenameHandler != null)
                 OnSaveFilename(new SaveFilenameEventArgs(projectFile, false));
 
             ITable childTable = string.IsNullOrEmpty(DataMember)
@@ -882,6 +882,15 @@ namespace evrilix.ListLabel19
 
         internal int OpenDesigners { get; set; }
 
+        /// <summary>
+        /// True while a Designer opened by this component is running.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsDesigning
+        {
+            get { return OpenDesigners > 0; }
+        }
+
         protected Dictionary<int, LlCore> CorePerThread
         {
             get { return _corePerThread; }
@@ -900,7 +909,7 @@ namespace evrilix.ListLabel19
             add
             {
                 AutoDefineElementHandler fieldAutodefine;
-                AutoDefineElementHandler tempAutodefine = fr;
+                AutoDefineElementHandler tempAutodefine = _autoDefineFieldHandler;
 
                 // This is a lock-free add. If another thread changed the delegate between the read
                 // and the swap, CompareExchange returns the new value and the loop retries on it.
@@ -908,14 +917,14 @@ namespace evrilix.ListLabel19
                 {
                     fieldAutodefine = tempAutodefine;
                     AutoDefineElementHandler combined = fieldAutodefine + value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fr, combined, fieldAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineFieldHandler, combined, fieldAutodefine);
                 } while ((object)tempAutodefine != (object)fieldAutodefine);
 
             }
             remove
             {
                 AutoDefineElementHandler fieldAutodefine;
-                AutoDefineElementHandler tempAutodefine = fr;
+                AutoDefineElementHandler tempAutodefine = _autoDefineFieldHandler;
 
                 // This is a lock-free remove that retries in the same way whenever the stored
                 // delegate changed concurrently.
@@ -923,7 +932,7 @@ namespace evrilix.ListLabel19
                 {
                     fieldAutodefine = tempAutodefine;
                     AutoDefineElementHandler reduced = fieldAutodefine - value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fr, reduced, fieldAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineFieldHandler, reduced, fieldAutodefine);
                 } while ((object)tempAutodefine != (object)fieldAutodefine);
 
             }
@@ -938,25 +947,25 @@ namespace evrilix.ListLabel19
             add
             {
                 AutoDefineElementHandler variableAutodefine;
-                AutoDefineElementHandler tempAutodefine = fs;
+                AutoDefineElementHandler tempAutodefine = _autoDefineVariableHandler;
 
                 do
                 {
                     variableAutodefine = tempAutodefine;
                     AutoDefineElementHandler combined = variableAutodefine + value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fs, combined, variableAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineVariableHandler, combined, variableAutodefine);
                 } while ((object)tempAutodefine != (object)variableAutodefine);
             }
             remove
             {
                 AutoDefineElementHandler variableAutodefine;
-                AutoDefineElementHandler tempAutodefine = fs;
+                AutoDefineElementHandler tempAutodefine = _autoDefineVariableHandler;
 
                 do
                 {
                     variableAutodefine = tempAutodefine;
                     AutoDefineElementHandler reduced = variableAutodefine - value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fs, reduced, variableAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineVariableHandler, reduced, variableAutodefine);
                 } while ((object)tempAutodefine != (object)variableAutodefine);
 
             }
@@ -971,26 +980,26 @@ namespace evrilix.ListLabel19
             add
             {
                 AutoDefineNewLineHandler newLineAutoDefine;
-                AutoDefineNewLineHandler tempAutodefine = ft;
+                AutoDefineNewLineHandler tempAutodefine = _autoDefineNewLineHandler;
 
                 do
                 {
                     newLineAutoDefine = tempAutodefine;
                     AutoDefineNewLineHandler combined = newLineAutoDefine + value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref ft, combined, newLineAutoDefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineNewLineHandler, combined, newLineAutoDefine);
                 } while ((object)tempAutodefine != (object)newLineAutoDefine);
 
             }
             remove
             {
                 AutoDefineNewLineHandler newLineAutoDefine;
-                AutoDefineNewLineHandler tempAutodefine = ft;
+                AutoDefineNewLineHandler tempAutodefine = _autoDefineNewLineHandler;
 
                 do
                 {
                     newLineAutoDefine = tempAutodefine;
                     AutoDefineNewLineHandler reduced = newLineAutoDefine - value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref ft, reduced, newLineAutoDefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineNewLineHandler, reduced, newLineAutoDefine);
                 } while ((object)tempAutodefine != (object)newLineAutoDefine);
 
             }
@@ -1005,26 +1014,26 @@ namespace evrilix.ListLabel19
             add
             {
                 AutoDefineNewPageHandler newPageAutodefine;
-                AutoDefineNewPageHandler tempAutodefine = fu;
+                AutoDefineNewPageHandler tempAutodefine = _autoDefineNewPageHandler;
 
                 do
                 {
                     newPageAutodefine = tempAutodefine;
                     AutoDefineNewPageHandler combined = newPageAutodefine + value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fu, combined, newPageAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineNewPageHandler, combined, newPageAutodefine);
                 } while ((object)tempAutodefine != (object)newPageAutodefine);
 
             }
             remove
             {
                 AutoDefineNewPageHandler newPageAutodefine;
-                AutoDefineNewPageHandler tempAutodefine = fu;
+                AutoDefineNewPageHandler tempAutodefine = _autoDefineNewPageHandler;
 
                 do
                 {
                     newPageAutodefine = tempAutodefine;
                     AutoDefineNewPageHandler reduced = newPageAutodefine - value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fu, reduced, newPageAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineNewPageHandler, reduced, newPageAutodefine);
                 } while ((object)tempAutodefine != (object)newPageAutodefine);
             }
         }
@@ -1038,26 +1047,26 @@ namespace evrilix.ListLabel19
             add
             {
                 AutoDefineDataItemHandler autodefineTabeAuto;
-                AutoDefineDataItemHandler autodefinetable = fv;
+                AutoDefineDataItemHandler autodefinetable = _autoDefineTableHandler;
 
                 do
                 {
                     autodefineTabeAuto = autodefinetable;
                     AutoDefineDataItemHandler combined = autodefineTabeAuto + value;
-                    autodefinetable = System.Threading.Interlocked.CompareExchange(ref fv, combined, autodefineTabeAuto);
+                    autodefinetable = System.Threading.Interlocked.CompareExchange(ref _autoDefineTableHandler, combined, autodefineTabeAuto);
                 } while ((object)autodefinetable != (object)autodefineTabeAuto);
 
             }
             remove
             {
                 AutoDefineDataItemHandler autodefineTabeAuto;
-                AutoDefineDataItemHandler autodefinetable = fv;
+                AutoDefineDataItemHandler autodefinetable = _autoDefineTableHandler;
 
                 do
                 {
                     autodefineTabeAuto = autodefinetable;
                     AutoDefineDataItemHandler reduced = autodefineTabeAuto - value;
-                    autodefinetable = System.Threading.Interlocked.CompareExchange(ref fv, reduced, autodefineTabeAuto);
+                    autodefinetable = System.Threading.Interlocked.CompareExchange(ref _autoDefineTableHandler, reduced, autodefineTabeAuto);
                 } while ((object)autodefinetable != (object)autodefineTabeAuto);
             }
         }
@@ -1071,26 +1080,26 @@ namespace evrilix.ListLabel19
             add
             {
                 AutoDefineDataItemHandler sortOrderAutoDefine;
-                AutoDefineDataItemHandler table = fw;
+                AutoDefineDataItemHandler table = _autoDefineTableSortOrderHandler;
 
                 do
                 {
                     sortOrderAutoDefine = table;
                     AutoDefineDataItemHandler combined = sortOrderAutoDefine + value;
-                    table = System.Threading.Interlocked.CompareExchange(ref fw, combined, sortOrderAutoDefine);
+                    table = System.Threading.Interlocked.CompareExchange(ref _autoDefineTableSortOrderHandler, combined, sortOrderAutoDefine);
                 } while ((object)table != (object)sortOrderAutoDefine);
 
             }
             remove
             {
                 AutoDefineDataItemHandler sortOrderAutoDefine;
-                AutoDefineDataItemHandler table = fw;
+                AutoDefineDataItemHandler table = _autoDefineTableSortOrderHandler;
 
                 do
                 {
                     sortOrderAutoDefine = table;
                     AutoDefineDataItemHandler reduced = sortOrderAutoDefine - value;
-                    table = System.Threading.Interlocked.CompareExchange(ref fw, reduced, sortOrderAutoDefine);
+                    table = System.Threading.Interlocked.CompareExchange(ref _autoDefineTableSortOrderHandler, reduced, sortOrderAutoDefine);
                 } while ((object)table != (object)sortOrderAutoDefine);
 
             }
@@ -1105,26 +1114,26 @@ namespace evrilix.ListLabel19
             add
             {
                 AutoDefineDataItemHandler tableRelationAutodefine;
-                AutoDefineDataItemHandler tempAutodefine = fx;
+                AutoDefineDataItemHandler tempAutodefine = _autoDefineTableRelationHandler;
 
                 do
                 {
                     tableRelationAutodefine = tempAutodefine;
                     AutoDefineDataItemHandler combined = tableRelationAutodefine + value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fx, combined, tableRelationAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineTableRelationHandler, combined, tableRelationAutodefine);
                 } while ((object)tempAutodefine != (object)tableRelationAutodefine);
 
             }
             remove
             {
                 AutoDefineDataItemHandler tableRelationAutodefine;
-                AutoDefineDataItemHandler tempAutodefine = fx;
+                AutoDefineDataItemHandler tempAutodefine = _autoDefineTableRelationHandler;
 
                 do
                 {
                     tableRelationAutodefine = tempAutodefine;
                     AutoDefineDataItemHandler reduced = tableRelationAutodefine - value;
-                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref fx, reduced, tableRelationAutodefine);
+                    tempAutodefine = System.Threading.Interlocked.CompareExchange(ref _autoDefineTableRelationHandler, reduced, tableRelationAutodefine);
                 } while ((object)tempAutodefine != (object)tableRelationAutodefine);
 
             }

@@ -13,7 +13,7 @@ namespace evrilix.ListLabel19
 	/// Toolbox and designer attributes. The bitmap is looked up as an embedded resource next to
 	/// resfinder.
 	/// </summary>
-	[ToolboxBitmap(typeof(evrilix.ListLabel19.resfinder),"evrilix.ListLabel19.ListLabel.bmp") ,CLSCompliant(true), DesignerCategory("Component"), ToolboxItem(true), DesignTimeVisible(true),Description("A control that displays preview files (*.LL).")]
+	[ToolboxBitmap(typeof(global::resfinder),"evrilix.ListLabel19.ListLabel.bmp") ,CLSCompliant(true), DesignerCategory("Component"), ToolboxItem(true), DesignTimeVisible(true),Description("A control that displays preview files (*.LL).")]
 	public class ListLabelPreviewControl : Control
 	{
 		/// <summary>
@@ -118,7 +118,7 @@ namespace evrilix.ListLabel19
 				Invoke(_attach, attachedParent.Core, flags);
 				return;
 			}
-			int result = attachedParent.Core.LlAssociatePreviewControl(this.Handle, flags);
+			attachedParent.Core.LlAssociatePreviewControl(this.Handle, flags);
 		}
 
 		internal void Detach()
@@ -126,7 +126,7 @@ namespace evrilix.ListLabel19
 			// The association is released only while the parent's core handle is not -1, then the
 			// parent reference is cleared. Without a parent this does nothing, so calling it twice
 			// is harmless.
-			if (attachedParent != null && attachedParent.InternalCore(false).Handle != (IntPtr)(-1))
+			if (attachedParent != null && attachedParent.InternalCore(false).Handle != -1)
 			{
 				attachedParent.Core.LlAssociatePreviewControl(IntPtr.Zero, 0);
 				attachedParent = null;
@@ -135,7 +135,7 @@ namespace evrilix.ListLabel19
 
 		private void AttachHandler(LlCore core, Int32 flags)
 		{
-			Int32 result = core.LlAssociatePreviewControl(this.Handle, flags);
+			core.LlAssociatePreviewControl(this.Handle, flags);
 		}
 
         private int SendMessageSynchronized(Int32 msg, IntPtr wParam, IntPtr lParam)

@@ -217,7 +217,7 @@ namespace evrilix.ListLabel19
 			}
 
 			LlBoxType boxTypeFinal = boxType;
-			if (this.IsRunningInWebApp())
+			if (IsRunningInWebApp())
 				boxTypeFinal = LlBoxType.None;
 			Core.LlPrintWithBoxStart(LlProject.List, Core.FileNamePendingPrint, printMode, boxTypeFinal, Core.GetActiveWindow(), dialogTitle);
 

@@ -273,7 +273,7 @@ namespace evrilix.ListLabel19
         /// Wrapper around LlJobOpenCopy.
         /// </summary>
         /// <param name="language">The job handle to copy.</param>
-        private void LlJobOpenCopy(int language)
+        internal void LlJobOpenCopy(int language)
         {
             switch (LlCore.CurrentProcessType)
             {
@@ -975,12 +975,18 @@ namespace evrilix.ListLabel19
         /// <summary>Returns a print option.</summary>
         public int LlPrintGetOption(LlPrintOption option)
         {
+            return LlPrintGetOption(m_hJob, option);
+        }
+
+        /// <summary>Returns a print option of the given job.</summary>
+        internal static int LlPrintGetOption(int hJob, LlPrintOption option)
+        {
             switch (LlCore.CurrentProcessType)
             {
                 case ProcessType.pt32Bit:
-                    return NativeMethods.LlPrintGetOption32(m_hJob, (int)option);
+                    return NativeMethods.LlPrintGetOption32(hJob, (int)option);
                 case ProcessType.pt64Bit:
-                    return NativeMethods.LlPrintGetOption64(m_hJob, (int)option);
+                    return NativeMethods.LlPrintGetOption64(hJob, (int)option);
                 default:
                     throw new PlatformNotSupportedException("Platform not supported by List & Label");
             }
@@ -1755,17 +1761,23 @@ namespace evrilix.ListLabel19
         /// <summary>Returns a print string option.</summary>
         public string LlPrintGetOptionString(int option)
         {
+            return LlPrintGetOptionString(m_hJob, option);
+        }
+
+        /// <summary>Returns a print string option of the given job.</summary>
+        internal static string LlPrintGetOptionString(int hJob, int option)
+        {
             StringBuilder result = new StringBuilder(_bufferSize);
             int size = 0;
             switch (LlCore.CurrentProcessType)
             {
                 case ProcessType.pt32Bit:
-                    int retval = NativeMethods.LlPrintGetOptionString32(m_hJob, option, result, result.Capacity);
+                    int retval = NativeMethods.LlPrintGetOptionString32(hJob, option, result, result.Capacity);
                     if (retval == -44)
                     {
-                        size = NativeMethods.LlPrintGetOptionString32(m_hJob, option, null, 0);
+                        size = NativeMethods.LlPrintGetOptionString32(hJob, option, null, 0);
                         result = new StringBuilder(size);
-                        LLException.CheckReturn(NativeMethods.LlPrintGetOptionString32(m_hJob, option, result, result.Capacity));
+                        LLException.CheckReturn(NativeMethods.LlPrintGetOptionString32(hJob, option, result, result.Capacity));
                     }
                     else
                     {
@@ -1773,12 +1785,12 @@ namespace evrilix.ListLabel19
                     }
                     break;
                 case ProcessType.pt64Bit:
-                    retval = NativeMethods.LlPrintGetOptionString64(m_hJob, option, result, result.Capacity);
+                    retval = NativeMethods.LlPrintGetOptionString64(hJob, option, result, result.Capacity);
                     if (retval == -44)
                     {
-                        size = NativeMethods.LlPrintGetOptionString64(m_hJob, option, null, 0);
+                        size = NativeMethods.LlPrintGetOptionString64(hJob, option, null, 0);
                         result = new StringBuilder(size);
-                        LLException.CheckReturn(NativeMethods.LlPrintGetOptionString64(m_hJob, option, result, result.Capacity));
+                        LLException.CheckReturn(NativeMethods.LlPrintGetOptionString64(hJob, option, result, result.Capacity));
                     }
                     else
                     {

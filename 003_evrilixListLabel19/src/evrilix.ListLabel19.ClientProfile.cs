@@ -1,5 +1,1138 @@
 namespace evrilix.ListLabel19 {
 
+public delegate void AutoDefineDataItemHandler(object sender, AutoDefineDataItemEventArgs e);
+
+public delegate void AutoDefineElementHandler(object sender, AutoDefineElementEventArgs e);
+
+public delegate void AutoDefineNewLineHandler(object sender, AutoDefineNewLineEventArgs e);
+
+public delegate void AutoDefineNewPageHandler(object sender, AutoDefineNewPageEventArgs e);
+
+public delegate void ChangeDCPropertiesCreateHandler(object sender, ChangeDCPropertiesCreateEventArgs e);
+
+public delegate void ChangeDCPropertiesDocHandler(object sender, ChangeDCPropertiesDocEventArgs e);
+
+public delegate void ChangeDCPropertiesPageHandler(object sender, ChangeDCPropertiesPageEventArgs e);
+
+public delegate void CheckFunctionSyntaxHandler(object sender, CheckFunctionSyntaxEventArgs e);
+
+public delegate void CreateDesignerObjectHandler(object sender, CreateDesignerObjectEventArgs e);
+
+/// <summary>
+/// Sequential Unicode layout; the field order is the native order.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public class DEVMODE {
+        
+        [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=32)]
+        public string dmDeviceName;
+        
+        public short dmSpecVersion;
+        
+        public short dmDriverVersion;
+        
+        public short dmSize;
+        
+        public short dmDriverExtra;
+        
+        public int dmFields;
+        
+        public short dmOrientation;
+        
+        public short dmPaperSize;
+        
+        public short dmPaperLength;
+        
+        public short dmPaperWidth;
+        
+        public short dmScale;
+        
+        public short dmCopies;
+        
+        public short dmDefaultSource;
+        
+        public short dmPrintQuality;
+        
+        public short dmColor;
+        
+        public short dmDuplex;
+        
+        public short dmYResolution;
+        
+        public short dmTTOption;
+        
+        public short dmCollate;
+        
+        [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=32)]
+        public string dmFormName;
+        
+        public short dmLogPixels;
+        
+        public int dmBitsPerPel;
+        
+        public int dmPelsWidth;
+        
+        public int dmPelsHeight;
+        
+        public int dmDisplayFlags;
+        
+        public int dmDisplayFrequency;
+    }
+
+public delegate void DefineFieldsHandler(object sender, DefineElementsEventArgs e);
+
+public delegate void DefinePrintOptionsHandler(object sender, System.EventArgs e);
+
+public delegate void DefineVariablesHandler(object sender, DefineElementsEventArgs e);
+
+public delegate void DesignerPrintJobHandler(object sender, DesignerPrintJobEventArgs e);
+
+public delegate void DrawDesignerObjectHandler(object sender, DrawDesignerObjectEventArgs e);
+
+public delegate void DrawObjectHandler(object sender, DrawObjectEventArgs e);
+
+public delegate void DrawPageHandler(object sender, DrawPageEventArgs e);
+
+public delegate void DrawProjectHandler(object sender, DrawProjectEventArgs e);
+
+public delegate void DrawTableFieldHandler(object sender, DrawTableFieldEventArgs e);
+
+public delegate void DrawTableLineHandler(object sender, DrawTableLineEventArgs e);
+
+public delegate void DrawUserObjectHandler(object sender, DrawUserObjectEventArgs e);
+
+public delegate void DrilldownJobHandler(object sender, DrilldownJobEventArgs e);
+
+public delegate void EditDesignerObjectHandler(object sender, EditDesignerObjectEventArgs e);
+
+public delegate void EditUserObjectHandler(object sender, EditUserObjectEventArgs e);
+
+public delegate void EnableMenuHandler(object sender, EnableMenuEventArgs e);
+
+/// <summary>
+/// Win32 error mode flags, handed to SetErrorMode as they are.
+/// </summary>
+[System.FlagsAttribute()]
+public enum ErrorModes {
+        
+        SEM_NOOPENFILEERRORBOX = 0x8000,
+    }
+
+public delegate void EvaluateFunctionHandler(object sender, EvaluateFunctionEventArgs e);
+
+public delegate void EvaluateHandler(object sender, EvaluateEventArgs e);
+
+public delegate void ExpressionErrorHandler(object sender, ExpressionErrorEventArgs e);
+
+public delegate void FailsFilterHandler(object sender, System.EventArgs e);
+
+public delegate void GetFieldHeightInformationHandler(object sender, GetFieldHeightInformationEventArgs e);
+
+public delegate void HostPrinterHandler(object sender, HostPrinterEventArgs e);
+
+public delegate void InfoMeterHandler(object sender, InfoMeterEventArgs e);
+
+/// <summary>
+/// Actions sent to an in-place designer window; only cast to int by the code.
+/// </summary>
+public enum InplaceDesignerAction {
+    }
+
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LOGFONT {
+        
+        public int lfHeight;
+        
+        public int lfWidth;
+        
+        public int lfEscapement;
+        
+        public int lfOrientation;
+        
+        public int lfWeight;
+        
+        public byte lfItalic;
+        
+        public byte lfUnderline;
+        
+        public byte lfStrikeOut;
+        
+        public byte lfCharSet;
+        
+        public byte lfOutPrecision;
+        
+        public byte lfClipPrecision;
+        
+        public byte lfQuality;
+        
+        public byte lfPitchAndFamily;
+        
+        [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst=32)]
+        public string lfFaceName;
+    }
+
+/// <summary>
+/// NoCheck lies outside VersionMask, so masking with VersionMask leaves only the edition number.
+/// </summary>
+[System.FlagsAttribute()]
+public enum LicenseType {
+        
+        NoCheck = 0x1000,
+        
+        VersionMask = 0x00FF,
+        
+        Trial = 1,
+        
+        Professional = 2,
+        
+        Enterprise = 3,
+    }
+
+/// <summary>
+/// State reported back for a designer action menu item.
+/// </summary>
+public enum LlActionState {
+        
+        Enabled = 1,
+    }
+
+public enum LlAutoMasterMode {
+        
+        None = 0,
+        
+        AsFields = 1,
+        
+        AsVariables = 2,
+    }
+
+/// <summary>
+/// Bits above the LlBarcodeType range; they are ORed onto the barcode type to form the field type.
+/// </summary>
+[System.FlagsAttribute()]
+public enum LlBarcodeTextmode {
+    }
+
+/// <summary>
+/// Each value is LlFieldType.Barcode with the barcode kind in bits 8 to 13, so a value can be handed on
+/// as a field type. LlBarcodeTextmode bits may be ORed on top.
+/// </summary>
+public enum LlBarcodeType {
+        
+        EAN13 = (int)LlFieldType.Barcode | (1 << 8),
+        
+        EAN8 = (int)LlFieldType.Barcode | (2 << 8),
+        
+        UPCA = (int)LlFieldType.Barcode | (3 << 8),
+        
+        UPCE = (int)LlFieldType.Barcode | (4 << 8),
+        
+        Code3of9 = (int)LlFieldType.Barcode | (5 << 8),
+        
+        Code2of5_Interleaved = (int)LlFieldType.Barcode | (6 << 8),
+        
+        Code2of5_Industrial = (int)LlFieldType.Barcode | (7 << 8),
+        
+        Code2of5_Matrix = (int)LlFieldType.Barcode | (8 << 8),
+        
+        Code2of5_Datalogic = (int)LlFieldType.Barcode | (9 << 8),
+        
+        Codabar = (int)LlFieldType.Barcode | (10 << 8),
+        
+        Code11 = (int)LlFieldType.Barcode | (11 << 8),
+        
+        Code39 = (int)LlFieldType.Barcode | (12 << 8),
+        
+        Code39_CRC43 = (int)LlFieldType.Barcode | (13 << 8),
+        
+        Postnet = (int)LlFieldType.Barcode | (14 << 8),
+        
+        FIM = (int)LlFieldType.Barcode | (15 << 8),
+        
+        DP_Leitcode = (int)LlFieldType.Barcode | (16 << 8),
+        
+        DP_Identcode = (int)LlFieldType.Barcode | (17 << 8),
+        
+        German_Parcel = (int)LlFieldType.Barcode | (18 << 8),
+        
+        Japanese_Postal = (int)LlFieldType.Barcode | (19 << 8),
+        
+        MSI = (int)LlFieldType.Barcode | (20 << 8),
+        
+        ISBN = (int)LlFieldType.Barcode | (21 << 8),
+        
+        PZN = (int)LlFieldType.Barcode | (22 << 8),
+        
+        PZN8 = (int)LlFieldType.Barcode | (23 << 8),
+        
+        EAN14 = (int)LlFieldType.Barcode | (24 << 8),
+        
+        UCC14 = (int)LlFieldType.Barcode | (25 << 8),
+        
+        SCC = (int)LlFieldType.Barcode | (26 << 8),
+        
+        GS1 = (int)LlFieldType.Barcode | (27 << 8),
+        
+        GS1Limited = (int)LlFieldType.Barcode | (28 << 8),
+        
+        GS1Stacked = (int)LlFieldType.Barcode | (29 << 8),
+        
+        GS1StackedOmni = (int)LlFieldType.Barcode | (30 << 8),
+        
+        GS1Truncated = (int)LlFieldType.Barcode | (31 << 8),
+        
+        IntelligentMail = (int)LlFieldType.Barcode | (32 << 8),
+    }
+
+public enum LlBoxType {
+        
+        None = 0,
+        
+        StandardAbort = 1,
+        
+        NormalMeter = 2,
+        
+        BridgeMeter = 3,
+        
+        Normalwait = 4,
+        
+        Marquee = 5,
+    }
+
+public enum LlButtonState {
+        
+        Default = 0,
+    }
+
+/// <summary>
+/// All (-1) sets every bit of the callback mask.
+/// </summary>
+public enum LlCallback {
+        
+        All = -1,
+    }
+
+/// <summary>
+/// The native callback. As with LlStgsysCallbackHandler, a managed reference must be held for as
+/// long as the native side may call it.
+/// </summary>
+public delegate int LlCallbackHandler(short nMsg, System.IntPtr lParam, int lUserParam);
+
+/// <summary>
+/// AreaStackedRealtive is spelled as it stands; callers refer to that name.
+/// </summary>
+public enum LlChartType {
+        
+        Bar2D = 0,
+        
+        Bar2DClustered = 1,
+        
+        Bar2DStacked = 2,
+        
+        Bar2DStackedRelative = 3,
+        
+        Bar3D = 4,
+        
+        Bar3DClustered = 5,
+        
+        Bar3DStacked = 6,
+        
+        Bar3DStackedRelative = 7,
+        
+        Bar3DMultiRow = 8,
+        
+        Pie2D = 9,
+        
+        Pie3D = 10,
+        
+        Donut2D = 11,
+        
+        Donut3D = 12,
+        
+        LineSimple = 13,
+        
+        LineMultiRow = 14,
+        
+        LineStacked = 15,
+        
+        LineStackedRelative = 16,
+        
+        AreaSimple = 17,
+        
+        AreaStacked = 18,
+        
+        AreaStackedRealtive = 19,
+        
+        BubbleSorted = 20,
+        
+        BubbleScattered = 21,
+        
+        FunnelHorizontal = 22,
+        
+        FunnelVertical = 23,
+        
+        ShapeFile = 24,
+    }
+
+/// <summary>
+/// Passed by reference to LlPrintGetColumnInfo, which fills it; no field is read by the code.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlColumn {
+        
+        public int nSize;
+    }
+
+public enum LlCopiesSupported {
+        
+        ll_print_copies_counted = 1,
+    }
+
+/// <summary>
+/// Options of the control library; only cast to int by the code.
+/// </summary>
+public enum LlCtlOption {
+    }
+
+/// <summary>
+/// Flags; LogToFile and PrinterInfo imply Enabled.
+/// </summary>
+[System.FlagsAttribute()]
+public enum LlDebug {
+        
+        Disabled = 0,
+        
+        Enabled = 1,
+        
+        LogToFile = 2,
+        
+        PrinterInfo = 4,
+    }
+
+/// <summary>
+/// Indent codes for debug output: start and end of a function.
+/// </summary>
+public enum LlDebugCode {
+        
+        LL_DEBUG_FUNCSTART = 0x0001,
+        
+        LL_DEBUG_FUNCEND = 0x0002,
+    }
+
+public enum LlDeclareChartRow {
+        
+        ForObjects = 1,
+    }
+
+public enum LlDesignerAction {
+        
+        FileNew = 1,
+        
+        FileOpen = 2,
+        
+        FileSaveAs = 3,
+        
+        FileLRUlist = 4,
+        
+        ProjectInclude = 5,
+        
+        ProjectTableOfContentsAndIndex = 6,
+    }
+
+/// <summary>
+/// Function codes of LlDesignerPrintJobInfo.Function.
+/// </summary>
+public enum LlDesignerPrintJob {
+        
+        StartPreview = 1,
+        
+        AbortPreview = 2,
+        
+        FinalizePreview = 3,
+        
+        GetPreviewJobState = 4,
+        
+        StartExport = 5,
+        
+        AbortExport = 6,
+        
+        FinalizeExport = 7,
+        
+        GetExportJobState = 8,
+    }
+
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlDesignerPrintJobInfo {
+        
+        public int nSize;
+        
+        public System.IntPtr UserParameter;
+        
+        public string ProjectFileName;
+        
+        public string OriginalProjectFileName;
+        
+        public int PageCount;
+        
+        public int Function;
+        
+        public System.IntPtr ControlHandle;
+        
+        public System.IntPtr EventHandle;
+        
+        public string FixedExportFormat;
+        
+        public bool SuppressDialog;
+    }
+
+public enum LlDestination {
+        
+        Preview = 1,
+    }
+
+/// <summary>
+/// LlDialogFrame, LlDialog3DText, LlDialogBitmapButton and LlDialogMode are ORed into one dialog
+/// box mode, so each owns its own bits: frame 0x000F, 3D text 0x0010, bitmaps 0x0020, mode 0xFF00.
+/// </summary>
+public enum LlDialog3DText {
+        
+        Texts_2D = 0x0000,
+    }
+
+public enum LlDialogBitmapButton {
+        
+        Without_Bitmaps = 0x0000,
+    }
+
+public enum LlDialogFrame {
+        
+        Standard = 0x0000,
+    }
+
+public enum LlDialogMode {
+        
+        Office2003 = 0x0100,
+        
+        Office2010 = 0x0200,
+        
+        Office2013 = 0x0400,
+    }
+
+public enum LlDictionaryType {
+        
+        Static = 1,
+        
+        Identifier = 2,
+        
+        Table = 3,
+        
+        Relation = 4,
+        
+        SortOrder = 5,
+    }
+
+/// <summary>
+/// Same prefix as LlObject: size, reference DC, paint DC and rcPaint, then the object's strings.
+/// pszParameters, pszContents and pszName are read; the struct is copied back after drawing.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlDrawUserObj {
+        
+        public int nSize;
+        
+        public string pszName;
+        
+        public string pszContents;
+        
+        public string pszParameters;
+        
+        public System.IntPtr hRefDC;
+        
+        public System.IntPtr hPaintDC;
+        
+        public RECT rcPaint;
+    }
+
+public enum LlDrilldownJob {
+        
+        Start = 1,
+        
+        Finalize = 2,
+    }
+
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlDrilldownJobInfo {
+        
+        public int nSize;
+        
+        public int Function;
+        
+        public int UserParameter;
+        
+        public string TableName;
+        
+        public string RelationName;
+        
+        public string ParentTableName;
+        
+        public string ParentKey;
+        
+        public string ChildKey;
+        
+        public string KeyValue;
+        
+        public string ProjectFileName;
+        
+        public string PreviewFileName;
+        
+        public string TooltipText;
+        
+        public string TabText;
+        
+        public System.IntPtr WindowHandle;
+        
+        public int JobId;
+        
+        public System.IntPtr AttachInfo;
+    }
+
+/// <summary>
+/// pszParameters is written back by the edit dialog and copied into the native struct afterwards.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlEditUserObj {
+        
+        public int nSize;
+        
+        public string pszName;
+        
+        public System.IntPtr hWnd;
+        
+        public string pszParameters;
+    }
+
+/// <summary>
+/// The keys of ExportOptionEnum.GetString; only their names carry meaning.
+/// </summary>
+public enum LlExportOption {
+        
+        ExportFile = 0,
+        
+        ExportPath = 1,
+        
+        ExportAllInOneFile = 2,
+        
+        ExportTarget = 3,
+        
+        ExportQuiet = 4,
+        
+        ExportShowResult = 5,
+        
+        ExportShowResultAvailable = 6,
+        
+        ExportSendAsMail = 7,
+        
+        ExportSendAsMailAvailable = 8,
+        
+        ExportMailBody = 9,
+        
+        ExportMailSecureConnection = 10,
+        
+        ExportMailAttachmentList = 11,
+        
+        ExportMailSmtpServerTimeOut = 12,
+        
+        ExportMailSmtpServerAddress = 13,
+        
+        ExportMailSmtpServerPort = 14,
+        
+        ExportMailSmtpUser = 15,
+        
+        ExportMailSmtpPassword = 16,
+        
+        ExportMailSmtpProxyType = 17,
+        
+        ExportMailSmtpProxyAddress = 18,
+        
+        ExportMailSmtpProxyPort = 19,
+        
+        ExportMailSmtpProxyUser = 20,
+        
+        ExportMailSmtpProxyPassword = 21,
+        
+        ExportMailSmtpSenderAddress = 22,
+        
+        ExportMailSmtpSenderName = 23,
+        
+        ExportMailSmtpReplyTo = 24,
+        
+        ExportMailSmtpFrom = 25,
+        
+        ExportMailSmtpPopBeforeSmtp = 26,
+        
+        ExportMailSmtpServerUser = 27,
+        
+        ExportMailSmtpServerPassword = 28,
+        
+        ExportMailTo = 29,
+        
+        ExportMailCc = 30,
+        
+        ExportMailBcc = 31,
+        
+        ExportMailProvider = 32,
+        
+        ExportMailSubject = 33,
+        
+        ExportMailShowDialog = 34,
+        
+        ExportMailSendResultAs = 35,
+        
+        ExportSaveAsZip = 36,
+        
+        ExportSaveAsZipAvailable = 37,
+        
+        ExportZipFile = 38,
+        
+        ExportZipPath = 39,
+        
+        ExportOnlyTableData = 40,
+        
+        ExportSignResult = 41,
+        
+        ExportSignResultAvailable = 42,
+        
+        ExportSignatureProvider = 43,
+        
+        ExportSignatureProviderOption = 44,
+        
+        ExportSignatureFormat = 45,
+        
+        PictureJpegEncoding = 46,
+        
+        PictureFormat = 47,
+        
+        PictureJpegQuality = 48,
+        
+        PictureBitsPerPixel = 49,
+        
+        UsePosFrame = 50,
+        
+        VerbosityRectangle = 51,
+        
+        VerbosityBarcode = 52,
+        
+        VerbosityDrawing = 53,
+        
+        VerbosityEllipse = 54,
+        
+        VerbosityLine = 55,
+        
+        VerbosityText = 56,
+        
+        VerbosityTextFrames = 57,
+        
+        VerbosityRtf = 58,
+        
+        VerbosityRtfFrames = 59,
+        
+        VerbosityTable = 60,
+        
+        VerbosityTableCell = 61,
+        
+        VerbosityTableFrames = 62,
+        
+        VerbosityLLXObject = 63,
+        
+        VerbosityLLXObjectHtmlObject = 64,
+        
+        HtmlTitle = 65,
+        
+        HtmlFormHeader = 66,
+        
+        HtmlFormFooter = 67,
+        
+        LayouterPercentaged = 68,
+        
+        LayouterFixedPageHeight = 69,
+        
+        PdfTitle = 70,
+        
+        PdfSubject = 71,
+        
+        PdfKeywords = 72,
+        
+        PdfAuthor = 73,
+        
+        PdfEncryptionEncryptFile = 74,
+        
+        PdfEncryptionEnablePrinting = 75,
+        
+        PdfEncryptionEnableChanging = 76,
+        
+        PdfEncryptionEnableCopying = 77,
+        
+        PdfEncryptionLevel = 78,
+        
+        PdfOwnerPassword = 79,
+        
+        PdfUserPassword = 80,
+        
+        PdfFontMode = 81,
+        
+        PdfExcludedFonts = 82,
+        
+        PdfCompressStreamMethod = 83,
+        
+        PdfJpegQuality = 84,
+        
+        PdfPdfAMode = 85,
+        
+        PdfDontStackWorldModifications = 86,
+        
+        Resolution = 87,
+        
+        TxtFrameChar = 88,
+        
+        TxtSeparatorChar = 89,
+        
+        TxtIgnoreGroupLines = 90,
+        
+        TxtIgnoreHeaderFooterLines = 91,
+        
+        TxtCharset = 92,
+        
+        TtyEmulation = 93,
+        
+        TtyDestination = 94,
+        
+        TtyDefaultFilename = 95,
+        
+        TtyAdvanceAfterPrint = 96,
+        
+        TiffCompressionType = 97,
+        
+        TiffCompressionQuality = 98,
+        
+        XlsFontScalingPercentage = 99,
+        
+        XlsPrintingZoom = 100,
+        
+        XlsIgnoreGroupLines = 101,
+        
+        XlsIgnoreHeaderFooterLines = 102,
+        
+        XlsIgnoreLineWrapForDataOnlyExport = 103,
+        
+        XlsConvertNumeric = 104,
+        
+        XlsAllPagesOneSheet = 105,
+        
+        XlsWorksheetName = 106,
+        
+        XmlTitle = 107,
+        
+        XhtmlUseAdvancedCss = 108,
+        
+        XhtmlToolbarType = 109,
+        
+        XhtmlTitle = 110,
+        
+        XhtmlUseSeparateCss = 111,
+        
+        JqmTitle = 112,
+        
+        JqmCDN = 113,
+        
+        JqmListDataFilter = 114,
+        
+        JqmUseDividerLines = 115,
+        
+        JqmBaseTheme = 116,
+        
+        JqmHeaderTheme = 117,
+        
+        JqmDividerTheme = 118,
+        
+        JqmColumnMode = 119,
+        
+        DocxFontScalingPercentage = 120,
+        
+        DocxAllPagesOneFile = 121,
+        
+        DocxCellScalingPercentageWidth = 122,
+        
+        DocxCellScalingPercentageHeight = 123,
+        
+        DocxFloatingTableMode = 124,
+        
+        SvgTitle = 125,
+        
+        XlsFileFormat = 126,
+        
+        PdfZUGFeRDXmlPath = 127,
+        
+        PdfZUGFeRDModulePath = 128,
+    }
+
+public enum LlExportTarget {
+        
+        Pdf = 0,
+        
+        Html = 1,
+        
+        Rtf = 2,
+        
+        Bitmap = 3,
+        
+        MetaFile = 4,
+        
+        Tiff = 5,
+        
+        MultiTiff = 6,
+        
+        Jpeg = 7,
+        
+        Png = 8,
+        
+        Xls = 9,
+        
+        Xlsx = 10,
+        
+        Docx = 11,
+        
+        Xps = 12,
+        
+        Mhtml = 13,
+        
+        Xhtml = 14,
+        
+        Jqm = 15,
+        
+        Xml = 16,
+        
+        Text = 17,
+        
+        TextLayout = 18,
+        
+        Tty = 19,
+        
+        Preview = 20,
+        
+        Svg = 21,
+    }
+
+/// <summary>
+/// Result types of a parsed expression; only cast by the code.
+/// </summary>
+public enum LlExprType {
+    }
+
+/// <summary>
+/// szNewValue, bError and szError carry the result back to the engine.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlExtFct {
+        
+        public int nSize;
+        
+        public string pszContents;
+        
+        public bool bEvaluate;
+        
+        public string szNewValue;
+        
+        public bool bError;
+        
+        public string szError;
+    }
+
+public enum LlExtensionType {
+        
+        Export = 1,
+    }
+
+/// <summary>
+/// The base type sits in the low byte; the subtype bits from 0x1000 up tell handles and integer or
+/// Delphi variants apart. Barcode values carry their kind in bits 8 to 13 (see LlBarcodeType).
+/// Any selects every type when enumerating.
+/// </summary>
+public enum LlFieldType {
+        
+        Unknown = 0,
+        
+        Text = 1,
+        
+        Numeric = 2,
+        
+        Date = 3,
+        
+        Boolean = 4,
+        
+        Drawing = 5,
+        
+        Barcode = 6,
+        
+        Numeric_Integer = Numeric | 0x4000,
+        
+        Date_Delphi = Date | 0x4000,
+        
+        Drawing_hMeta = Drawing | 0x1000,
+        
+        Drawing_hEMeta = Drawing | 0x2000,
+        
+        Drawing_hBitmap = Drawing | 0x3000,
+        
+        Drawing_hIcon = Drawing | 0x4000,
+        
+        Drawing_UserObject = Drawing | 0x5000,
+        
+        Drawing_UserObject_Dialog = Drawing | 0x6000,
+        
+        Any = 0x7FFF,
+    }
+
+public enum LlFileType {
+        
+        Project = 0,
+        
+        PrinterSettings = 1,
+        
+        Sketch = 2,
+    }
+
+/// <summary>
+/// Selectors for the chart object count; only cast by the code.
+/// </summary>
+public enum LlGetChartObjectCount {
+    }
+
+/// <summary>
+/// Kinds of help request; only cast by the code.
+/// </summary>
+public enum LlHelpType {
+    }
+
+/// <summary>
+/// TooltipText points to a VARIANT that NativeVariantWrapper reads and writes.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlHyperLinkClicked {
+        
+        public int nSize;
+        
+        public int Action;
+        
+        public string Protocol;
+        
+        public string Data;
+        
+        public System.IntPtr TooltipText;
+    }
+
+/// <summary>
+/// Hyperlink actions; only cast by the code.
+/// </summary>
+public enum LlHyperlinkAction {
+    }
+
+[System.FlagsAttribute()]
+public enum LlIdentifierType {
+        
+        Variables = 1,
+        
+        Fields = 2,
+        
+        ChartFields = 4,
+        
+        Tables = 8,
+        
+        Relations = 16,
+    }
+
+/// <summary>
+/// LlJobOpen retries the members in declaration order when a language is not available, so the
+/// Default comes first.
+/// </summary>
+public enum LlLanguage {
+        
+        Default = -1,
+        
+        German = 0,
+        
+        English = 1,
+        
+        PortugueseBrazilian = 2,
+    }
+
+/// <summary>
+/// Window messages of the viewer control; they share a switch with the codes 1, 8, 10 and 12 and fit in a short.
+/// </summary>
+public enum LlMessage {
+        
+        WM_LL_NOTIFY = 0x0401,
+        
+        WM_LL_PERMITDEACTIVATE = 0x0402,
+        
+        WM_LL_LASTMSG = 0x0403,
+    }
+
+/// <summary>
+/// hWnd is held as an int, as in LlPrinter.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlMeterInfo {
+        
+        public int nSize;
+        
+        public int hWnd;
+        
+        public int nJob;
+        
+        public int nTotal;
+        
+        public int nCurrent;
+    }
+
+/// <summary>
+/// Kinds of progress meter job; only cast by the code.
+/// </summary>
+public enum LlMeterJob {
+    }
+
+public enum LlNewExpressions {
+        
+        Disabled = 0,
+        
+        Formula = 1,
+    }
+
+/// <summary>
+/// rcPaint may be changed by the DrawObject handler and is copied back to the engine.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+public struct LlObject {
+        
+        public int nSize;
+        
+        public int nType;
+        
+        public string pszName;
+        
+        public bool bPreDraw;
+        
+        public System.IntPtr hRefDC;
+        
+        public System.IntPtr hPaintDC;
+        
+        public RECT rcPaint;
+    }
+
+/// <summary>
+/// Object kinds reported in LlObject.nType; only cast by the code.
+/// </summary>
+public enum LlObjectType {
+    }
+
 /// <summary>
 /// Values are sparse and listed out of numeric order. Each number is fixed, so new members need an
 /// unused value, not the next one in order.
@@ -246,6 +1379,8 @@ public enum LlOption {
         ExpandableRegionsJobParameter = 235,
         
         InteractiveSortingJobParameter = 237,
+        
+        DesignerPrintUserObjectAlways = 238,
     }
 
 /// <summary>
@@ -384,11 +1519,105 @@ public enum LlParamType {
         Barcode = 32,
     }
 
+public enum LlPreviewButtonStates {
+        
+        LL_PREVIEW_BUTTONSTATE_NO_AUTOSTECH = 0x8000,
+    }
+
+/// <summary>
+/// Window messages sent to the viewer control, above the LlMessage range.
+/// </summary>
+public enum LlPreviewMessages {
+        
+        LL_PREVIEW_SETFILENAME = 0x0410 + 0,
+        
+        LL_PREVIEW_SETSELECTEDPAGE = 0x0410 + 1,
+        
+        LL_PREVIEW_GETSELECTEDPAGE = 0x0410 + 2,
+        
+        LL_PREVIEW_GETPAGECOUNT = 0x0410 + 3,
+        
+        LL_PREVIEW_SETZOOM = 0x0410 + 4,
+        
+        LL_PREVIEW_GETZOOM = 0x0410 + 5,
+        
+        LL_PREVIEW_ZOOM_TIMES2 = 0x0410 + 6,
+        
+        LL_PREVIEW_ZOOM_ORIGINALREVERT = 0x0410 + 7,
+        
+        LL_PREVIEW_ZOOM_ORIGINAL = 0x0410 + 8,
+        
+        LL_PREVIEW_PRINTCURRENTPAGE = 0x0410 + 9,
+        
+        LL_PREVIEW_PRINTALLPAGES = 0x0410 + 10,
+        
+        LL_PREVIEW_SENDTO = 0x0410 + 11,
+        
+        LL_PREVIEW_SAVEAS = 0x0410 + 12,
+        
+        LL_PREVIEW_SETOPTIONSTRING = 0x0410 + 13,
+        
+        LL_PREVIEW_GETOPTIONSTRING = 0x0410 + 14,
+        
+        LL_PREVIEW_GETOPTIONSTRINGLEN = 0x0410 + 15,
+        
+        LL_PREVIEW_GETCURFILENAME = 0x0410 + 16,
+        
+        LL_PREVIEW_SETPROPERTY = 0x0410 + 17,
+        
+        LL_PREVIEW_GETPROPERTY = 0x0410 + 18,
+        
+        LL_PREVIEW_GETBUTTONSTATE = 0x0410 + 19,
+        
+        LL_PREVIEW_CANCLOSE = 0x0410 + 20,
+        
+        LL_PREVIEW_SLIDESHOW = 0x0410 + 21,
+        
+        LL_PREVIEW_SELECTSLIDESHOWTRANSITION = 0x0410 + 22,
+        
+        LL_PREVIEW_SEARCH = 0x0410 + 23,
+        
+        LL_PREVIEW_REFRESHTOOLBAR = 0x0410 + 24,
+        
+        LL_PREVIEW_REGISTERSTGSYSCALLBACK = 0x0410 + 25,
+        
+        WM_LL_PREVIEW_MOVENEXT = 0x0410 + 26,
+        
+        WM_LL_PREVIEW_MOVEPREV = 0x0410 + 27,
+    }
+
+public enum LlPreviewPropertys {
+        
+        LL_PREVIEW_PROP_READONLY = 1,
+        
+        LL_PREVIEW_PROP_LANGUAGE = 2,
+        
+        LL_PREVIEW_PROP_SAVEASFILENAME = 3,
+        
+        LL_PREVIEW_PROP_SHOWUNPRINTABLEAREA = 4,
+        
+        LL_PREVIEW_PROP_ALLOWRBUTTONUSAGE = 5,
+        
+        LL_PREVIEW_PROP_SHOWTOOLBAR = 6,
+        
+        LL_PREVIEW_PROP_SHOWTHUMBNAILS = 7,
+        
+        LL_PREVIEW_PROP_BACKGROUNDCOLOR = 8,
+    }
+
 public enum LlPreviewControlCloseMode {
         
         DeleteFile = 0,
         
         KeepFile = 1,
+    }
+
+/// <summary>
+/// LlPrintFields passes -996 through to the caller.
+/// </summary>
+public enum LlPrintFieldsReturnValues {
+        
+        FieldsCheck = -996,
     }
 
 /// <summary>
@@ -648,6 +1877,25 @@ public enum LlProject {
         [System.ComponentModel.Browsable(false)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         NoNameInTitle = 2 << 10,
+
+        /// <summary>
+        /// 1 &lt;&lt; 14 = 16384, a further flag above the project types; it is stripped before the
+        /// project type reaches the designer.
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        Listboxes = 1 << 14,
+
+        /// <summary>
+        /// The low four bits hold the project type (Label, List or Card); both masks select them.
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        TemplateMask = 0x000F,
+
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        PROJECT_MASK = 0x000F,
     }
 
 public enum LlProjectParameter {
@@ -1090,6 +2338,12 @@ public enum LlTableLineType {
         None = 0,
         
         SupportsAdvancedSorting = 1,
+        
+        Default = None,
+        
+        CanSort = SupportsAdvancedSorting,
+        
+        CanNotSort = None,
     }
 
 public enum LlTiffCompressionType {
@@ -1169,6 +2423,8 @@ public enum LlVersion {
         SerialNumber_HI = 4,
         
         OEM_Number = 5,
+        
+        CoreMajor = 6,
     }
 
 public enum LlViewerAction {
@@ -1306,4 +2562,83 @@ public enum LsMailConfigurationFlags {
     }
 
 public delegate void ModifyMenuHandler(object sender, ModifyMenuEventArgs e);
+
+/// <summary>
+/// Codes carried in lParam of WM_LL_NOTIFY.
+/// </summary>
+public enum NotifyMsg {
+        
+        LL_NOTIFY_ZOOM_TIMES2 = 1,
+        
+        LL_NOTIFY_ZOOM_ORIGINALREVERT = 2,
+        
+        LL_NOTIFY_ZOOM_ORIGINAL = 3,
+        
+        LL_NOTIFY_GOTOFIRST = 4,
+        
+        LL_NOTIFY_GOTOPREV = 5,
+        
+        LL_NOTIFY_GOTONEXT = 6,
+        
+        LL_NOTIFY_GOTOLAST = 7,
+        
+        LL_NOTIFY_PRINTCURRENTPAGE = 8,
+        
+        LL_NOTIFY_PRINTALLPAGES = 9,
+        
+        LL_NOTIFY_EXIT = 10,
+        
+        LL_NOTIFY_SENDTO = 11,
+        
+        LL_NOTIFY_SAVEAS = 12,
+        
+        LL_NOTIFY_PRINTTOFAX = 13,
+        
+        LL_NOTIFY_CUSTOMZOOM = 14,
+        
+        LL_NOTIFY_SLIDESHOW = 15,
+        
+        LL_NOTIFY_PAGERANGE = 16,
+        
+        LL_NOTIFY_PREVFILE = 17,
+        
+        LL_NOTIFY_NEXTFILE = 18,
+        
+        LL_NOTIFY_SEARCHSTART = 19,
+        
+        LL_NOTIFY_SEARCHNEXT = 20,
+        
+        LL_NOTIFY_SEARCHOPTIONS = 21,
+        
+        LL_NOTIFY_SEARCHTEXT = 22,
+    }
+
+/// <summary>
+/// The Win32 RECT: edges, not width and height. The explicit conversions translate to and from
+/// System.Drawing.Rectangle.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
+public struct RECT {
+        
+        public int left;
+        
+        public int top;
+        
+        public int right;
+        
+        public int bottom;
+        
+        public static explicit operator System.Drawing.Rectangle(RECT rect) {
+            return System.Drawing.Rectangle.FromLTRB(rect.left, rect.top, rect.right, rect.bottom);
+        }
+        
+        public static explicit operator RECT(System.Drawing.Rectangle rect) {
+            RECT result;
+            result.left = rect.Left;
+            result.top = rect.Top;
+            result.right = rect.Right;
+            result.bottom = rect.Bottom;
+            return result;
+        }
+    }
 }

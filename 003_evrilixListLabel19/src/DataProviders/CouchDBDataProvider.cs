@@ -6,6 +6,7 @@ namespace evrilix.ListLabel19.DataProviders
   using System.IO;
   using System.Collections.ObjectModel;
   using System.Globalization;
+  using LitJson;
 
   /// <summary>
   /// Builds tables and relations from one JSON tree. Each object that cannot be flattened, and each

@@ -53,12 +53,12 @@ namespace evrilix.ListLabel19.DataProviders
 			add
 			{
 				EventHandler<ExecuteDbCommandEventArgs> eventHandler = ExecuteDbCommandEvent;
-				EventHandler<ExecuteDbCommandEventArgs> newValue;
+				EventHandler<ExecuteDbCommandEventArgs> newValue, oldValue;
 				// A lock-free subscribe: the exchange is retried whenever another thread changed
 				// the field between the read and the swap.
 				do
 				{
-					var oldValue = eventHandler;
+					oldValue = eventHandler;
 					newValue = (EventHandler<ExecuteDbCommandEventArgs>)Delegate.Combine(oldValue, value);
 					eventHandler = Interlocked.CompareExchange(ref ExecuteDbCommandEvent, newValue, oldValue);
 				} while ((object)eventHandler != oldValue);
@@ -66,10 +66,10 @@ namespace evrilix.ListLabel19.DataProviders
 			remove
 			{
 				EventHandler<ExecuteDbCommandEventArgs> eventHandler = ExecuteDbCommandEvent;
-				EventHandler<ExecuteDbCommandEventArgs> newValue;
+				EventHandler<ExecuteDbCommandEventArgs> newValue, oldValue;
 				do
 				{
-					var oldValue = eventHandler;
+					oldValue = eventHandler;
 					newValue = (EventHandler<ExecuteDbCommandEventArgs>)Delegate.Remove(oldValue, value);
 					eventHandler = Interlocked.CompareExchange(ref ExecuteDbCommandEvent, newValue, oldValue);
 				} while ((object)eventHandler != oldValue);

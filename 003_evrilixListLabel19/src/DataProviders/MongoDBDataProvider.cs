@@ -5,6 +5,7 @@ namespace evrilix.ListLabel19.DataProviders
   using System.Collections.Generic;
   using System.IO;
   using System.Collections.ObjectModel;
+  using LitJson;
 
   /// <summary>
   /// One view of a design document. Id is the design document id and forms part of the view URL.

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Net;
 using System.Text.RegularExpressions;
+using LitJson;
 
 namespace evrilix.ListLabel19.DataProviders
 {

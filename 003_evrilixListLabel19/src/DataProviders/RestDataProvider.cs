@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Net;
 using System.Xml.XPath;
+using LitJson;
 
 namespace evrilix.ListLabel19.DataProviders
 {

@@ -70,6 +70,10 @@ namespace evrilix.ListLabel19.Dom
     internal enum EnumCrosstabCellType
     {
         /// <summary>
+        /// No cell kind: the collection keeps its list as it is
+        /// </summary>
+        None = -1,
+        /// <summary>
         /// Unknown cell kind
         /// </summary>
         Unknown = 0,

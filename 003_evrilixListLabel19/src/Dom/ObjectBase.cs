@@ -1457,7 +1457,7 @@ namespace evrilix.ListLabel19.Dom
             // inserted into the collection.
             if (this.Parent.AdvancedDataBinding
                 && (this.Parent.DataSource is System.Data.DataSet || this.Parent.DataSource is System.Data.DataViewManager)
-                && this.Parent.AutoMasterMode != LlaMasterMode.None)
+                && this.Parent.AutoMasterMode != LlAutoMasterMode.None)
             {
                 LLException.CheckReturn(-34);
             }

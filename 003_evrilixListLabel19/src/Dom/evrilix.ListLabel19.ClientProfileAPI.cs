@@ -176,7 +176,7 @@ namespace evrilix.ListLabel19.Dom
                 {
                     return GetProperty("EndTicks");
                 }
-                catch (Exceptions.LL_UnknownProperty_Exception)
+                catch (LL_UnknownProperty_Exception)
                 {
                     return string.Empty;
                 }
@@ -189,7 +189,7 @@ namespace evrilix.ListLabel19.Dom
                 {
                     SetProperty("EndTicks", value);
                 }
-                catch (Exceptions.LL_UnknownProperty_Exception)
+                catch (LL_UnknownProperty_Exception)
                 {
                 }
             }
@@ -1425,7 +1425,7 @@ namespace evrilix.ListLabel19.Dom
                     c.InitializeList();
 			        return c;
                 }
-                catch (Exceptions.LL_UnknownProperty_Exception)
+                catch (LL_UnknownProperty_Exception)
                 {
                     return null;
                 }
@@ -1464,7 +1464,7 @@ namespace evrilix.ListLabel19.Dom
                 {
                     return new PropertySortOrders(GetObject("SortOrders", /* withPropertyValidation */ true));
                 }
-                catch(Exceptions.LL_UnknownProperty_Exception)
+                catch (LL_UnknownProperty_Exception)
                 {
                     return null;
                 }
