@@ -1,5 +1,5 @@
 using evrilix.ListLabel25.Internetmarke;
-using evrilix.ListLabel25;
+using evrilix.ListLabel19;
 using System;
 using System.Windows;
 using EPortoCoreLib.Interfaces;

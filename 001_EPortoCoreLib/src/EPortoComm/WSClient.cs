@@ -13,7 +13,7 @@ using EPortoComm.Enums;
 using EPortoComm.Exceptions;
 using EPortoComm.Messages;
 using EPortoCoreLib.Classes;
-using EPortoCoreLib.Classes.ResourcesProvider;
+using static EPortoCoreLib.Classes.ResourcesProvider;
 using EPortoCoreLib.Interfaces;
 
 namespace EPortoComm
@@ -311,7 +311,7 @@ namespace EPortoComm
 				checkoutShoppingCartRequestType.createManifestSpecified = createManifest;
 				// The int is cast to the enum without a range check, and the flag below makes the
 				// element always sent.
-				checkoutShoppingCartRequestType.createShippingList = (EPortoComm.Enums.ShippingList)createShippingList;
+				checkoutShoppingCartRequestType.createShippingList = (evrilix.ListLabel25.Internetmarke.EPortoComm.Enums.ShippingList)createShippingList;
 				checkoutShoppingCartRequestType.createShippingListSpecified = true;
 
 				Log.Debug(String.Format("Send request- Price:{0}, PPL:{1}, Amount:{2}",
@@ -486,6 +486,62 @@ namespace EPortoComm
 
 			// Returns the link to the preview image, not the image itself.
 			return previewVoucherUrl;
+		}
+
+		/// <summary>
+		/// Retrieves the motives of the signed-in user's private gallery; only their number is
+		/// logged.
+		/// </summary>
+		public void RetrievePrivateGallery()
+		{
+			try
+			{
+				var oneClickForAppPortType = this.CreateChannelFactory().CreateChannel();
+				((IContextChannel)oneClickForAppPortType).OperationTimeout = new TimeSpan(0, 0, PreviewOperationTimeout);
+
+				var response = oneClickForAppPortType.retrievePrivateGallery(new RetrievePrivateGalleryRequest(new RetrievePrivateGalleryRequestType { userToken = User.Instance.UserToken }));
+				Log.Debug(string.Format("Private gallery: {0} motives", (response.RetrievePrivateGalleryResponse1 != null) ? response.RetrievePrivateGalleryResponse1.Length : 0));
+			}
+			catch (FaultException<IdentifyException> ex)
+			{
+				Log.Error(ex.Detail.message);
+				throw new SoapException(MessageStore.Get("WS_IDENTIFY_EXCEPTION"), ex);
+			}
+			catch (CommunicationException ex)
+			{
+				Log.Error(ex.Message);
+				throw new SoapException(MessageStore.Get("WS_COMMUNICATION_EXCEPTION"), ex);
+			}
+			catch (TimeoutException ex)
+			{
+				Log.Error(ex.Message);
+				throw new SoapException(MessageStore.Get("WS_TIMEOUT_EXCEPTION"), ex);
+			}
+		}
+
+		/// <summary>
+		/// Retrieves the categories of the public gallery; only their number is logged.
+		/// </summary>
+		public void RetrievePublicGallery()
+		{
+			try
+			{
+				var oneClickForAppPortType = this.CreateChannelFactory().CreateChannel();
+				((IContextChannel)oneClickForAppPortType).OperationTimeout = new TimeSpan(0, 0, PreviewOperationTimeout);
+
+				var response = oneClickForAppPortType.retrievePublicGallery(new RetrievePublicGalleryRequest(new RetrievePublicGalleryRequestType()));
+				Log.Debug(string.Format("Public gallery: {0} categories", (response.RetrievePublicGalleryResponse1 != null) ? response.RetrievePublicGalleryResponse1.Length : 0));
+			}
+			catch (CommunicationException ex)
+			{
+				Log.Error(ex.Message);
+				throw new SoapException(MessageStore.Get("WS_COMMUNICATION_EXCEPTION"), ex);
+			}
+			catch (TimeoutException ex)
+			{
+				Log.Error(ex.Message);
+				throw new SoapException(MessageStore.Get("WS_TIMEOUT_EXCEPTION"), ex);
+			}
 		}
 		#endregion
 

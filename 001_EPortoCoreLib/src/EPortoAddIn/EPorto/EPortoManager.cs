@@ -1,4 +1,4 @@
-using evrilix.ListLabel25;
+using evrilix.ListLabel19;
 using EPortoCoreLib.Classes;
 using EPortoCoreLib.Data;
 using EPortoCoreLib.Enums;

@@ -17,7 +17,7 @@ namespace EPortoComm.Data
     [DebuggerStepThrough, DesignerCategory("code"), XmlType(Namespace="http://oneclickforapp.dpag.de/V3"), MessageContract(IsWrapped=false), Serializable]
     public class SoapHeader
     {
-        private ServiceConfiguration config = ResourcesProvider.ServiceConfigurationStore.ServiceConfiguration;
+        private EPortoCoreLib.Data.ServiceConfiguration config = ResourcesProvider.ServiceConfigurationStore.ServiceConfiguration;
         private string requestTimestamp;
         private string partnerSignature;
         private DateTime timestamp;

@@ -10,6 +10,10 @@ namespace EPortoComm.Enums
         [EnumMember]
         unkownUser,
         [EnumMember]
-        invalidUser
+        invalidUser,
+        /// <summary>
+        /// Same value as unkownUser: the id that gets the unknown-user message.
+        /// </summary>
+        _default = unkownUser
     }
 }

@@ -129,6 +129,13 @@ namespace EPortoCoreLib.Data
    		}
 
         #endregion
-        
+
+        /// <summary>
+        /// The country combo box shows the name.
+        /// </summary>
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

@@ -107,6 +107,13 @@ namespace EPortoCoreLib.Database
                 user.Id =  int.Parse(queryResult["Id"]);
                 user.SystemName = queryResult["SystemName"];
 
+                user.SaveCredentials = System.Convert.ToBoolean(queryResult.ContainsKey("SaveCredentials") ? queryResult["SaveCredentials"] : "false");
+                if (user.SaveCredentials)
+                {
+                    user.Credentials.Username = queryResult["Username"];
+                    user.Credentials.Password = queryResult["Password"];
+                }
+
                 user.UpdatePpl = System.Convert.ToBoolean(queryResult.ContainsKey("UpdatePpl") ? queryResult["UpdatePpl"] : "true");
 
                 user.UpdateApp = System.Convert.ToBoolean(queryResult.ContainsKey("UpdateApp") ? queryResult["UpdateApp"] : "true");

@@ -12,6 +12,7 @@ namespace EPortoCoreLib.Enums
         CheckoutFailed,
         Printed,
         CheckoutPrint,
-        NotEulaConfirmed
+        NotEulaConfirmed,
+        ShippingListConfirmationCanceled
     }
 }

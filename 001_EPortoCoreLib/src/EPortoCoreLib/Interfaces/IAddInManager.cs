@@ -1,4 +1,4 @@
-using evrilix.ListLabel25;
+using evrilix.ListLabel19;
 using evrilix.ListLabel25.Internetmarke;
 using EPortoCoreLib.Enums;
 using System.Windows.Data;

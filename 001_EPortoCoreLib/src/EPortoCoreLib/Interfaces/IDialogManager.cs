@@ -1,5 +1,4 @@
-using evrilix.ListLabel25;
-using evrilix.ListLabel25.DataProjectManager;
+using evrilix.ListLabel19;
 using evrilix.ListLabel25.Internetmarke;
 using EPortoCoreLib.Enums;
 using EPortoCoreLib.Data;

@@ -6,7 +6,7 @@ using EPortoCoreLib.Events;
 using EPortoCoreLib.Exceptions;
 using EPortoCoreLib.Interfaces;
 using EPortoGui.Interfaces;
-using evrilix.ListLabel25;
+using evrilix.ListLabel19;
 
 namespace EPortoGui.Classes
 {

@@ -9,9 +9,9 @@ namespace EPortoGui.Interfaces
         event EventHandler AddSenderAddress;
         IFrankingObject FrankingObject { get; set; }
         /// <summary>
-        /// Bound to the ListLabel25 type, so a different List &amp; Label version needs a matching
+        /// Bound to the ListLabel19 type, so a different List &amp; Label version needs a matching
         /// change.
         /// </summary>
-        evrilix.ListLabel25.ListLabel ListLabelParent { get; set; }
+        evrilix.ListLabel19.ListLabel ListLabelParent { get; set; }
     }
 }

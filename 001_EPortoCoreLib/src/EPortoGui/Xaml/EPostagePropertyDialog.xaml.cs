@@ -1,4 +1,4 @@
-using evrilix.ListLabel25;
+using evrilix.ListLabel19;
 using evrilix.ListLabel25.Internetmarke;
 using EPortoCoreLib.Classes;
 using EPortoCoreLib.Enums;
@@ -38,7 +38,7 @@ namespace EPortoGui.Xaml
         /// </summary>
         private int senderAddressId;
         private EPortoCoreLib.Interfaces.IFrankingObject frankingObject;
-        private evrilix.ListLabel25.ListLabel listLabelParent;
+        private evrilix.ListLabel19.ListLabel listLabelParent;
         #endregion fields
         #region properties
         public double ParentTop { get; set; }
@@ -142,7 +142,7 @@ namespace EPortoGui.Xaml
             set { frankingObject = value; }
         }
 
-        public evrilix.ListLabel25.ListLabel ListLabelParent
+        public evrilix.ListLabel19.ListLabel ListLabelParent
         {
             get { return listLabelParent; }
             set { listLabelParent = value; }

@@ -1,4 +1,5 @@
 using System.Net;
+using evrilix.ListLabel19;
 using evrilix.ListLabel25.Internetmarke.Properties;
 using EPortoAddIn;
 using EPortoAddIn.Classes.States.Single;
