@@ -425,6 +425,16 @@ namespace evrilix.ListLabel19
                           bool showPrintOptions,
                           string tempPath)
         {
+            // Options set on Core override the arguments that were passed in.
+            if (Core.Options != null)
+            {
+                projectFile = Core.Options.ProjectFile;
+                showFileSelect = Core.Options.ShowFileSelect;
+                showPrintOptions = Core.Options.ShowPrintOptions;
+                printMode = Core.Options.Destination;
+                boxType = Core.Options.BoxType;
+            }
+
             bool repeatRecord = false;
             bool oldIncrementalPreview = IncrementalPreview;
             bool oldResetProjectState = false;

@@ -202,13 +202,12 @@ namespace ReportExample
             Console.WriteLine("exported " + file);
         }
 
-        /// <summary>A command on an SQLite database in memory (the library keeps such a connection open).</summary>
+        /// <summary>A command on the SQLite database file, its connection open.</summary>
         static void ExportFromCommand(ListLabel ll)
         {
-            using (DbConnection connection = SqliteConnection("Data Source=:memory:"))
+            using (DbConnection connection = SqliteConnection("Data Source=" + ShopDatabase()))
             using (DbCommand command = connection.CreateCommand())
             {
-                FillShop(connection);
                 command.CommandText = "SELECT CustomerID, Name, City FROM Customers";
                 ll.DataMember = "Customers";
                 Export(ll, command, "dbcommand");

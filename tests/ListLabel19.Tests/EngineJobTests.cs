@@ -58,6 +58,77 @@ namespace ListLabel19.Tests
             }
         }
 
+        static string[] ExportLines(string name, Action<ListLabel, string> bind)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ll19-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string project = Path.Combine(folder, name + ".lst");
+                string file = Path.Combine(folder, name + ".txt");
+                // The project is designed first; the export runs from a new component, as a caller's
+                // later run would.
+                using (ListLabel ll = new ListLabel())
+                {
+                    bind(ll, folder);
+                    ll.Design(LlProject.List, project);
+                }
+                using (ListLabel ll = new ListLabel())
+                {
+                    bind(ll, folder);
+                    ll.Export(new ExportConfiguration(LlExportTarget.Text, file, project));
+                }
+                return File.ReadAllLines(file);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SimpleModeExportPrintsTheFieldsOfEachRecord()
+        {
+            int record = 0;
+            string[] lines = ExportLines("simple", (ll, folder) =>
+            {
+                record = 0;
+                ll.DefineVariables += (sender, e) => ll.Variables.Add("Report.Title", "Customers");
+                ll.DefineFields += (sender, e) =>
+                {
+                    ll.Fields.Add("Customer.Name", e.IsDesignMode ? "Ada" : new[] { "Ada", "Ben" }[record]);
+                    if (!e.IsDesignMode)
+                        e.IsLastRecord = ++record == 2;
+                };
+            });
+            Assert.Contains("Report.Title=Customers", lines);
+            Assert.Equal(new[] { "  Customer.Name=Ada", "  Customer.Name=Ben" }, Array.FindAll(lines, l => l.StartsWith("  Customer.Name=")));
+        }
+
+        [Fact]
+        public void ACommandOnAnOpenConnectionExportsAllItsRows()
+        {
+            string[] lines = ExportLines("command", (ll, folder) =>
+            {
+                string database = Path.Combine(folder, "shop.db");
+                bool filled = File.Exists(database);
+                System.Data.Common.DbConnection connection = System.Data.Common.DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection();
+                connection.ConnectionString = "Data Source=" + database;
+                connection.Open();
+                foreach (string sql in filled ? new string[0] : new[] { "CREATE TABLE Customers (CustomerID INTEGER, Name TEXT)", "INSERT INTO Customers VALUES (1, 'Ada')", "INSERT INTO Customers VALUES (2, 'Ben')" })
+                    using (IDbCommand insert = connection.CreateCommand())
+                    {
+                        insert.CommandText = sql;
+                        insert.ExecuteNonQuery();
+                    }
+                IDbCommand command = connection.CreateCommand();
+                command.CommandText = "SELECT CustomerID, Name FROM Customers";
+                ll.DataSource = command;
+                ll.DataMember = "Customers";
+            });
+            Assert.Equal(new[] { "  Customers.Name=Ada", "  Customers.Name=Ben" }, Array.FindAll(lines, l => l.StartsWith("  Customers.Name=")));
+        }
+
         [Fact]
         public void CheckReturnTurnsAnEngineErrorIntoItsExceptionWithTheEngineText()
         {

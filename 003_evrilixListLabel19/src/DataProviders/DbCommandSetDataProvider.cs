@@ -251,11 +251,12 @@ namespace evrilix.ListLabel19.DataProviders
 						DbConnection conn = command.Connection as DbConnection;
 						if (conn != null)
 						{
-							// The schema query needs an open connection. It is closed again unless
-							// the database is in-memory.
+							// The schema query needs an open connection. One it opened is closed
+							// again unless the database is in-memory.
+							bool wasOpen = conn.State == ConnectionState.Open;
 							DbCommandSetDataProviderHelper.SafeOpen(conn);
 							DataTable dt = conn.GetSchema("DataSourceInformation");
-							if (!DbCommandSetDataProviderHelper.IsInMemoryDatabase(conn))
+							if (!wasOpen && !DbCommandSetDataProviderHelper.IsInMemoryDatabase(conn))
 								conn.Close();
 							string marker = dt.Rows[0]["ParameterMarkerFormat"].ToString();
 							_parameterFormatMap.Add(command.Connection.GetType(), marker);
