@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the report library's example: bash examples/run-example.sh JOB [OUTPUT FOLDER] [--close]
 # (JOB: objects, dataset, datatable, dataview, dbcommand, odbc, xml, simple, design, preview,
-# evaluate, dictionary). Builds the example, and with it the report engine stand-in of
+# evaluate, dictionary, dom, functions, designerobject, userobject, mail, barcode, drilldown, rtf).
+# Builds the example, and with it the report engine stand-in of
 # stubs/engine, if needed; runs it under mono, under xvfb-run where there is no display.
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"

@@ -142,11 +142,11 @@ namespace evrilix.ListLabel19
                             rValue = content.Substring(0, 1) + "|" + content.Substring(1, 5) + "|" + content.Substring(6, 5);
                         break;
                     case LlBarcodeType.UPCE:
-                        if (content.Length == 6)
+                        if (content.Length == 7)
                             rValue = content.Substring(0, 1) + "|" + content.Substring(1);
                         break;
                     case LlBarcodeType.Postnet:
-                        if (content.Length == 10 || content.Length == 12)
+                        if (content.Length == 9 || content.Length == 11)
                             rValue = content.Substring(0, 5) + "-" + content.Substring(5);
                         break;
                     case LlBarcodeType.DP_Identcode:
@@ -187,7 +187,7 @@ namespace evrilix.ListLabel19
             switch (barcodeType)
             {
                 case LlBarcodeType.FIM:
-                    return Regex.IsMatch(content, "^[A{1}|B{1}|C{1}]{1}$");
+                    return Regex.IsMatch(content, "^[ABC]$");
 
                 case LlBarcodeType.Codabar:
                     // Exactly seven characters: a start letter A-D, five data characters and a
@@ -199,8 +199,9 @@ namespace evrilix.ListLabel19
                 case LlBarcodeType.EAN13:
                     // Accepts twelve digits split 2-5-5 or 3-4-5, each optionally followed by a
                     // two- or five-digit group, which covers what Format produces for 12, 14 and
-                    // 17 characters.
-                    return Regex.IsMatch(content, "^\\d{2}\\|\\d{5}\\|\\d{5}$")
+                    // 17 characters, or the thirteen digits it returns as given.
+                    return Regex.IsMatch(content, "^\\d{13}$")
+                        || Regex.IsMatch(content, "^\\d{2}\\|\\d{5}\\|\\d{5}$")
                         || Regex.IsMatch(content, "^\\d{2}\\|\\d{5}\\|\\d{5}\\|\\d{2}$")
                         || Regex.IsMatch(content, "^\\d{2}\\|\\d{5}\\|\\d{5}\\|\\d{5}$")
                         || Regex.IsMatch(content, "^\\d{3}\\|\\d{4}\\|\\d{5}$")
@@ -248,8 +249,8 @@ namespace evrilix.ListLabel19
 
                 case LlBarcodeType.Postnet:
                     return Regex.IsMatch(content, "^\\d{5}$")
-                        || Regex.IsMatch(content, "^\\d{5}\\||\\-\\d{4}$")
-                        || Regex.IsMatch(content, "^\\d{5}\\||\\-\\d{6}$");
+                        || Regex.IsMatch(content, "^\\d{5}(\\||\\-)\\d{4}$")
+                        || Regex.IsMatch(content, "^\\d{5}(\\||\\-)\\d{6}$");
 
                 case LlBarcodeType.DP_Identcode:
                     return Regex.IsMatch(content, "^\\d{2}\\.\\d{6}\\.\\d{3}$")

@@ -486,7 +486,7 @@ public struct LlDesignerPrintJobInfo {
 
 public enum LlDestination {
         
-        Preview = 1,
+        Preview = 2,
     }
 
 /// <summary>

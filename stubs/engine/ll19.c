@@ -4,13 +4,17 @@
  * fields with their values and types, export parameters, dictionary entries, designer settings)
  * and answers with what it keeps. Where a job's result is a file (export, designed project,
  * preview), it writes what it was handed there as plain text lines:
- *   project file:  one "kind<TAB>..." line per item handed to the designer;
+ *   project file:  one "kind<TAB>..." line per item handed to the designer, and the project's
+ *                   objects as set through the DOM ("dom<TAB>..." lines);
  *   export/preview: "page N", the variables as "name=value", then each record as "[table]" with
- *                   its fields as "  name=value", children indented under their parent record. */
+ *                   its fields as "  name=value", children indented under their parent record.
+ * It keeps RTF objects' text, and calls the application back (LlSetNotificationCallback) where the
+ * engine would: to draw user objects when printed, and for a drilldown from its (unseen) viewer. */
 #include "engine.h"
 #include <stdio.h>
 #include <unistd.h>
 #include <strings.h>
+#include <dlfcn.h>
 
 #define LL_WRN_TABLECHANGE (-996)
 #define LL_ERR_BAD_JOBHANDLE (-1)
@@ -38,6 +42,13 @@ typedef struct {
     frame stack[MAXDEPTH];
     text out;
     void *callback;
+    struct node *dom;          /* the project opened for the DOM (LlProjectOpen), its file, the */
+    char *domfile;             /* file's other lines, and whether it may be saved */
+    text domrest;
+    int domwrite;
+    int ddrel;                 /* drilldown link: 1 + the relation of the first record printed with */
+    char *ddkey;               /* a child table, and that record's key value */
+    char *roottable;           /* the report's table as its project names it (a drilldown project) */
 } job;
 
 static job jobs[MAXJOBS];
@@ -78,12 +89,17 @@ static void putesc(text *t, const char *s)   /* a value on one line: \ TAB CR LF
         switch (*s) { case '\\': put(t, "\\\\"); break; case '\t': put(t, "\\t"); break; case '\n': put(t, "\\n"); break; case '\r': put(t, "\\r"); break; default: c[0] = *s; put(t, c); }
 }
 static void indent(text *t, int d) { while (d-- > 0) put(t, "  "); }
+/* Written under a temporary name and renamed, so a reader never sees half a file. */
 static int writefile(const char *path, const text *t)
 {
-    FILE *f = fopen(path, "wb");
-    if (!f) return -1;
+    char *part = malloc(strlen(path) + 6);
+    FILE *f;
+    sprintf(part, "%s.part", path);
+    if (!(f = fopen(part, "wb"))) { free(part); return -1; }
     if (t->n) fwrite(t->p, 1, t->n, f);
     fclose(f);
+    if (rename(part, path)) { unlink(part); free(part); return -1; }
+    free(part);
     return 0;
 }
 static char *joinpath(const char *dir, const char *file)
@@ -127,13 +143,15 @@ EXPORT int LlJobOpenCopy(int hJob)
     if (h > 0) { copylist(&jobs[h].opts, &s->opts); copylist(&jobs[h].optstrs, &s->optstrs); }
     return h;
 }
+EXPORT int LlProjectClose(int hJob);
 EXPORT void LlJobClose(int hJob)
 {
     job *j = J(hJob);
     list *l;
     if (!j) return;
+    LlProjectClose(hJob);
     for (l = &j->opts; l <= &j->params; l++) clear(l);
-    free(j->master); free(j->temppath); free(j->project); free(j->experror); free(j->roots); free(j->out.p);
+    free(j->master); free(j->temppath); free(j->project); free(j->experror); free(j->roots); free(j->out.p); free(j->ddkey); free(j->roottable);
     memset(j, 0, sizeof(job));
 }
 EXPORT int LlGetVersion(int cmd) { return cmd == 1 ? 19 : 0; }
@@ -149,8 +167,9 @@ EXPORT int LlGetErrortext(int code, uint16_t *buf, int size)
 {
     static const struct { int code; const char *text; } texts[] = {
         {-1, "bad job handle"}, {-6, "print job already started"}, {-7, "print job not started"},
-        {-18, "bad parameter"}, {-22, "project file not found"}, {-23, "expression error"},
-        {-44, "buffer too small"}, {-55, "bad database structure"}};
+        {-10, "no project open"}, {-18, "bad parameter"}, {-22, "project file not found"}, {-23, "expression error"},
+        {-44, "buffer too small"}, {-47, "no destination (no recipient)"}, {-55, "bad database structure"},
+        {-56, "unknown property"}, {-57, "invalid operation"}};
     char t[80];
     uint16_t *w;
     size_t i, n;
@@ -181,6 +200,8 @@ EXPORT int LlGetOptionString(int hJob, int option, uint16_t *buf, int size) { jo
 #define PRNOPT_FIRSTPAGE 5
 #define PRNOPT_LASTPAGE 6
 #define PRNOPT_PAGEINDEX 18
+#define PRNOPT_DESTINATION 13
+#define MODE_PREVIEW 512
 #define PRNOPTSTR_EXPORT 2
 EXPORT int LlPrintSetOption(int hJob, int option, int value) { job *j = J(hJob); if (!j) return LL_ERR_BAD_JOBHANDLE; setnum(&j->popts, option, value); return 0; }
 EXPORT int LlPrintGetOption(int hJob, int option)
@@ -190,7 +211,9 @@ EXPORT int LlPrintGetOption(int hJob, int option)
     if (!j) return LL_ERR_BAD_JOBHANDLE;
     if (option == PRNOPT_PAGEINDEX) return j->page;
     if ((i = bykey(&j->popts, option))) return (int)i->num;
-    /* Unset: one copy, and a print range of all pages. */
+    /* Unset: one copy, a print range of all pages, and the destination of the job's mode
+     * (preview 2, else the printer 0), as the print options dialog would have it. */
+    if (option == PRNOPT_DESTINATION) return j->mode & MODE_PREVIEW ? 2 : 0;
     return option == PRNOPT_COPIES || option == PRNOPT_FIRSTPAGE ? 1 : option == PRNOPT_LASTPAGE ? 0x7FFFFFFF : 0;
 }
 EXPORT int LlPrintSetOptionString(int hJob, int option, const uint16_t *value) { job *j = J(hJob); if (!j) return LL_ERR_BAD_JOBHANDLE; setstr(&j->poptstrs, option, value); return 0; }
@@ -438,6 +461,14 @@ EXPORT int LlDefineLayout(int hJob, intptr_t hwnd, const uint16_t *title, int mo
         line(&t, i->key == 'a' ? "prohibitaction" : i->key == 'f' ? "prohibitfunction" : "readonlyobject", i->key == 'a' ? num : i->s[0], NULL, NULL);
     }
     for (k = 0; k < j->dsgopts.n; k++) { snprintf(num, sizeof num, "%d", j->dsgopts.v[k].key); line(&t, "designeroption", num, j->dsgopts.v[k].s[0], NULL); }
+    { /* the project's objects (its DOM lines) stay as they were */
+        FILE *f = fopen(file, "r");
+        char *l = NULL;
+        size_t cap = 0;
+        while (f && getline(&l, &cap, f) > 0) if (!strncmp(l, "dom\t", 4)) put(&t, l);
+        if (f) fclose(f);
+        free(l);
+    }
     r = writefile(file, &t) ? -24 : 0; /* LL_ERR_CFG_BADFILE */
     free(file); free(t.p);
     return r;
@@ -471,7 +502,6 @@ EXPORT int LlGetUsedIdentifiersEx(int hJob, const uint16_t *projectfile, int typ
 
 /* ---- printing ---- */
 
-#define MODE_PREVIEW 512
 #define MODE_FILE 1024
 #define MODE_EXPORT 2048
 
@@ -479,13 +509,19 @@ static int reltable(job *j, int rel, int which) { return indexof(&j->tables, j->
 static int onstack(job *j, int table) { int d; for (d = 0; d < j->depth; d++) if (j->stack[d].table == table) return 1; return 0; }
 static void push(job *j, int table, int rel) { if (j->depth < MAXDEPTH) { frame f = {table, rel, -1}; j->stack[j->depth++] = f; } }
 
-/* The report's root tables: under a master table its child relations, else the tables handed that
- * have no parent table (LLStaticTable aside). The first root becomes the current table. */
+/* The report's root tables: the table its project names ("roottable" line), under a master table
+ * its child relations, else the tables handed that have no parent table (LLStaticTable aside).
+ * The first root becomes the current table. */
 static void resettables(job *j)
 {
     int k, r;
     j->depth = 0; j->rootcur = 0; j->nroots = 0;
     j->roots = realloc(j->roots, sizeof(int) * (j->tables.n + j->relations.n + 1));
+    if (j->roottable && (k = indexof(&j->tables, j->roottable)) >= 0) {
+        j->roots[j->nroots++] = k;
+        push(j, k, -1);
+        return;
+    }
     if (j->master) {
         for (r = 0; r < j->relations.n; r++)
             if (!strcmp(j->relations.v[r].s[2], j->master) && reltable(j, r, 1) >= 0) j->roots[j->nroots++] = r;
@@ -510,6 +546,17 @@ static int printstart(int hJob, int ptype, const uint16_t *projectfile, int mode
     if (!*file || access(file, R_OK)) { free(file); return LL_ERR_CFG_NOTFOUND; }
     free(j->project); j->project = file;
     j->ptype = ptype; j->mode = mode; j->page = 0; j->out.n = 0;
+    j->ddrel = 0;
+    free(j->roottable); j->roottable = NULL;
+    {
+        FILE *f = fopen(file, "r");
+        char *l = NULL;
+        size_t cap = 0;
+        while (f && getline(&l, &cap, f) > 0)
+            if (!strncmp(l, "roottable\t", 10)) { l[strcspn(l, "\r\n")] = 0; j->roottable = strdup(l + 10); }
+        if (f) fclose(f);
+        free(l);
+    }
     put(&j->out, "");
     resettables(j);
     j->printing = 1;
@@ -528,16 +575,78 @@ static void putvalues(text *t, list *l, const char *prefix, int depth)
     }
 }
 
+/* ---- notifications to the application (LlSetNotificationCallback) ---- */
+
+typedef int (*notify)(int16_t msg, intptr_t lparam, int32_t user);
+#define LL_CMND_DRAW_USEROBJ 0
+#define LL_NTFY_DRILLDOWN 67
+#define USEROBJECT(type) (((type) & 0xF) == 5 && (((type) & 0x7000) == 0x5000 || ((type) & 0x7000) == 0x6000))
+
+static uint16_t *wide(const char *s) { uint16_t *r = malloc((u16(s, NULL) + 1) * 2); u16(s, r); return r; }
+
+/* The device context handed to drawing callbacks. The engine renders nothing, so it is a blank
+ * bitmap that is thrown away afterwards; under Mono a device context is a GDI+ graphics, taken
+ * from libgdiplus. 0 where libgdiplus is not there. */
+static intptr_t pagedc(int width, int height, void **bitmap)
+{
+    static void *gdip;
+    static int (*startup)(uintptr_t *, const void *, void *), (*frombits)(int, int, int, int, void *, void **), (*graphics)(void *, void **);
+    struct { uint32_t version; void *callback; int nothread, nocodecs; } input = {1, NULL, 0, 0};
+    uintptr_t token;
+    void *g = NULL;
+    if (!gdip && (gdip = dlopen("libgdiplus.so.0", RTLD_NOW)) == NULL && (gdip = dlopen("libgdiplus.so", RTLD_NOW)) == NULL) return 0;
+    if (!startup) {
+        startup = (int (*)(uintptr_t *, const void *, void *))dlsym(gdip, "GdiplusStartup");
+        frombits = (int (*)(int, int, int, int, void *, void **))dlsym(gdip, "GdipCreateBitmapFromScan0");
+        graphics = (int (*)(void *, void **))dlsym(gdip, "GdipGetImageGraphicsContext");
+        if (!startup || !frombits || !graphics || startup(&token, &input, NULL)) { startup = NULL; return 0; }
+    }
+    *bitmap = NULL;
+    if (frombits(width, height, 0, 0x26200A /* 32bpp ARGB */, NULL, bitmap) || graphics(*bitmap, &g)) return 0;
+    return (intptr_t)g;
+}
+static void freedc(intptr_t dc, void *bitmap)
+{
+    void *gdip = dlopen("libgdiplus.so.0", RTLD_NOW | RTLD_NOLOAD);
+    int (*delg)(void *), (*deli)(void *);
+    if (!gdip && !(gdip = dlopen("libgdiplus.so", RTLD_NOW | RTLD_NOLOAD))) return;
+    delg = (int (*)(void *))dlsym(gdip, "GdipDeleteGraphics");
+    deli = (int (*)(void *))dlsym(gdip, "GdipDisposeImage");
+    if (dc && delg) delg((void *)dc);
+    if (bitmap && deli) deli(bitmap);
+    dlclose(gdip);
+}
+
+/* A user object printed: the application draws it (LL_CMND_DRAW_USEROBJ) into a 400 x 200 area. */
+typedef struct { int32_t size; uint16_t *name, *contents, *parameters; intptr_t refdc, paintdc; int32_t rc[4]; } drawuserobj;
+static void drawuserobject(job *j, const char *name, const char *contents)
+{
+    drawuserobj d;
+    uint16_t *n = wide(name), *c = wide(contents), *p = wide("");
+    void *bitmap = NULL;
+    if (!j->callback) return;
+    memset(&d, 0, sizeof d);
+    d.size = sizeof d; d.name = n; d.contents = c; d.parameters = p;
+    d.paintdc = d.refdc = pagedc(400, 200, &bitmap);
+    d.rc[2] = 400; d.rc[3] = 200;
+    if (d.paintdc) ((notify)j->callback)(LL_CMND_DRAW_USEROBJ, (intptr_t)&d, 0);
+    freedc(d.paintdc, bitmap);
+    free(n); free(c); free(p);
+}
+
 /* A page: its number and the variables. Never "page full", so each call ends a page. */
 EXPORT int LlPrint(int hJob)
 {
     job *j = J(hJob);
     char p[32];
+    int k;
     if (!j) return LL_ERR_BAD_JOBHANDLE;
     if (!j->printing) return LL_ERR_NOT_YET_PRINTING;
     snprintf(p, sizeof p, "page %d\n", ++j->page);
     put(&j->out, p);
     putvalues(&j->out, &j->vars, NULL, 0);
+    for (k = 0; k < j->vars.n; k++)
+        if (USEROBJECT(j->vars.v[k].key)) drawuserobject(j, j->vars.v[k].s[0], j->vars.v[k].s[1]);
     return 0;
 }
 
@@ -582,6 +691,15 @@ EXPORT int LlPrintFields(int hJob)
     }
     f->child = -1;
     if ((r = nextchild(j, f)) < 0) return 0;
+    if (!j->ddrel) { /* the drilldown link of the report: this record to its child table */
+        const char *key = j->relations.v[r].s[4], *dot = strrchr(key, '.');
+        char *field = malloc(strlen(j->tables.v[f->table].s[0]) + strlen(key) + 2);
+        item *i;
+        sprintf(field, "%s.%.*s", j->tables.v[f->table].s[0], (int)strcspn(dot ? dot + 1 : key, "\t"), dot ? dot + 1 : key);
+        i = byname(&j->fields, field);
+        j->ddrel = r + 1; free(j->ddkey); j->ddkey = strdup(i ? i->s[1] : "");
+        free(field);
+    }
     f->child = r;
     push(j, reltable(j, r, 1), r);
     return LL_WRN_TABLECHANGE;
@@ -636,8 +754,11 @@ EXPORT int LlPreviewSetTempPath(int hJob, const uint16_t *path) { job *j = J(hJo
 static char *previewfile(job *j, const char *project, const char *path)
 {
     item *i = bykey(&j->optstrs, OPTSTR_PREVIEWFILENAME);
-    char *dir = path && *path ? strdup(path) : projectdir(project), *name = i && *i->s[0] ? strdup(i->s[0]) : renamed(project, "ll");
-    char *r = joinpath(dir, name);
+    const char *xdir = xparam(j, "PRV", "Export.Path"), *xname = xparam(j, "PRV", "Export.File");
+    char *dir, *name, *r;
+    if (xname && *xname) return joinpath(xdir ? xdir : "", xname); /* the preview export's file (as a drilldown job sets it) */
+    dir = path && *path ? strdup(path) : projectdir(project); name = i && *i->s[0] ? strdup(i->s[0]) : renamed(project, "ll");
+    r = joinpath(dir, name);
     free(dir); free(name);
     return r;
 }
@@ -673,8 +794,69 @@ EXPORT int LlPrintEnd(int hJob, int pages)
 }
 EXPORT int LlPrintAbort(int hJob) { job *j = J(hJob); if (!j) return LL_ERR_BAD_JOBHANDLE; j->printing = 0; return 0; }
 
-/* The viewer window is not shown; deleting removes the preview file. */
-EXPORT int LlPreviewDisplay(int hJob, const uint16_t *project, const uint16_t *path, intptr_t hwnd) { (void)project; (void)path; (void)hwnd; return J(hJob) ? 0 : LL_ERR_BAD_JOBHANDLE; }
+/* A drilldown job, as the viewer starts one when its link is clicked: the report's first record
+ * with a child table (ddrel, ddkey) opens the child table's report, its project ("name.drilldown.lst"
+ * beside the project: the project with the child table as its table), printed by the application
+ * into a preview file ("name.drilldown.ll", in the temp path or beside the project). The viewer
+ * shows that file when it is there, then closes, which ends the job. */
+typedef struct {
+    int32_t size, function, userparameter;
+    uint16_t *table, *relation, *parenttable, *parentkey, *childkey, *keyvalue, *project, *preview, *tooltip, *tab;
+    intptr_t hwnd;
+    int32_t jobid;
+    intptr_t attachinfo;
+} drilldowninfo;
+#define OPT_DRILLDOWNPARAMETER 162
+static void drilldown(job *j, intptr_t hwnd)
+{
+    item *o = bykey(&j->opts, OPT_DRILLDOWNPARAMETER), *rel;
+    drilldowninfo d;
+    char *dir, *name, *file, *pdir, *pname, *project, *l = NULL;
+    size_t cap = 0;
+    text t = {0};
+    FILE *f;
+    int wait;
+    if (!o || !o->num || !j->callback || !j->ddrel || !j->project) return;
+    rel = &j->relations.v[j->ddrel - 1];
+    pdir = projectdir(j->project); pname = renamed(j->project, "drilldown.lst");
+    project = joinpath(pdir, pname);
+    put(&t, "");
+    for (f = fopen(j->project, "r"); f && getline(&l, &cap, f) > 0; ) if (strncmp(l, "roottable\t", 10)) put(&t, l);
+    if (f) fclose(f);
+    free(l);
+    line(&t, "roottable", rel->s[1], NULL, NULL);
+    writefile(project, &t);
+    free(t.p);
+    dir = j->temppath && *j->temppath ? strdup(j->temppath) : projectdir(j->project);
+    name = renamed(j->project, "drilldown.ll");
+    file = joinpath(dir, name);
+    unlink(file);
+    memset(&d, 0, sizeof d);
+    d.size = sizeof d; d.function = 1; /* Start */
+    d.table = wide(rel->s[1]); d.relation = wide(rel->s[0]); d.parenttable = wide(rel->s[2]);
+    d.childkey = wide(rel->s[3]); d.parentkey = wide(rel->s[4]); d.keyvalue = wide(j->ddkey);
+    d.project = wide(project); d.preview = wide(file); d.tooltip = wide(rel->s[0]); d.tab = wide(rel->s[0]);
+    d.hwnd = hwnd;
+    d.jobid = ((notify)j->callback)(LL_NTFY_DRILLDOWN, (intptr_t)&d, 0);
+    for (wait = 0; wait < 200 && access(file, F_OK); wait++) usleep(50000);
+    d.function = 2; /* Finalize */
+    ((notify)j->callback)(LL_NTFY_DRILLDOWN, (intptr_t)&d, 0);
+    free(d.table); free(d.relation); free(d.parenttable); free(d.childkey); free(d.parentkey); free(d.keyvalue);
+    free(d.project); free(d.preview); free(d.tooltip); free(d.tab);
+    free(dir); free(name); free(file); free(pdir); free(pname); free(project);
+}
+
+/* The viewer window is not shown (a drilldown link in it is followed); deleting removes the preview file. */
+EXPORT int LlPreviewDisplay(int hJob, const uint16_t *project, const uint16_t *path, intptr_t hwnd)
+{
+    job *j = J(hJob);
+    (void)project; (void)path;
+    if (!j) return LL_ERR_BAD_JOBHANDLE;
+    drilldown(j, hwnd);
+    return 0;
+}
+/* A preview control is kept as a value; nothing is shown in it. */
+EXPORT int LlAssociatePreviewControl(int hJob, intptr_t hwnd, int flags) { job *j = J(hJob); if (!j) return LL_ERR_BAD_JOBHANDLE; setnum(&j->opts, 0x20000, hwnd); setnum(&j->opts, 0x20001, flags); return 0; }
 EXPORT int LlPreviewDisplayEx(int hJob, const uint16_t *project, const uint16_t *path, intptr_t hwnd, int o, intptr_t po) { (void)o; (void)po; return LlPreviewDisplay(hJob, project, path, hwnd); }
 EXPORT int LlPreviewDeleteFiles(int hJob, const uint16_t *project, const uint16_t *path)
 {
@@ -755,5 +937,339 @@ EXPORT int LlExprEvaluateVar(int hJob, intptr_t h, variant *result, intptr_t r)
         u16(x->value, (uint16_t *)(bstr + 1));
         result->vt = 8; result->v.p = bstr + 1;
     }
+    return 0;
+}
+
+/* ---- project DOM: the project's objects as a tree. A node has properties (name=value), named
+ * sub-objects (made when first asked for, as "Objects" or "Paragraphs") and a list of sub-objects.
+ * In the project file each node is a line "dom<TAB>path" and each property a line
+ * "dom<TAB>path<TAB>name<TAB>value"; a path is "/" or "/Objects/0/Paragraphs/1" (a number is an
+ * index into the list). The file's other lines are kept as they are. ---- */
+
+#define LL_ERR_NO_PROJECT (-10)
+#define LL_ERR_UNKNOWNPROPERTY (-56)
+#define LL_ERR_INVALIDOPERATION (-57)
+#define DOM_CREATE 0x10000000
+#define DOM_CREATENEW 0x20000000
+#define DOM_READWRITE 0x40000000
+
+typedef struct node { char *name; list props; struct node **kids, **items; int nkids, nitems; } node;
+
+static node *newnode(const char *name) { node *n = calloc(1, sizeof(node)); n->name = name ? strdup(name) : NULL; return n; }
+static void freenode(node *n)
+{
+    int k;
+    if (!n) return;
+    for (k = 0; k < n->nkids; k++) freenode(n->kids[k]);
+    for (k = 0; k < n->nitems; k++) freenode(n->items[k]);
+    clear(&n->props); free(n->kids); free(n->items); free(n->name); free(n);
+}
+static node *kid(node *n, const char *name)
+{
+    int k;
+    for (k = 0; k < n->nkids; k++) if (!strcmp(n->kids[k]->name, name)) return n->kids[k];
+    n->kids = realloc(n->kids, sizeof(node *) * (n->nkids + 1));
+    return n->kids[n->nkids++] = newnode(name);
+}
+static node *insertitem(node *n, int index)
+{
+    if (index < 0 || index > n->nitems) index = n->nitems;
+    n->items = realloc(n->items, sizeof(node *) * (n->nitems + 1));
+    memmove(n->items + index + 1, n->items + index, sizeof(node *) * (n->nitems - index));
+    n->nitems++;
+    return n->items[index] = newnode(NULL);
+}
+static void setprop(node *n, const char *name, const char *value)
+{
+    item *i = byname(&n->props, name);
+    if (!i) { i = add(&n->props); i->s[0] = strdup(name); }
+    free(i->s[1]); i->s[1] = strdup(value);
+}
+/* A node is written when it or a node below it holds something; list items always are. */
+static int hascontent(node *n)
+{
+    int k;
+    if (n->props.n || n->nitems) return 1;
+    for (k = 0; k < n->nkids; k++) if (hascontent(n->kids[k])) return 1;
+    return 0;
+}
+static void writenode(text *t, node *n, const char *path, int item)
+{
+    char *sub;
+    int k;
+    if (!item && !hascontent(n)) return;
+    line(t, "dom", path, NULL, NULL);
+    for (k = 0; k < n->props.n; k++) line(t, "dom", path, n->props.v[k].s[0], n->props.v[k].s[1]);
+    sub = malloc(strlen(path) + 4096);
+    for (k = 0; k < n->nkids; k++) { sprintf(sub, "%s%s%.4000s", path, path[1] ? "/" : "", n->kids[k]->name); writenode(t, n->kids[k], sub, 0); }
+    for (k = 0; k < n->nitems; k++) { sprintf(sub, "%s%s%d", path, path[1] ? "/" : "", k); writenode(t, n->items[k], sub, 1); }
+    free(sub);
+}
+/* The node of a path, made as needed (an index one past the end appends an item). */
+static node *bypath(node *root, char *path)
+{
+    node *n = root;
+    char *seg, *save = NULL;
+    for (seg = strtok_r(path, "/", &save); seg && n; seg = strtok_r(NULL, "/", &save)) {
+        char *end;
+        long k = strtol(seg, &end, 10);
+        if (*end) n = kid(n, seg);
+        else n = k < n->nitems ? n->items[k] : k == n->nitems ? insertitem(n, (int)k) : NULL;
+    }
+    return n;
+}
+static char *unesc(char *s)   /* undoes putesc in place */
+{
+    char *r = s, *w = s;
+    for (; *r; r++) {
+        if (*r != '\\' || !r[1]) { *w++ = *r; continue; }
+        r++;
+        *w++ = *r == 't' ? '\t' : *r == 'n' ? '\n' : *r == 'r' ? '\r' : *r;
+    }
+    *w = 0;
+    return s;
+}
+/* Reads a project file: its "dom" lines into the tree, the others into rest. */
+static int readproject(const char *file, node *root, text *rest)
+{
+    FILE *f = fopen(file, "r");
+    char *l = NULL;
+    size_t cap = 0;
+    ssize_t n;
+    if (!f) return -1;
+    while ((n = getline(&l, &cap, f)) > 0) {
+        char *path, *name, *value;
+        node *d;
+        if (strncmp(l, "dom\t", 4)) { if (rest) put(rest, l); continue; }
+        if (l[n - 1] == '\n') l[n - 1] = 0;
+        path = l + 4;
+        name = strchr(path, '\t');
+        if (name) *name++ = 0;
+        value = name ? strchr(name, '\t') : NULL;
+        if (value) *value++ = 0;
+        d = bypath(root, unesc(path));
+        if (d && name && value) setprop(d, unesc(name), unesc(value));
+    }
+    free(l);
+    fclose(f);
+    return 0;
+}
+
+EXPORT int LlProjectOpen(int hJob, int ptype, const uint16_t *projectfile, int flags)
+{
+    job *j = J(hJob);
+    char *file, num[32];
+    if (!j) return LL_ERR_BAD_JOBHANDLE;
+    LlProjectClose(hJob);
+    file = u8(projectfile);
+    j->dom = newnode(NULL);
+    put(&j->domrest, "");
+    if ((flags & DOM_CREATENEW) || readproject(file, j->dom, &j->domrest)) {
+        if (!(flags & (DOM_CREATE | DOM_CREATENEW))) { free(file); LlProjectClose(hJob); return LL_ERR_CFG_NOTFOUND; }
+        snprintf(num, sizeof num, "%d", ptype);
+        j->domrest.n = 0;
+        line(&j->domrest, "project", (ptype & 0xF) == 1 ? "label" : (ptype & 0xF) == 3 ? "card" : "list", num, NULL);
+    }
+    j->domfile = file;
+    j->domwrite = (flags & DOM_READWRITE) != 0;
+    return 0;
+}
+/* Saves under the given name, or (none given) the one it was opened with; not when read-only. */
+EXPORT int LlProjectSave(int hJob, const uint16_t *projectfile)
+{
+    job *j = J(hJob);
+    char *file;
+    text t = {0};
+    int r;
+    if (!j) return LL_ERR_BAD_JOBHANDLE;
+    if (!j->dom) return LL_ERR_NO_PROJECT;
+    if (!j->domwrite) return LL_ERR_INVALIDOPERATION;
+    file = u8(projectfile);
+    put(&t, j->domrest.p);
+    writenode(&t, j->dom, "/", 0);
+    r = writefile(*file ? file : j->domfile, &t) ? -24 : 0;
+    free(file); free(t.p);
+    return r;
+}
+EXPORT int LlProjectClose(int hJob)
+{
+    job *j = J(hJob);
+    if (!j) return LL_ERR_BAD_JOBHANDLE;
+    freenode(j->dom); free(j->domfile); free(j->domrest.p);
+    j->dom = NULL; j->domfile = NULL; j->domrest.p = NULL; j->domrest.n = j->domrest.cap = 0;
+    return 0;
+}
+EXPORT int LlDomGetProject(int hJob, intptr_t *result)
+{
+    job *j = J(hJob);
+    if (!j) return LL_ERR_BAD_JOBHANDLE;
+    if (!j->dom) return LL_ERR_NO_PROJECT;
+    *result = (intptr_t)j->dom;
+    return 0;
+}
+EXPORT int LlDomGetObject(intptr_t h, const uint16_t *name, intptr_t *result)
+{
+    char *n;
+    if (!h) return LL_ERR_PARAMETER;
+    n = u8(name);
+    *result = (intptr_t)kid((node *)h, n);
+    free(n);
+    return 0;
+}
+EXPORT int LlDomGetProperty(intptr_t h, const uint16_t *name, uint16_t *buf, int size)
+{
+    char *n;
+    item *i;
+    if (!h) return LL_ERR_PARAMETER;
+    n = u8(name); i = byname(&((node *)h)->props, n); free(n);
+    return i ? give(i->s[1], buf, size) : LL_ERR_UNKNOWNPROPERTY;
+}
+EXPORT int LlDomSetProperty(intptr_t h, const uint16_t *name, const uint16_t *value)
+{
+    char *n, *v;
+    if (!h) return LL_ERR_PARAMETER;
+    n = u8(name); v = u8(value);
+    setprop((node *)h, n, v);
+    free(n); free(v);
+    return 0;
+}
+EXPORT int LlDomGetSubObjectCount(intptr_t h, int *count) { if (!h) return LL_ERR_PARAMETER; *count = ((node *)h)->nitems; return 0; }
+EXPORT int LlDomGetSubObject(intptr_t h, int index, intptr_t *result)
+{
+    node *n = (node *)h;
+    if (!n) return LL_ERR_PARAMETER;
+    if (index < 0 || index >= n->nitems) return LL_ERR_UNKNOWNPROPERTY;
+    *result = (intptr_t)n->items[index];
+    return 0;
+}
+/* A new sub-object at the index, of the type given (its ObjectType). */
+EXPORT int LlDomCreateSubObject(intptr_t h, int index, const uint16_t *type, intptr_t *result)
+{
+    node *n;
+    char *t;
+    if (!h) return LL_ERR_PARAMETER;
+    n = insertitem((node *)h, index);
+    t = u8(type);
+    if (*t) setprop(n, "ObjectType", t);
+    free(t);
+    *result = (intptr_t)n;
+    return 0;
+}
+EXPORT int LlDomDeleteSubObject(intptr_t h, int index)
+{
+    node *n = (node *)h;
+    if (!n) return LL_ERR_PARAMETER;
+    if (index < 0 || index >= n->nitems) return LL_ERR_UNKNOWNPROPERTY;
+    freenode(n->items[index]);
+    memmove(n->items + index, n->items + index + 1, sizeof(node *) * (n->nitems - index - 1));
+    n->nitems--;
+    return 0;
+}
+
+/* ---- RTF objects: the text handed, kept as given (RTF or plain) and answered in the mode asked
+ * for: as RTF (plain text wrapped) or as plain text (RTF control words and groups dropped). There
+ * is no editor window and no selection; the actions Undo and Redo step back and forth between the
+ * texts set, the others change nothing, a prohibited one is not carried out. ---- */
+
+#define RTF_PLAIN 1
+#define RTF_SELECTION 4
+#define RTFACTION_UNDO 82
+#define RTFACTION_REDO 172
+
+typedef struct { char *text, *undo, *redo; list prohibited; intptr_t sink; } rtfobj;
+
+EXPORT intptr_t LlRTFCreateObject(int hJob) { rtfobj *o; if (!J(hJob)) return 0; o = calloc(1, sizeof(rtfobj)); o->text = strdup(""); return (intptr_t)o; }
+EXPORT int LlRTFDeleteObject(int hJob, intptr_t h)
+{
+    rtfobj *o = (rtfobj *)h;
+    if (!J(hJob)) return LL_ERR_BAD_JOBHANDLE;
+    if (!o) return LL_ERR_PARAMETER;
+    free(o->text); free(o->undo); free(o->redo); clear(&o->prohibited); free(o);
+    return 0;
+}
+/* Text set into the selection goes where the caret is: at the end. */
+EXPORT int LlRTFSetTextEx(int hJob, intptr_t h, int flags, const uint16_t *value)
+{
+    rtfobj *o = (rtfobj *)h;
+    char *v;
+    if (!J(hJob)) return LL_ERR_BAD_JOBHANDLE;
+    if (!o) return LL_ERR_PARAMETER;
+    v = u8(value);
+    if (flags & RTF_SELECTION) { char *t = malloc(strlen(o->text) + strlen(v) + 1); sprintf(t, "%s%s", o->text, v); free(v); v = t; }
+    free(o->undo); free(o->redo);
+    o->undo = o->text; o->redo = NULL; o->text = v;
+    return 0;
+}
+static char *rtftext(rtfobj *o, int flags)
+{
+    text t = {0};
+    const char *p = o->text;
+    int isrtf = !strncmp(p, "{\\rtf", 5);
+    put(&t, "");
+    if (flags & RTF_SELECTION) return t.p;
+    if (!(flags & RTF_PLAIN)) {
+        if (isrtf) { put(&t, p); return t.p; }
+        put(&t, "{\\rtf1\\ansi ");
+        for (; *p; p++) {
+            char c[2] = {*p, 0};
+            put(&t, *p == '\n' ? "\\par\n" : *p == '\\' ? "\\\\" : *p == '{' ? "\\{" : *p == '}' ? "\\}" : *p == '\r' ? "" : c);
+        }
+        put(&t, "}");
+        return t.p;
+    }
+    if (!isrtf) { put(&t, p); return t.p; }
+    /* plain: text outside control words; groups starting with \* or a font/colour/style table skipped; \par and \line as line breaks */
+    {
+        int depth = 0, skip = 0;
+        for (; *p; p++) {
+            if (*p == '{') { depth++; if (!skip && (!strncmp(p, "{\\*", 3) || !strncmp(p, "{\\fonttbl", 9) || !strncmp(p, "{\\colortbl", 10) || !strncmp(p, "{\\stylesheet", 12) || !strncmp(p, "{\\info", 6))) skip = depth; }
+            else if (*p == '}') { if (skip == depth) skip = 0; depth--; }
+            else if (*p == '\\' && (p[1] == '\\' || p[1] == '{' || p[1] == '}')) { if (!skip) { char c[2] = {p[1], 0}; put(&t, c); } p++; }
+            else if (*p == '\\') {
+                const char *w = ++p;
+                while (*p >= 'a' && *p <= 'z') p++;
+                if (!skip && ((p - w == 3 && !strncmp(w, "par", 3)) || (p - w == 4 && !strncmp(w, "line", 4)))) put(&t, "\n");
+                if (*p == '-') p++;
+                while (*p >= '0' && *p <= '9') p++;
+                if (*p != ' ') p--;
+            }
+            else if (!skip && *p != '\r' && *p != '\n') { char c[2] = {*p, 0}; put(&t, c); }
+        }
+        while (t.n && t.p[t.n - 1] == '\n') t.p[--t.n] = 0;
+    }
+    return t.p;
+}
+EXPORT int LlRTFGetTextLength(int hJob, intptr_t h, int flags)
+{
+    char *t;
+    int n;
+    if (!J(hJob)) return LL_ERR_BAD_JOBHANDLE;
+    if (!h) return LL_ERR_PARAMETER;
+    t = rtftext((rtfobj *)h, flags); n = (int)u16(t, NULL); free(t);
+    return n;
+}
+EXPORT int LlRTFGetText(int hJob, intptr_t h, int flags, uint16_t *buf, int size)
+{
+    char *t;
+    int r;
+    if (!J(hJob)) return LL_ERR_BAD_JOBHANDLE;
+    if (!h) return LL_ERR_PARAMETER;
+    t = rtftext((rtfobj *)h, flags); r = give(t, buf, size); free(t);
+    return r;
+}
+EXPORT int LlRTFEditObject(int hJob, intptr_t h, intptr_t hwnd, intptr_t hdc, int ptype, int modal) { (void)hwnd; (void)hdc; (void)ptype; (void)modal; return !J(hJob) ? LL_ERR_BAD_JOBHANDLE : h ? 0 : LL_ERR_PARAMETER; }
+EXPORT int LlRTFEditorSetEventSink(int hJob, intptr_t h, intptr_t sink) { if (!J(hJob)) return LL_ERR_BAD_JOBHANDLE; if (!h) return LL_ERR_PARAMETER; ((rtfobj *)h)->sink = sink; return 0; }
+EXPORT intptr_t LlRTFEditorGetRTFControlHandle(int hJob, intptr_t h) { (void)hJob; (void)h; return 0; }
+EXPORT int LlRTFCopyToClipboard(int hJob, intptr_t h) { return !J(hJob) ? LL_ERR_BAD_JOBHANDLE : h ? 0 : LL_ERR_PARAMETER; }
+EXPORT int LlRTFEditorProhibitAction(int hJob, intptr_t h, int id) { if (!J(hJob)) return LL_ERR_BAD_JOBHANDLE; if (!h) return LL_ERR_PARAMETER; add(&((rtfobj *)h)->prohibited)->key = id; return 0; }
+EXPORT int LlRTFEditorInvokeAction(int hJob, intptr_t h, int id)
+{
+    rtfobj *o = (rtfobj *)h;
+    char *t;
+    if (!J(hJob)) return LL_ERR_BAD_JOBHANDLE;
+    if (!o) return LL_ERR_PARAMETER;
+    if (bykey(&o->prohibited, id) || bykey(&o->prohibited, 0x7FFFFFFF)) return 0;
+    if (id == RTFACTION_UNDO && o->undo) { t = o->text; o->text = o->undo; o->undo = NULL; free(o->redo); o->redo = t; }
+    else if (id == RTFACTION_REDO && o->redo) { t = o->text; o->text = o->redo; o->redo = NULL; free(o->undo); o->undo = t; }
     return 0;
 }

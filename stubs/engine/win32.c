@@ -38,6 +38,9 @@ EXPORT uint32_t SetErrorMode(uint32_t mode) { uint32_t old = errormode; errormod
 static uint32_t controlword = 0x0009001F;
 EXPORT uint32_t _controlfp(uint32_t value, uint32_t mask) { controlword = (controlword & ~mask) | (value & mask); return controlword; }
 
+/* A device context (under Mono a GDI+ graphics) is reported as a memory DC (OBJ_MEMDC). */
+EXPORT uint32_t GetObjectType(intptr_t h) { return h ? 10 : 0; }
+
 /* No windows: no active window, and messages reach no one. */
 EXPORT intptr_t GetActiveWindow(void) { return 0; }
 EXPORT intptr_t SendMessageW(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam) { (void)hwnd; (void)msg; (void)wparam; (void)lparam; return 0; }
