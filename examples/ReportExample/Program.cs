@@ -8,6 +8,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using evrilix.ListLabel19;
+using evrilix.ListLabel19.DataProviders;
 using evrilix.ListLabel19.DesignerExtensions;
 using evrilix.ListLabel19.Dom;
 
@@ -23,7 +24,8 @@ namespace ReportExample
     static class Program
     {
         static readonly string[] Jobs = { "objects", "dataset", "datatable", "dataview", "dbcommand", "odbc", "xml", "simple", "design", "preview", "evaluate", "dictionary",
-            "dom", "functions", "designerobject", "userobject", "mail", "barcode", "drilldown", "rtf" };
+            "dom", "functions", "designerobject", "userobject", "mail", "barcode", "drilldown", "rtf",
+            "json", "rest", "odata", "couchdb", "mongodb", "excel" };
 
         static string _folder;
         static bool _close;
@@ -69,6 +71,12 @@ namespace ReportExample
                         case "barcode": Barcodes(ll); break;
                         case "drilldown": Drilldown(ll); break;
                         case "rtf": Rtf(ll); break;
+                        case "json": Export(ll, new JsonDataProvider(File.ReadAllText(Setting("REPORT_JSON"))), job); break;
+                        case "rest": Export(ll, new RestDataProvider("http://" + Setting("REPORT_DATASERVER") + "/rest/customers.json"), job); break;
+                        case "odata": Export(ll, new ODataDataProvider("http://" + Setting("REPORT_DATASERVER") + "/odata/Shop", false), job); break;
+                        case "couchdb": Export(ll, new CouchDbDataProvider(Server(0), "shop", "orders_by_customer", Server(1)) { QueryParameters = "include_docs=true" }, job); break;
+                        case "mongodb": Export(ll, new MongoDbDataProvider(Server(0), "shop", "customers") { Port = Server(1) }, job); break;
+                        case "excel": Export(ll, new XlsDataProvider(Setting("REPORT_WORKBOOK"), true), job); break;
                     }
                 }
                 return 0;
@@ -198,6 +206,20 @@ namespace ReportExample
         }
 
         #endregion
+
+        /// <summary>
+        /// The data server ("host:port" in REPORT_DATASERVER), the JSON document (REPORT_JSON) and
+        /// the workbook (REPORT_WORKBOOK) of the jobs json to excel; examples/run-providers.sh sets them.
+        /// </summary>
+        static string Setting(string name)
+        {
+            return Environment.GetEnvironmentVariable(name) ?? throw new ArgumentException(name + " is not set");
+        }
+
+        static string Server(int part)
+        {
+            return Setting("REPORT_DATASERVER").Split(':')[part];
+        }
 
         #region Jobs
 
