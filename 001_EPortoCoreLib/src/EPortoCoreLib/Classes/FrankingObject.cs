@@ -245,7 +245,7 @@ namespace EPortoCoreLib.Classes
 
                     using (Graphics g = Graphics.FromImage(bm))
                     {
-                        SizeF size = g.MeasureString(recipient.AddressCombined, f, 1062, stringFormat);
+                        SizeF size = g.MeasureString(string.IsNullOrEmpty(recipient.AddressCombinedEvaluated) ? recipient.AddressCombined : recipient.AddressCombinedEvaluated, f, 1062, stringFormat);
                         if (size.Width > w || size.Height > h)
                         {
                             Log.Debug("Address is invalid");
@@ -284,7 +284,7 @@ namespace EPortoCoreLib.Classes
 
                     using (Graphics g = Graphics.FromImage(bm))
                     {
-                        if (g.MeasureString(StringHelper.ReplaceCarriageReturnsAndLineFeeds(sender.AddressCombined, " · "), f, 1062, stringFormat).Width > w)
+                        if (g.MeasureString(StringHelper.ReplaceCarriageReturnsAndLineFeeds(string.IsNullOrEmpty(sender.AddressCombinedEvaluated) ? sender.AddressCombined : sender.AddressCombinedEvaluated, " · "), f, 1062, stringFormat).Width > w)
                         {
                             Log.Debug("Address is invalid");
                             validAddr = false;

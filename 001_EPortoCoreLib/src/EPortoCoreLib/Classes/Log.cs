@@ -35,7 +35,8 @@ namespace EPortoCoreLib.Classes
         }
         public static byte LOG_LEVEL
         {
-            get { return Log.logLevel; }
+            // The level set in the registry is read on the first use, not on the first write.
+            get { if (!initiated) InitLogging(); return Log.logLevel; }
             set { Log.logLevel = value; }
         }
         public const byte ERROR = 1 << 0;

@@ -129,7 +129,7 @@ namespace EPortoCoreLib.Database
                     continue;
                 }
 
-                XmlDatabase.Delete(string.Format("Links/Link[name='{0}']", link.Name));
+                XmlDatabase.Delete(string.Format("Links/Link[Name='{0}']", link.Name));
 
                 XmlDatabase.AddNode("Links", "Link", new Dictionary<string, string>
 				                    {

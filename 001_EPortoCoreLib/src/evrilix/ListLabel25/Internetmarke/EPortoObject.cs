@@ -423,23 +423,23 @@ namespace evrilix.ListLabel25.Internetmarke
             switch (e.Option)
             {
                 case "Internetmarke.PartnerId":
-                    ObjectProperties.Add("PartnerId", e.Text);
+                    ObjectProperties["PartnerId"] = e.Text;
                     User.Instance.PartnerId = e.Text;
                     break;
                 case "Internetmarke.KeyPhase":
-                    ObjectProperties.Add("KeyPhase", e.Text);
+                    ObjectProperties["KeyPhase"] = e.Text;
                     User.Instance.KeyPhase = e.Text;
                     break;
                 case "Internetmarke.SignatureKey":
-                    ObjectProperties.Add("Signaturschluessel", e.Text);
+                    ObjectProperties["Signaturschluessel"] = e.Text;
                     User.Instance.Signaturschluessel = e.Text;
                     break;
                 case "Internetmarke.AcceptEulaRegKey":
-                    ObjectProperties.Add("EulaRegKey", e.Text);
+                    ObjectProperties["EulaRegKey"] = e.Text;
                     User.Instance.EulaRegKey = e.Text;
                     break;
                 case "Internetmarke.EulaText":
-                    ObjectProperties.Add("EulaText", e.Text);
+                    ObjectProperties["EulaText"] = e.Text;
                     User.Instance.EulaText = e.Text;
                     break;                
             }
