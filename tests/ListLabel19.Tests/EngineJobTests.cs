@@ -130,6 +130,29 @@ namespace ListLabel19.Tests
         }
 
         [Fact]
+        public void AnOdbcConnectionExportsEveryTableOfTheDataSource()
+        {
+            string[] lines = ExportLines("odbc", (ll, folder) =>
+            {
+                string database = Path.Combine(folder, "shop.db");
+                if (!File.Exists(database))
+                    using (System.Data.Common.DbConnection connection = System.Data.Common.DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection())
+                    {
+                        connection.ConnectionString = "Data Source=" + database;
+                        connection.Open();
+                        foreach (string sql in new[] { "CREATE TABLE Customers (Name TEXT)", "CREATE TABLE Orders (No INTEGER)", "INSERT INTO Customers VALUES ('Ada')", "INSERT INTO Orders VALUES (10)" })
+                            using (IDbCommand command = connection.CreateCommand())
+                            {
+                                command.CommandText = sql;
+                                command.ExecuteNonQuery();
+                            }
+                    }
+                ll.DataSource = new System.Data.Odbc.OdbcConnection("Driver=SQLite3;Database=" + database);
+            });
+            Assert.Equal(new[] { "  Customers.Name=Ada", "  Orders.No=10" }, Array.FindAll(lines, l => l.StartsWith("  Customers.") || l.StartsWith("  Orders.")));
+        }
+
+        [Fact]
         public void CheckReturnTurnsAnEngineErrorIntoItsExceptionWithTheEngineText()
         {
             Assert.Equal(3, LLException.CheckReturn(3));
