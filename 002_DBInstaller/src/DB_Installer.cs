@@ -849,6 +849,7 @@ namespace DBInstaller
 						this.Button_Lizens.Enabled = false;
 						this.Server.Visible = false;
 						this.Server.Enabled = false;
+						this.Installation.Enabled = false;
 						this.Überschrift.Text = "Installationsassistent DorleVio.";
 						this.Installations_Text.Text = "Client-Installation für einzelne Computer.\r" +
 "\r" +

@@ -38,10 +38,12 @@ namespace DBInstaller.Tests
         [InlineData("MSSQL", "Die Lizenzbedingungen für MSSQL:", "Die Lizenzbedingung für MySQL:")]
         [InlineData("MYSQL", "Die Lizenzbedingung für MySQL:", "Die Lizenzbedingung für MariaDb: ")]
         [InlineData("MARIADB", "Die Lizenzbedingung für MariaDb: ", "Die Lizenzbedingungen für MSSQL:")]
-        public void LicenseShowsPreambleAndTheChosenDatabaseOnly(string datenbank, string gezeigt, string weggelassen)
+        public void InstallationStartsOnlyAfterTheChosenDatabasesTermsAreAccepted(string datenbank, string gezeigt, string weggelassen)
         {
             File.Copy(Stubs(Path.Combine("vendor-download", "files", "service", "sqlserverinst", "AGB.txt")), "AGB.txt");
             DB_Installer installer = My.MyProject.Forms.DB_Installer;
+            installer.form_start();
+            Assert.False(installer.Installation.Enabled);
             ((RadioButton)installer.GetType().GetProperty(datenbank, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(installer)).Checked = true;
             License lizenz = My.MyProject.Forms.License;
             lizenz.agb(verzeichnis + Path.DirectorySeparatorChar);

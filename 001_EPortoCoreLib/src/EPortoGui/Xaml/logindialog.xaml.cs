@@ -132,6 +132,7 @@ namespace EPortoGui.Xaml
 
         private void passwordBox_LostFocus(object sender, RoutedEventArgs e)
         {
+            this.Password = this.passwordBox.Password;
             // A blank password is not validated, so leaving the field empty does not flag it
             // invalid.
             if (!string.IsNullOrEmpty(this.Password))
