@@ -38,7 +38,7 @@ namespace EPortoCoreLib.Classes
                 {
                     encryptStream.Write(decryptedBuffer, 0, decryptedBuffer.Length);
                     encryptStream.FlushFinalBlock();
-                    decryptedLength = ms.Position - 8;
+                    decryptedLength = decryptedBuffer.Length;
                     ms.Seek(0, SeekOrigin.Begin);
                     ms.Write(BitConverter.GetBytes(decryptedLength), 0, 8);
 
