@@ -13,6 +13,7 @@ namespace EPortoCoreLib.Classes
         private double fontSize = 9;
         private string fontName = "Arial";
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         
         private int id;
@@ -52,13 +53,13 @@ namespace EPortoCoreLib.Classes
                 if (!senderValíd.HasValue)
                 {
                     senderValíd = ValidateSenderAddress();
-                    OnPropertyChanged(new PropertyChangedEventArgs("SenderValíd"));
+                    OnPropertyChanged(new PropertyChangedEventArgs("SenderValid"));
                 }
                 return senderValíd.Value;
             }
             set {
                 senderValíd = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("SenderValíd"));
+                OnPropertyChanged(new PropertyChangedEventArgs("SenderValid"));
             }
         }
 
@@ -375,12 +376,14 @@ namespace EPortoCoreLib.Classes
 
         public static bool operator ==(FrankingObject fo1, FrankingObject fo2)
         {
+            if (object.ReferenceEquals(fo1, fo2)) { return true; }
+            if (object.ReferenceEquals(fo1, null) || object.ReferenceEquals(fo2, null)) { return false; }
             return fo1.GUID.Equals(fo2.GUID);
         }
 
         public static bool operator ==(FrankingObject fo1, String guid)
         {
-            return fo1.GUID.Equals(guid);
+            return !object.ReferenceEquals(fo1, null) && fo1.GUID.Equals(guid);
         }
 
         public override bool Equals(object obj)
@@ -391,17 +394,17 @@ namespace EPortoCoreLib.Classes
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return GUID.GetHashCode();
         }
 
         public static bool operator !=(FrankingObject fo1, FrankingObject fo2)
         {
-            return !fo1.GUID.Equals(fo2.GUID);
+            return !(fo1 == fo2);
         }
 
         public static bool operator !=(FrankingObject fo1, String guid)
         {
-            return !fo1.GUID.Equals(guid);
+            return !(fo1 == guid);
         }
 
 
