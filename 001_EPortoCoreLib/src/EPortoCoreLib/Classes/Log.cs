@@ -190,6 +190,16 @@ namespace EPortoCoreLib.Classes
             {
                 MessageBox.Show(secex.Message, "Security Exception");
             }
+
+            catch (System.IO.IOException)
+            {
+                MessageBox.Show("Could'nt write to file: " + filename);
+            }
+
+            catch (UnauthorizedAccessException)
+            {
+                MessageBox.Show("Could'nt write to file: " + filename);
+            }
         }
 
         private static string GetCallingMethod(int frameLevel)
@@ -296,6 +306,8 @@ namespace EPortoCoreLib.Classes
             {
                 LOG_LEVEL = NONE;
             }
+
+            initiated = true;
         }
 
         private static byte EvaluateLogLevel()
