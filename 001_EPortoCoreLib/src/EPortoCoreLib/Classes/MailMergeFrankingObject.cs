@@ -202,6 +202,7 @@ namespace EPortoCoreLib.Classes
             }
 
             clone.FrankingObjects = cloneFrankings;
+            clone.Invalid = this.Invalid;
             return clone;
         }
         #endregion
