@@ -60,7 +60,11 @@ namespace EPortoCoreLib.Classes
                 Log.Debug(String.Format("WebRequest Timeout: {0}", req.Timeout));
                 WebResponse response = req.GetResponse();
                 stream = response.GetResponseStream();
-                result = Image.FromStream(stream);
+                // The image keeps its own copy of the data open, as GDI+ requires; the response
+                // stream is closed below.
+                MemoryStream buffer = new MemoryStream();
+                stream.CopyTo(buffer);
+                result = Image.FromStream(buffer);
                 Measurement.Stop("GetImageFromURL");
             }
 
