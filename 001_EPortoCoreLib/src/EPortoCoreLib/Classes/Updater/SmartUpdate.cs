@@ -187,7 +187,9 @@ namespace EPortoCoreLib.Classes.Updater
 
 		public void ExecuteCSV()
 		{
-			ExecuteCSV(false);
+			foreach (object step in ExecuteCSV(false))
+			{
+			}
 		}
 
 		private void Reset()
