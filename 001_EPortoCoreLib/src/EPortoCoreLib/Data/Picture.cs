@@ -15,7 +15,9 @@ namespace EPortoCoreLib.Data
         private FileInfo fileInfo;
         private byte[] imageBinary;
         private Image image;
+        [NonSerialized]
         private BitmapImage bitmapImage;
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         public Picture() { }
@@ -114,10 +116,8 @@ namespace EPortoCoreLib.Data
                 {
                     try
                     {
-                        using (MemoryStream ms = new MemoryStream(this.imageBinary))
-                        {
-                            this.image = Image.FromStream(ms);
-                        }
+                        // The stream stays open for the lifetime of the image, as GDI+ requires.
+                        this.image = Image.FromStream(new MemoryStream(this.imageBinary));
                     }
                     catch (ArgumentNullException ex)
                     {
@@ -138,7 +138,7 @@ namespace EPortoCoreLib.Data
         {
             get
             {
-                return this.fileInfo.FullName;
+                return this.fileInfo != null ? this.fileInfo.FullName : null;
             }
             set
             {
@@ -180,7 +180,7 @@ namespace EPortoCoreLib.Data
 
         public override string ToString()
         {
-            return fileInfo.FullName;
+            return fileInfo != null ? fileInfo.FullName : this.Name;
         }
     }
 }
