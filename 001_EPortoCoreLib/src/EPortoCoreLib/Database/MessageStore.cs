@@ -102,8 +102,7 @@ namespace EPortoCoreLib.Database
                 {
                     try
                     {
-                        queryResult.Description = string.Format(queryResult.Description, param);
-                        message = queryResult.ToString();
+                        message = string.Format(queryResult.Description, param);
                     }
                     catch (System.ArgumentNullException e)
                     {
