@@ -45,7 +45,7 @@ namespace EPortoCoreLib.Database
         {
             Log.Debug(string.Format("UserStore.GetUser (id:{0})", id));
 
-            var sql = string.Format("SELECT * FROM Users WHERE id={0}", id);
+            var sql = string.Format("Users/User[Id='{0}']", id);
 
             User user = null;
             try
