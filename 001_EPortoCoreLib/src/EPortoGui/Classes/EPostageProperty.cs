@@ -37,8 +37,8 @@ namespace EPortoGui.Classes
 				}
 				else
 				{
-					// First throws if no product of this type is stored without extra services.
-					result = foundProducts.Where(p => p.ProductType.Id == productType.Id && p.ExtraServices == null).First();
+					// Returns null if no product of this type is stored without extra services.
+					result = foundProducts.Where(p => p.ProductType.Id == productType.Id && p.ExtraServices == null).FirstOrDefault();
 				}
 			}
 			return result;
