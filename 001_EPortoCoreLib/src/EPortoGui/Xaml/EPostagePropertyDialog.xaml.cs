@@ -468,7 +468,11 @@ namespace EPortoGui.Xaml
             {
                 List<MenuItem> commandsItems = GetStandardCommands();
 
-                contextMenu.ItemsSource = commandsItems;
+                contextMenu.Items.Clear();
+                foreach (MenuItem commandItem in commandsItems)
+                {
+                    contextMenu.Items.Add(commandItem);
+                }
 
                 Separator separator = new Separator();
                 contextMenu.Items.Add(separator);
@@ -1026,9 +1030,9 @@ namespace EPortoGui.Xaml
                 }
                 else
                 {
-                    if (this.FrankingObject.Sender == null)
+                    Address addr = this.comboBoxKnownSender.SelectedItem as Address;
+                    if (this.FrankingObject.Sender == null || (addr != null && addr.GetType() != typeof(AddressCommand) && addr.Id != this.FrankingObject.Sender.Id))
                     {
-                        Address addr = this.comboBoxKnownSender.SelectedItem as Address;
                         // AddressCommand entries are also Address instances. The type check keeps
                         // the two command items from becoming the sender.
                         if (addr != null && addr.GetType() != typeof(AddressCommand))
