@@ -20,6 +20,7 @@ namespace EPortoGui.Xaml
         }
 
         Address senderAddress;
+        Address appliedSenderAddress;
         public Address SenderAddress
         {
             get { return senderAddress; }
@@ -67,8 +68,8 @@ namespace EPortoGui.Xaml
 
         private void Window_Closed(object sender, EventArgs e)
         {
-            // Any address chosen is dropped when the window closes.
-            this.SenderAddress = null;
+            // Only the address last applied with OK is kept when the window closes.
+            this.SenderAddress = appliedSenderAddress;
         }
 
         private void btn_ok_Click(object sender, RoutedEventArgs e)
@@ -87,6 +88,7 @@ namespace EPortoGui.Xaml
                     this.SenderAddress = new Address();
                 this.SenderAddress.AddressCombined = senderAddress;
             }
+            appliedSenderAddress = this.SenderAddress;
             // OK does not close the window; closing is left to the ApplyChangesClick handler or
             // the close button.
             OnApplyChanges();
