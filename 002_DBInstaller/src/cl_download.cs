@@ -40,7 +40,7 @@ namespace DBInstaller
                     sw = new FileStream(targetPath, FileMode.Create, FileAccess.Write);
                     progressbar.Minimum = 0;
                     progressbar.Value = 0;
-                    progressbar.Maximum = Convert.ToInt32(myWebResponse.ContentLength);
+                    progressbar.Maximum = Convert.ToInt32(Math.Max(0, myWebResponse.ContentLength));
                     sChunks = myWebResponse.GetResponseStream();
                     Label label = new Label();
 
@@ -106,6 +106,10 @@ namespace DBInstaller
                 {
                     if (Logdatei_ausgeben == true)
                         cl_datei.WriteFile(DateTime.Now + ":   " + e.Message);
+                    if (sw != null)
+                        sw.Close();
+                    if (myWebResponse != null)
+                        myWebResponse.Close();
                     try
                     {
                         string targetPath = Speicherpfad + Dateiname;
@@ -114,7 +118,7 @@ namespace DBInstaller
                         sw = new FileStream(targetPath, FileMode.Create, FileAccess.Write);
                         progressbar.Minimum = 0;
                         progressbar.Value = 0;
-                        progressbar.Maximum = Convert.ToInt32(myWebResponse.ContentLength);
+                        progressbar.Maximum = Convert.ToInt32(Math.Max(0, myWebResponse.ContentLength));
                         sChunks = myWebResponse.GetResponseStream();
 
                         Label label = new Label();
