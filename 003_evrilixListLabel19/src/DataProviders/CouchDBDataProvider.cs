@@ -618,6 +618,22 @@ namespace evrilix.ListLabel19.DataProviders
       return null;
     }
 
+    private void AddFlattenedColumns(string prefix, JsonData data)
+    {
+      foreach (KeyValuePair<string, JsonData> iter in data)
+      {
+        string columnName = prefix + "." + iter.Key;
+        if (iter.Value != null && iter.Value.IsObject)
+        {
+          AddFlattenedColumns(columnName, iter.Value);
+          continue;
+        }
+        JsonTableColumn col = ColumnFromJsonData(columnName, iter.Value);
+        if (col != null)
+          this._columns.Add(col);
+      }
+    }
+
     /// <summary>
     /// Gets a collection of table column.
     /// </summary>
@@ -633,24 +649,20 @@ namespace evrilix.ListLabel19.DataProviders
         // A scalar array element becomes a single column named after ArrayValueName.
         if (!this._data.IsObject)
         {
-          this._columns.Add(ColumnFromJsonData(this._provider.ArrayValueName, this._data));
+          JsonTableColumn valueCol = ColumnFromJsonData(this._provider.ArrayValueName, this._data);
+          if (valueCol != null)
+            this._columns.Add(valueCol);
           return this._columns.AsReadOnly();
         }
 
         IDictionary dictionary = this._data;
         foreach (string key in dictionary.Keys)
         {
-          // Flattenable objects become dotted columns one level deep, so {"addr":{"city":"X"}}
+          // Flattenable objects become dotted columns at every depth, so {"addr":{"city":"X"}}
           // gives "addr.city". Values mapped to null are skipped, because they are child tables.
           if (this._data[key] != null && this._data[key].IsObject && this._provider.IsFlattableR(this._data[key]))
           {
-            foreach (KeyValuePair<string, JsonData> iter in this._data[key])
-            {
-              string columnName = key + "." + iter.Key;
-              JsonTableColumn col = ColumnFromJsonData(columnName, iter.Value);
-              if (col != null)
-                this._columns.Add(col);
-            }
+            AddFlattenedColumns(key, this._data[key]);
           }
           else
           {
@@ -674,7 +686,10 @@ namespace evrilix.ListLabel19.DataProviders
       {
         // Reads the nested value stored under the child table's name. A missing key yields null
         // instead of an exception.
-        return new JsonTable(relation.ChildTableName, this._data[relation.ChildTableName], this._provider);
+        JsonData childData = this._data[relation.ChildTableName];
+        if (childData == null)
+          return null;
+        return new JsonTable(relation.ChildTableName, childData, this._provider);
       }
       catch (KeyNotFoundException)
       {
