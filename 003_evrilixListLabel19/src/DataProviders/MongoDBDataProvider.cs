@@ -94,7 +94,7 @@ namespace evrilix.ListLabel19.DataProviders
       if (!this.ServerUrl.StartsWith("http://") && !this.ServerUrl.StartsWith("https://"))
         this.ServerUrl = "http://" + this.ServerUrl;
 
-      this.ServerUrl = this.ServerUrl + ":" + this.Port;
+      this.ServerUrl = this.ServerUrl.TrimEnd(new char[] { '/' }) + ":" + this.Port;
 
       string resultAsJson = string.Empty;
       // The key range from "_design/" to "_design0" selects only design documents. '0' follows '/'
