@@ -627,7 +627,7 @@ namespace evrilix.ListLabel19.DataProviders
 						if (ODataHelpers.GetClrDataType(item.Type) == null)
 							AddColumnsR(complexTypes, columns, item.Name, item.Type, propertyType + ".");
 						else
-							columns.Add(prefix + propertyType + "." + item.Name, item.Type);
+							columns[prefix + propertyType + "." + item.Name] = item.Type;
 			}
 			else
 				columns.Add(propertyName, propertyType);
