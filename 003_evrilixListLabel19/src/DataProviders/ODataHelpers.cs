@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
+using System.Xml;
 
 namespace evrilix.ListLabel19.DataProviders
 {
@@ -51,8 +53,10 @@ namespace evrilix.ListLabel19.DataProviders
 
 			if (type == typeof(object) || type == typeof(String))
 				convertibleObject = convertibleObject.ToString();
+			else if (type == typeof(TimeSpan) && !(convertibleObject is TimeSpan))
+				convertibleObject = XmlConvert.ToTimeSpan(convertibleObject.ToString());
 			else if (type != null && convertibleObject != null && type != typeof(Guid) && type != typeof(byte[]))
-				convertibleObject = Convert.ChangeType(convertibleObject, type);
+				convertibleObject = Convert.ChangeType(convertibleObject, type, CultureInfo.InvariantCulture);
 			else if (type == typeof(byte[]))
 				convertibleObject = Convert.FromBase64String(convertibleObject.ToString());
 			else if (type == typeof(Guid))

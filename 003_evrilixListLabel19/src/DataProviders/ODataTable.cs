@@ -312,12 +312,13 @@ namespace evrilix.ListLabel19.DataProviders
 				{
 					Type t = ODataHelpers.GetClrDataType(columns[prefix + key]);
 					// Values of unmapped Edm types keep their JSON text. All others are converted
-					// from their string form.
+					// from their string form; numbers and booleans from their JSON text, which does
+					// not depend on the culture.
 					if (t == typeof(object))
 						values.Add(prefix + key, jsObject[key] == null ? null : jsObject[key].ToJson());
 					else
 					{
-						object o = ODataHelpers.ConvertType(jsObject[key] == null ? null : jsObject[key].ToString(), t);
+						object o = ODataHelpers.ConvertType(jsObject[key] == null ? null : jsObject[key].IsString ? jsObject[key].ToString() : jsObject[key].ToJson(), t);
 						values.Add(prefix + key, o);
 					}
 				}
