@@ -346,7 +346,7 @@ namespace evrilix.ListLabel19.DataProviders
 				if (!string.IsNullOrEmpty(_whereFilter) && TableName == entityType)
 				{
 					sb.Append("&$filter=");
-					sb.Append(_whereFilter);
+					sb.Append(Uri.EscapeDataString(_whereFilter));
 				}
 			}
 
