@@ -139,8 +139,8 @@ namespace evrilix.ListLabel19.DataProviders
 		}
 
         /// <summary>
-        /// Returns null for a null connection string, or when factory lookup or connection creation
-        /// fails. The failure is only written to the console.
+        /// Returns null for a null connection string. When factory lookup or connection creation
+        /// fails, the failure is written to the console and the exception is rethrown.
         /// </summary>
         private static DbConnection CreateDbConnection(string providerName, string connectionString)
         {
@@ -166,6 +166,7 @@ namespace evrilix.ListLabel19.DataProviders
 					}
 					// Display the exception message.
 					Console.WriteLine(ex.Message);
+					throw;
                 }
             }
 
