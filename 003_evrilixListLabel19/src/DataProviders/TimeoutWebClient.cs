@@ -56,7 +56,7 @@ namespace evrilix.ListLabel19.DataProviders
                 // As of January 2016, no totally reliable .NET library for parsing
                 // Content-Disposition headers exists.
 
-                FileName = Regex.Match(contentDisposition, @"filename=(.+?)$").Result("$1");
+                FileName = Regex.Match(contentDisposition, @"filename=(.+?)$").Groups[1].Value;
 
                 // Remove illegal filename chars that may be in the filename
                 string illegalInFileName = new string(Path.GetInvalidFileNameChars()) + new string(Path.GetInvalidPathChars());
