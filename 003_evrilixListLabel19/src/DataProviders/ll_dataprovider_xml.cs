@@ -1111,13 +1111,13 @@ namespace evrilix.ListLabel19.DataProviders
 						string colName = tc.ColumnName;
 						if (_table.UsedIdentifiers == null || _table.UsedIdentifiers.Contains(colName))
 						{
-							// Names are compared as the name table's atomized instances by
-							// reference, not by string content.
+							// Names known to the name table are compared as its atomized
+							// instances by reference; other names by string content.
 							object key = _provider.NameTable.Get(colName);
 							ITableColumn n = null;
 							foreach (ITableColumn c in _columns)
 							{
-								if (Object.ReferenceEquals(_provider.NameTable.Get(c.ColumnName), key))
+								if (key != null ? Object.ReferenceEquals(_provider.NameTable.Get(c.ColumnName), key) : c.ColumnName == colName)
 								{
 									n = c;
 									break;
@@ -1176,7 +1176,7 @@ namespace evrilix.ListLabel19.DataProviders
 			{
 				// The child table's navigation id is this row's ID value, so its rows' ids extend
 				// the parent row's id.
-				return new XmlTable(_provider, GetNavigatorForTable(relation.ChildTableName, _item), relation.ChildTableName, String.Format("{0}.{1}", _table.NavigationId, _record), _table);
+				return new XmlTable(_provider, GetNavigatorForTable(relation.ChildTableName, _item) ?? _item, relation.ChildTableName, String.Format("{0}.{1}", _table.NavigationId, _record), _table);
 			}
 			else
 				return new XmlTable(_provider, _item, relation.ChildTableName, String.Format("{0}.{1}", _table.NavigationId, _record), _table);
