@@ -193,6 +193,8 @@ namespace evrilix.ListLabel19.DesignerExtensions
       get
       {
         object font = this.Value;
+        if (font == null)
+          return null;
         return FontFromFontString(font.ToString());
       }
     }
@@ -214,6 +216,8 @@ namespace evrilix.ListLabel19.DesignerExtensions
       get
       {
         object font = this.Value;
+        if (font == null)
+          return System.Drawing.Color.Black;
         return ColorFromFontString(font.ToString());
       }
     }
