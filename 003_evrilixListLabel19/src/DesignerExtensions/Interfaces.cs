@@ -309,8 +309,6 @@ namespace evrilix.ListLabel19.DesignerExtensions
 		/// <returns>
 		/// IPropertyEnumeration
 		/// </returns>
-		[PreserveSig]
-        [return: MarshalAs(UnmanagedType.Error)]
 		IPropertyEnumeration Clone();
 	}
 	
