@@ -74,12 +74,14 @@ namespace evrilix.ListLabel19.Dom
 
 
 		/// <summary>
-		/// Emits one Add call per formula, in list order, on the object named by prefix.
+		/// Emits one Add call per formula, in reverse list order (Add inserts at the front), on the
+		/// object named by prefix.
 		/// </summary>
 		override internal void GenerateCode(CodeMemberMethod method, string prefix, ref Hashtable objectNames)
 		{
-			foreach (string element in this)
+			for (int i = Count - 1; i >= 0; i--)
 			{
+				string element = this[i];
 				CodeExpression[] parameters = new CodeExpression[] { new CodePrimitiveExpression(element) };
 				CodeMethodInvokeExpression codeMethodInvoke = new CodeMethodInvokeExpression(new CodeTypeReferenceExpression(prefix), "Add", parameters);
 				method.Statements.Add(codeMethodInvoke);
