@@ -23,7 +23,7 @@ namespace evrilix.ListLabel19.Dom
 		/// </summary>
 		internal override void InitializeList()
 		{
-			this.Clear();
+			InnerList.Clear();
 			int count = DomItem.ItemCount;
 			for (int i = 0; i < count; ++i)
 			{
