@@ -232,8 +232,8 @@ namespace evrilix.ListLabel19.Dom
         }
 
         /// <summary>
-        /// Holds chart settings before they are written. SubTypeIndex stays null unless a funnel or
-        /// donut sets it.
+        /// Holds chart settings before they are written. SubTypeIndex stays null unless a funnel,
+        /// pie or donut sets it.
         /// </summary>
         public class ChartDefinitions
         {
@@ -365,11 +365,13 @@ namespace evrilix.ListLabel19.Dom
                 // Union Pie (only simple pies are supported)
                 case LlChartType.Pie2D:
                     definition.ChartType = "0";
+                    definition.SubTypeIndex = "0";
                     definition.DataMode = "0";
                     definition.Flat = true;
                     break;
                 case LlChartType.Pie3D:
                     definition.ChartType = "0";
+                    definition.SubTypeIndex = "0";
                     definition.DataMode = "0";
                     definition.Flat = false;
                     break;
@@ -454,7 +456,7 @@ namespace evrilix.ListLabel19.Dom
             definition.ChartEngine.DataMode = settings.DataMode;
             definition.ChartEngine.Flat = settings.Flat;
 
-            // SubTypeIndex is written only for funnels and donuts; for other chart types the
+            // SubTypeIndex is written only for funnels, pies and donuts; for other chart types the
             // stored value is kept.
             if (settings.SubTypeIndex != null)
             {
