@@ -83,8 +83,12 @@ namespace evrilix.ListLabel19.Dom
 			{
 				while (src[j, i] != null)
 				{
-					// This grid must have a cell at every position where the source has one.
-					this[j, i].CopyFrom(src[j, i]);
+					// Source cells without a matching cell in this grid are skipped.
+					CrosstabCellContent target = this[j, i];
+					if (target != null)
+					{
+						target.CopyFrom(src[j, i]);
+					}
 					j++;
 				}
 				j = 0;
