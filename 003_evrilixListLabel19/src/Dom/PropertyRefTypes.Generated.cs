@@ -1320,8 +1320,8 @@ namespace evrilix.ListLabel19.Dom
         }
         public string FormatType
         {
-            get { return GetProperty(this.FormatterType + ".FormatTemplate"); }
-            set { SetProperty(this.FormatterType + ".FormatTemplate", value); }
+            get { return GetProperty(this.FormatterType + ".FormatType"); }
+            set { SetProperty(this.FormatterType + ".FormatType", value); }
         }
     }
 
