@@ -27,13 +27,12 @@ namespace evrilix.ListLabel19.Dom
         /// <param name="index">Index of the new element.</param>
         protected void Initialize(CollectionRegions regionCollection, int index)
         {
-            // Any index at or past the end is clamped to Count - 1, so the new region goes in
-            // before the current last region rather than after it. With 3 regions, index 3 becomes
-            // 2 and the new region lands at position 2, leaving the old last region at 3. The
-            // public constructor without an index passes Count, so it always takes this path. With
-            // an empty collection the index becomes -1 and is passed on as -1.
+            // Any index at or past the end is clamped to Count, so the new region is appended
+            // after the current last region. With 3 regions, index 3 stays 3 and the new region
+            // lands at position 3. The public constructor without an index passes Count, so it
+            // always takes this path. With an empty collection the index becomes 0.
             if (index >= regionCollection.Count)
-                index = regionCollection.Count - 1;
+                index = regionCollection.Count;
 
             // The native item is created first so this wrapper can take over its handle and
             // parent. Only then is the wrapper inserted into the managed list, at the same index,
