@@ -545,7 +545,8 @@ namespace evrilix.ListLabel19
         {
             // ToBitmap creates a new Bitmap, so the handle taken from it is independent of the
             // icon.
-            Add(name, value != null ? value.ToBitmap() : null);
+            using (Bitmap bitmap = value != null ? value.ToBitmap() : null)
+                Add(name, bitmap);
         }
 
         /// <summary>
@@ -594,7 +595,8 @@ namespace evrilix.ListLabel19
             // The Bitmap copy leaves the caller's image untouched. Overload resolution uses the
             // static type, so a Metafile passed as Image is converted to a bitmap here, whereas
             // Add(string, object) dispatches on the runtime type and keeps it a metafile.
-            this.Add(name, value != null ? new Bitmap(value) : null );
+            using (Bitmap bmpCopy = value != null ? new Bitmap(value) : null)
+                this.Add(name, bmpCopy);
         }
 
         /// <summary>
@@ -783,9 +785,9 @@ namespace evrilix.ListLabel19
                             // the image. The copy into a new Bitmap on the next line gives an
                             // image that does not depend on memStream, which the using block
                             // disposes.
-                            Image bmp = Image.FromStream(memStream, true);
-                            Bitmap bmp2 = new Bitmap(bmp);
-                            Add(name, bmp2);
+                            using (Image bmp = Image.FromStream(memStream, true))
+                            using (Bitmap bmp2 = new Bitmap(bmp))
+                                Add(name, bmp2);
                             // Returning inside the using block still disposes memStream, which is
                             // fine because bmp2 no longer depends on it.
                             return;
@@ -801,13 +803,15 @@ namespace evrilix.ListLabel19
                     try
                     {
                         memStream.Write(arBytes, 0, arBytes.Length);
-                        Image bmp = Image.FromStream(memStream, true);
-                        Bitmap bmp2 = new Bitmap(bmp);
-                        // Prevent distorted terminated image resulting from the bitmap conversion (e.g. 198px width at 200dpi canvas resolution would be resized to 200px)
-                        bmp2.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
-                        // This goes through Add(string, Bitmap), so the new GDI handle is
-                        // registered and later freed by DeleteGDIObjects.
-                        Add(name, bmp2);
+                        using (Image bmp = Image.FromStream(memStream, true))
+                        using (Bitmap bmp2 = new Bitmap(bmp))
+                        {
+                            // Prevent distorted terminated image resulting from the bitmap conversion (e.g. 198px width at 200dpi canvas resolution would be resized to 200px)
+                            bmp2.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+                            // This goes through Add(string, Bitmap), so the new GDI handle is
+                            // registered and later freed by DeleteGDIObjects.
+                            Add(name, bmp2);
+                        }
                     }
                     catch (ArgumentException)
                     {
