@@ -120,6 +120,10 @@ namespace evrilix.ListLabel19
         {
             IntPtr eIdent = this._LL.Core.LlExprParse(expression, true);
             List<string> vars = _LL.Core.LlExprGetUsedVarsExt(eIdent, orginalName);
+            if (eIdent != IntPtr.Zero)
+            {
+                this._LL.Core.LlExprFree(eIdent);
+            }
             List<string> unqVars = new List<string>();
             //Remove variables double entries
             foreach (string item in vars)
