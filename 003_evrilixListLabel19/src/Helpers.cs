@@ -67,7 +67,8 @@ namespace evrilix.ListLabel19
         public void Read(byte[] pv, int cb, IntPtr pcbRead)
         {
             int length = _originalStream.Read(pv, 0, cb);
-            Marshal.WriteInt32(pcbRead, length);
+            if (pcbRead != IntPtr.Zero)
+                Marshal.WriteInt32(pcbRead, length);
         }
 
         public void Revert()
@@ -80,7 +81,8 @@ namespace evrilix.ListLabel19
             // The COM origin values 0, 1 and 2 map directly onto SeekOrigin Begin, Current and
             // End.
             long pos = _originalStream.Seek(dlibMove, (SeekOrigin)dwOrigin);
-            Marshal.WriteInt64(plibNewPosition, pos);
+            if (plibNewPosition != IntPtr.Zero)
+                Marshal.WriteInt64(plibNewPosition, pos);
         }
 
         public void SetSize(long libNewSize)
@@ -107,7 +109,8 @@ namespace evrilix.ListLabel19
         public void Write(byte[] pv, int cb, IntPtr pcbWritten)
         {
             _originalStream.Write(pv, 0, cb);
-            Marshal.WriteInt32(pcbWritten, cb);
+            if (pcbWritten != IntPtr.Zero)
+                Marshal.WriteInt32(pcbWritten, cb);
         }
 
         #endregion
@@ -145,7 +148,8 @@ namespace evrilix.ListLabel19
         public void Read(byte[] pv, int cb, IntPtr pcbRead)
         {
             int length = base.Read(pv, 0, cb);
-            Marshal.WriteInt32(pcbRead, length);
+            if (pcbRead != IntPtr.Zero)
+                Marshal.WriteInt32(pcbRead, length);
         }
 
         public void Revert()
@@ -156,7 +160,8 @@ namespace evrilix.ListLabel19
         public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition)
         {
             long pos = base.Seek(dlibMove, (SeekOrigin)dwOrigin);
-            Marshal.WriteInt64(plibNewPosition, pos);
+            if (plibNewPosition != IntPtr.Zero)
+                Marshal.WriteInt64(plibNewPosition, pos);
         }
 
         public void SetSize(long libNewSize)
@@ -177,7 +182,8 @@ namespace evrilix.ListLabel19
         public void Write(byte[] pv, int cb, IntPtr pcbWritten)
         {
             base.Write(pv, 0, cb);
-            Marshal.WriteInt32(pcbWritten, cb);
+            if (pcbWritten != IntPtr.Zero)
+                Marshal.WriteInt32(pcbWritten, cb);
         }
 
         #endregion
