@@ -663,6 +663,7 @@ namespace evrilix.ListLabel19
                 // length of 100 becomes 16 after the transform.
                 objGraphics.ScaleTransform(refga.DpiX / objGraphics.DpiX, refga.DpiY / objGraphics.DpiY);
             }
+            refga.Dispose();
 
             // Rectangle.Empty means no clip is set. The two-argument overload always passes it, so
             // its callers get an unclipped Graphics.
