@@ -540,7 +540,7 @@ namespace evrilix.ListLabel19
             InterCharSpacing = false;
             IncludeFontDescent = true;
             UseChartFields = false;
-            EnableCallbacks = true;
+            EnableCallbacks = enableCallbacks;
             CheckUsedIdentifiers = true;
             Dialog3DText = LlDialog3DText.Texts_2D;
             CompressStorage = false;
