@@ -905,14 +905,15 @@ namespace evrilix.ListLabel19
                             }
                         }
 
-                        // Sets inRecursion so the next pass only reprints the current record.
-                        // repeatRecord is cleared again so the loop condition lets that pass run.
+                        // Sets inRecursion so the outer loop starts a new page and the next pass only
+                        // reprints the current record. repeatRecord is cleared again so the loop
+                        // condition lets that pass run.
                         if (repeatRecord)
                         {
                             // additional pages
                             inRecursion = true;
                             repeatRecord = false;
-                            continue;
+                            break;
                         }
 
                         inRecursion = false;
