@@ -819,14 +819,19 @@ namespace evrilix.ListLabel19
                                 DataSource = ghelper.ReturnDatasetFromEnumInterface(DataSource as IEnumerable, DataSource.GetType().GetGenericArguments()[0], DataMember);
                             }
 
-                            // Create meta data 
-                            PrintReportFromRelationalDataSource(GetDataProvider(), projectFile, showFileSelect, printMode, boxType, windowHandle, dialogTitle, showPrintOptions, tempPath);
+                            try
+                            {
+                                // Create meta data 
+                                PrintReportFromRelationalDataSource(GetDataProvider(), projectFile, showFileSelect, printMode, boxType, windowHandle, dialogTitle, showPrintOptions, tempPath);
+                            }
+                            finally
+                            {
+                                // Remove artificial rows
+                                CleanUpDataStructure();
 
-                            // Remove artificial rows
-                            CleanUpDataStructure();
-
-                            // Restore original source
-                            DataSource = enumerable;
+                                // Restore original source
+                                DataSource = enumerable;
+                            }
                             return;
                         }
                     }
