@@ -791,7 +791,7 @@ namespace evrilix.ListLabel19
             // fire event
 
             if (_saveFilenameHandler != null)
-                OnSaveFilename(new SaveFilenameEventArgs(projectFile, false));
+                OnSaveFilename(new SaveFilenameEventArgs(explicitProject, false));
 
             ITable childTable = string.IsNullOrEmpty(DataMember)
                 ? tablesOfCurrentProvider[0]
