@@ -108,7 +108,7 @@ namespace evrilix.ListLabel19
             {
                 try
                 {
-                    GuardExceptionValue = System.Convert.ToInt32(value.ToString());
+                    GuardExceptionValue = System.Convert.ToInt32(value);
                     if ((GuardExceptionValue & 4) == 4) { return false; }
                 }
                 catch (FormatException) { }
