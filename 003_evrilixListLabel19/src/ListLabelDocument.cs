@@ -87,7 +87,11 @@ namespace evrilix.ListLabel19
 			_enumerator = (PreviewFileEnumerator)PreviewFile.GetEnumerator();
 			// Moves to the first page so that OnQueryPageSettings can read Current before the
 			// first OnPrintPage.
-			_enumerator.MoveNext();
+			if (!_enumerator.MoveNext())
+			{
+				e.Cancel = true;
+				return;
+			}
 
 			base.OnBeginPrint(e);
 		}
