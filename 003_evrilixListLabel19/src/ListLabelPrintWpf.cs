@@ -670,7 +670,7 @@ namespace evrilix.ListLabel19
 					ref filename);
 
 			if(this._saveFilenameHandler != null)
-				OnSaveFilename(new SaveFilenameEventArgs(projectFile, false));
+				OnSaveFilename(new SaveFilenameEventArgs(filename, false));
 
 			//remove needs flag from projecttype
 			projectType = projectType & ~(LlProject)0x8000;
@@ -948,7 +948,7 @@ namespace evrilix.ListLabel19
 							}
 						}
 
-						string direction = nameExists ? sortOrderArray[2] : String.Empty;
+						string direction = (sortOrderArray.Length > 2) ? sortOrderArray[2] : String.Empty;
 
 						string theSortOrder = nameExists ? sortOrderArray[1] : sortOrderArray[0];
 						Core.LlDbAddTableSortOrder(table.TableName, theSortOrder, direction);
