@@ -162,6 +162,7 @@ namespace evrilix.ListLabel19
                 _parentComponent.Core.LlRTFDeleteObject(_handle);
                 _handle = IntPtr.Zero;
             }
+            base.Dispose(disposing);
         }
 
         /// <summary>
