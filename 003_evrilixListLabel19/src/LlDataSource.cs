@@ -738,7 +738,7 @@ namespace evrilix.ListLabel19
                         }
                         else
                         {
-                            insertValue = (iEnumerator != null) ? pi.GetValue(value, null) : null;
+                            insertValue = (value != null) ? pi.GetValue(value, null) : null;
                             row[pi.Name] = (insertValue == null) ? DBNull.Value : insertValue;
                         }
                     }
@@ -753,7 +753,7 @@ namespace evrilix.ListLabel19
                     }
                     else
                     {
-                        insertValue = (iEnumerator != null) ? fi.GetValue(value) : null;
+                        insertValue = (value != null) ? fi.GetValue(value) : null;
                         row[fi.Name] = (insertValue == null) ? DBNull.Value : insertValue;
                     }
                 }
@@ -782,7 +782,7 @@ namespace evrilix.ListLabel19
                         // The child table is named parent, underscore, member, e.g. "Order_Lines"
                         // for member Lines of table Order. Its rows link to this row through
                         // objCount.
-                        AddDataTableFromObject(dataSet, (iEnumerator != null) ? pi.GetValue(value, null) : null, pElementType, tableName + "_" + pi.Name, objCount, visitedTypeStack);
+                        AddDataTableFromObject(dataSet, (value != null) ? pi.GetValue(value, null) : null, pElementType, tableName + "_" + pi.Name, objCount, visitedTypeStack);
                         visitedTypeStack.Remove(pElementType);
 
                         // The relation is created only with the first parent row and is named
@@ -803,7 +803,7 @@ namespace evrilix.ListLabel19
                             continue;
                         }
                         visitedTypeStack.Add(pElementType);
-                        AddDataTableFromObject(dataSet, (iEnumerator != null) ? fi.GetValue(value) : null,
+                        AddDataTableFromObject(dataSet, (value != null) ? fi.GetValue(value) : null,
                             pElementType, tableName + "_" + fi.Name, objCount, visitedTypeStack);
                         visitedTypeStack.Remove(pElementType);
 
