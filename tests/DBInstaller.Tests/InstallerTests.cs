@@ -111,8 +111,13 @@ namespace DBInstaller.Tests
                     HttpListenerContext c;
                     try { c = server.GetContext(); } catch (Exception) { return; }
                     byte[] inhalt = System.Text.Encoding.UTF8.GetBytes("ODBC-Treiber");
-                    c.Response.StatusCode = c.Request.Url.AbsolutePath == "/mirror/odbc.msi" ? 200 : 404;
-                    c.Response.ContentLength64 = inhalt.Length;
+                    // The terms come without a length, in chunks.
+                    bool ohneLaenge = c.Request.Url.AbsolutePath == "/haupt/AGB.txt";
+                    c.Response.StatusCode = c.Request.Url.AbsolutePath == "/mirror/odbc.msi" || ohneLaenge ? 200 : 404;
+                    if (ohneLaenge)
+                        c.Response.SendChunked = true;
+                    else
+                        c.Response.ContentLength64 = inhalt.Length;
                     c.Response.OutputStream.Write(inhalt, 0, inhalt.Length);
                     c.Response.Close();
                 }
@@ -126,6 +131,11 @@ namespace DBInstaller.Tests
                     download.Downloaddata(form, balken, "http://127.0.0.1:" + port + "/haupt/odbc.msi", "http://127.0.0.1:" + port + "/mirror/odbc.msi", "MYSQLODBC.msi", "ODBC");
                 Assert.Equal("ODBC-Treiber", File.ReadAllText(Temp + "MYSQLODBC.msi"));
                 Assert.Contains("Download MYSQLODBC.msi abgeschlossen", File.ReadAllText(Temp + "DB_Installer.log"));
+
+                using (Form form = new Form())
+                using (ProgressBar balken = new ProgressBar())
+                    download.Downloaddata(form, balken, "http://127.0.0.1:" + port + "/haupt/AGB.txt", "http://127.0.0.1:" + port + "/mirror/AGB.txt", "AGB.txt", "AGB");
+                Assert.Equal("ODBC-Treiber", File.ReadAllText(Temp + "AGB.txt"));
             }
             finally
             {

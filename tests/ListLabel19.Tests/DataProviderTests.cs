@@ -99,5 +99,27 @@ namespace ListLabel19.Tests
             articles.ApplySort("Price DESC");
             Assert.Equal(new object[] { "Ink", "Pen" }, articles.Rows.Select(r => r.Columns[0].Content));
         }
+
+        [Fact]
+        public void JsonObjectsInsideObjectsBecomeDottedColumnsAtEveryDepth()
+        {
+            IDataProvider provider = new JsonDataProvider("{\"customers\":[{\"name\":\"Ada\",\"address\":{\"city\":\"Kiel\",\"geo\":{\"lat\":54.3}}}]}");
+            ITableRow root = provider.Tables[0].Rows.Single();
+            ITableRow ada = root.GetChildTable(provider.GetRelation("Table2customers")).Rows.Single();
+            Assert.Equal(new[] { "name", "address.city", "address.geo.lat" }, ada.Columns.Select(c => c.ColumnName));
+            Assert.Equal(54.3, ada.Columns[2].Content);
+        }
+
+        [Fact]
+        public void FlattenedXmlRowWithoutChildElementsHasAnEmptyChildTable()
+        {
+            var document = new System.Xml.XmlDocument();
+            document.LoadXml("<Shop><Customer><Name>Ada</Name><Order><No>1</No></Order><Order><No>2</No></Order></Customer><Customer><Name>Bob</Name></Customer></Shop>");
+            IDataProvider provider = new XmlDataProvider(document) { FlattenStructure = true };
+            ITableRelation relation = provider.Relations.Single(r => r.ChildTableName == "Order");
+            List<ITableRow> customers = provider.GetTable(relation.ParentTableName).Rows.ToList();
+            Assert.Equal(2, customers[0].GetChildTable(relation).Rows.Count());
+            Assert.Empty(customers[1].GetChildTable(relation).Rows);
+        }
     }
 }

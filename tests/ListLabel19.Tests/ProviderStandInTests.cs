@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -127,6 +128,18 @@ namespace ListLabel19.Tests
             Assert.Equal(3, rows.Count);
             Assert.Equal(new[] { "Name", "Address.Street", "Address.City" }, rows[2].Columns.Select(c => c.ColumnName));
             Assert.Equal("Lübeck", Column(rows[2], "Address.City").Content);
+
+            // Numbers are read from their JSON text, whatever the culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(120.5, Column(provider.GetTable("Orders").Rows.First(), "Total").Content);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -146,6 +159,8 @@ namespace ListLabel19.Tests
             List<ITableRow> rows = view.GetChildTable(provider.GetRelation("orders_by_customer2rows")).Rows.ToList();
             Assert.Equal(new object[] { "A-1001", "A-1004" }, rows.Select(r => Column(r, "value.no").Content));
             Assert.Equal(3, Column(view, "total_rows").Content);
+            // A server address with a trailing slash reaches the same view.
+            Assert.Single(((IDataProvider)new CouchDbDataProvider("127.0.0.1/", "shop", "orders_by_customer", _server.Port.ToString())).Tables[0].Rows);
 
             var e = Assert.Throws<LL_BadDatabaseStructure_Exception>(() => new CouchDbDataProvider("127.0.0.1", "shop", "invoices", _server.Port.ToString()));
             Assert.Equal("View \"invoices\" not found in database \"shop\"", e.Message);
