@@ -13,11 +13,11 @@ namespace ListLabel19.Tests
 {
     // The project DOM, designer extensions, user objects, mail, barcodes, drilldown and the RTF
     // control, run against the report engine stand-in (stubs/engine), and the rules they rest on.
-    public class Issue6JobTests : IDisposable
+    public class DomAndExtensionJobTests : IDisposable
     {
         readonly string _folder = Path.Combine(Path.GetTempPath(), "ll19-" + Guid.NewGuid().ToString("N"));
 
-        public Issue6JobTests()
+        public DomAndExtensionJobTests()
         {
             Directory.CreateDirectory(_folder);
         }
