@@ -283,8 +283,7 @@ namespace DBInstaller
 							
 						} catch (Exception ex) {
 							ProjectData.SetProjectError (ex);
-							Exception e2 = ex;
-							this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + "   Konnte nicht in die ini reinschreiben" + e2.Message);
+							this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + "   Konnte nicht in die ini reinschreiben" + ex.Message);
 							ProjectData.ClearProjectError ();
 						}
 						level = "3";
@@ -376,8 +375,7 @@ namespace DBInstaller
 				this.form_finish ();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -394,8 +392,7 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 			
@@ -431,7 +428,6 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
 				if (this.cl_download.Logdatei_ausgeben) {
 					this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   Übergabepfad: C:\\Temp\\AFSTEMP\\");
 				}
@@ -444,8 +440,7 @@ namespace DBInstaller
 				this.agb_pfadvolständig ();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 			
@@ -539,8 +534,7 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception ex2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -568,7 +562,6 @@ namespace DBInstaller
 				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   Der agb pfad lautet" + text);
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
 				string a = "http://www.vendor-download.example/service/sqlserverinst/AGB.txt";
 				string b = "http://www.vendor-mirror.example/service/sqlserverinst/AGB.txt";
 				this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"AGB.txt","AGB.txt");
@@ -608,8 +601,7 @@ namespace DBInstaller
 				}
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -707,9 +699,8 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception ex2 = ex;
 				if (this.logdatei) {
-					this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   Registery konnte nicht gesetzt werden: " + ex2.Message);
+					this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   Registery konnte nicht gesetzt werden: " + ex.Message);
 				}
 				
 				ProjectData.ClearProjectError ();
@@ -726,8 +717,7 @@ namespace DBInstaller
 					return;
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -745,8 +735,7 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -756,8 +745,7 @@ namespace DBInstaller
 				this.form_version ();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -767,7 +755,6 @@ namespace DBInstaller
 				this.form_zurück ();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception ex2 = ex;
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -778,8 +765,7 @@ namespace DBInstaller
 				this.Close ();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -795,8 +781,7 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -809,8 +794,7 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e2 = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e2.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -863,8 +847,7 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -881,8 +864,7 @@ namespace DBInstaller
 				this.Zurück.Enabled = false;
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -900,8 +882,7 @@ namespace DBInstaller
 				DBInstaller.My.MyProject.Forms.Laden.Show ();
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 			this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   Ende");
@@ -917,8 +898,7 @@ namespace DBInstaller
 				this.Weiter.Visible = false;
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -947,8 +927,7 @@ namespace DBInstaller
 				this.Button_Lizens.Enabled = true;
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -963,8 +942,7 @@ namespace DBInstaller
 				this.Button_Lizens.Visible = true;
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
@@ -1020,8 +998,7 @@ namespace DBInstaller
 				
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				Exception e = ex;
-				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + e.Message);
+				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   " + ex.Message);
 				ProjectData.ClearProjectError ();
 			}
 		}
