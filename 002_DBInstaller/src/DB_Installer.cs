@@ -185,12 +185,12 @@ namespace DBInstaller
 		}
 		private void Button2_Click (object sender, EventArgs e)
 		{
-			string a;
-			string b;
-			string c;
+			string link1;
+			string link2;
+			string iniInhalt;
 			string level;
 			bool flag;
-			string f=null;
+			string iniPfad=null;
 			StreamWriter streamWriter;
 			try {
 				this.form_installation ();
@@ -208,21 +208,21 @@ namespace DBInstaller
 					vollversion = true;
 				}
 				nodownload ();
-				a = "http://www.vendor-download.example/service/sqlserverinst/SQL_Downloadpfade_2015.xml";
-				b = "http://www.vendor-mirror.example/service/sqlserverinst/SQL_Downloadpfade_2015.xml";
-				this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"sqlinstall.mep","MEP-Datei");
+				link1 = "http://www.vendor-download.example/service/sqlserverinst/SQL_Downloadpfade_2015.xml";
+				link2 = "http://www.vendor-mirror.example/service/sqlserverinst/SQL_Downloadpfade_2015.xml";
+				this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"sqlinstall.mep","MEP-Datei");
 				this.cl_download.labelausgabe = true;
 				if (Operators.CompareString (this.sql_server_installtyp,"MY_SQL",false) == 0 | Operators.CompareString (this.sql_server_installtyp,"MARIA_DB",false) == 0) {
-					a = this.cl_datei.LeseXML ("odbc" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
-					b = this.cl_datei.LeseXML ("odbc" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
-					this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"MYSQLODBC.msi","ODBC");
+					link1 = this.cl_datei.LeseXML ("odbc" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
+					link2 = this.cl_datei.LeseXML ("odbc" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
+					this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"MYSQLODBC.msi","ODBC");
 					
 				}
 				if (Operators.CompareString (this.sql_server_installtyp,"MARIA_DB",false) == 0) {
 					if (this.vollversion & this.server_installation) {
-						a = this.cl_datei.LeseXML ("maria" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
-						b = this.cl_datei.LeseXML ("maria" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
-						this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"MariaDB.msi","MYSQL Server");
+						link1 = this.cl_datei.LeseXML ("maria" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
+						link2 = this.cl_datei.LeseXML ("maria" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
+						this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"MariaDB.msi","MYSQL Server");
 						this.reg_version = this.cl_datei.LeseXML ("maria_v");
 						level = "2";
 						flag = true;
@@ -231,9 +231,9 @@ namespace DBInstaller
 						level = "3";
 						flag = false;
 						this.cl_installation.mysqlinstallation ("net stop MYSQL","stop",ref level,this.FunktionsFenster,this.ProgressBar1,"Stoppe Dienst","Stoppe Dienst",false,ref flag);
-						c = File.ReadAllText ("C:\\mariadb" + this.reg_version + "\\data\\my.ini");
-						c = c.Replace ("default_storage_engine=innodb","default_storage_engine=myisam");
-						File.WriteAllText ("C:\\mariadb" + this.reg_version + "\\data\\my.ini",c);
+						iniInhalt = File.ReadAllText ("C:\\mariadb" + this.reg_version + "\\data\\my.ini");
+						iniInhalt = iniInhalt.Replace ("default_storage_engine=innodb","default_storage_engine=myisam");
+						File.WriteAllText ("C:\\mariadb" + this.reg_version + "\\data\\my.ini",iniInhalt);
 						level = "3";
 						flag = false;
 						this.cl_installation.mysqlinstallation ("net start MYSQL","start",ref level,this.FunktionsFenster,this.ProgressBar1," Starte Dienst"," Starte Dienst",false,ref flag);
@@ -241,12 +241,12 @@ namespace DBInstaller
 				}
 				if (Operators.CompareString (this.sql_server_installtyp,"MY_SQL",false) == 0) {
 					if (this.vollversion & this.server_installation) {
-						a = this.cl_datei.LeseXML ("mysql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
-						b = this.cl_datei.LeseXML ("mysql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
-						this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"MYSQL.msi","MYSQL Server");
-						a = this.cl_datei.LeseXML ("visual1");
-						b = this.cl_datei.LeseXML ("Visual2");
-						this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"Visual.exe","MySQL-Tools");
+						link1 = this.cl_datei.LeseXML ("mysql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
+						link2 = this.cl_datei.LeseXML ("mysql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
+						this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"MYSQL.msi","MYSQL Server");
+						link1 = this.cl_datei.LeseXML ("visual1");
+						link2 = this.cl_datei.LeseXML ("Visual2");
+						this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"Visual.exe","MySQL-Tools");
 						this.bit = "32";
 						if (Operators.CompareString (Conversions.ToString (this.cl_installation.WindowsBitversion ()),"64",false) == 0) {
 							this.bit = "x64";
@@ -277,9 +277,9 @@ namespace DBInstaller
 						flag = false;
 						this.cl_installation.mysqlinstallation ("net stop MYSQL56","stop",ref level,this.FunktionsFenster,this.ProgressBar1,"Stoppe Dienst","Stoppe Dienst",false,ref flag);
 						try {
-							f = "C:\\ProgramData\\MySQL\\MySQL Server " + this.reg_version + "\\my.ini";
+							iniPfad = "C:\\ProgramData\\MySQL\\MySQL Server " + this.reg_version + "\\my.ini";
 							string section = "mysqld";
-							this.cl_ini.WertSchreiben (ref section,"performance_schema","0",f);
+							this.cl_ini.WertSchreiben (ref section,"performance_schema","0",iniPfad);
 							
 						} catch (Exception ex) {
 							ProjectData.SetProjectError (ex);
@@ -297,9 +297,9 @@ namespace DBInstaller
 						if (this.vollversion & this.server_installation) {
 							if (Operators.ConditionalCompareObjectEqual (this.cl_download.beginndownload,true,false)) {
 								this.cl_download.labelausgabe = true;
-								a = this.cl_datei.LeseXML ("mssql2012" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
-								b = this.cl_datei.LeseXML ("mssql2012" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
-								this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE")),"MSSQL Server");
+								link1 = this.cl_datei.LeseXML ("mssql2012" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
+								link2 = this.cl_datei.LeseXML ("mssql2012" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
+								this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE")),"MSSQL Server");
 							}
 							
 							streamWriter = File.CreateText (Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.AFSTEMPFAD + "Install",this.cl_installation.WindowsBitversion ()),".bat")));
@@ -313,9 +313,9 @@ namespace DBInstaller
 						} else {
 							if (Operators.ConditionalCompareObjectEqual (this.cl_installation.windowsversion (),"2008",false)) {
 								if (Operators.ConditionalCompareObjectEqual (this.cl_download.beginndownload,true,false)) {
-									a = this.cl_datei.LeseXML ("mssql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
-									b = this.cl_datei.LeseXML ("mssql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
-									this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"MSSQL Server 2008 R2.exe","MSSQL Server");
+									link1 = this.cl_datei.LeseXML ("mssql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "1");
+									link2 = this.cl_datei.LeseXML ("mssql" + Conversions.ToString (this.cl_installation.WindowsBitversion ()) + "2");
+									this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"MSSQL Server 2008 R2.exe","MSSQL Server");
 								}
 								
 								level = "3";
@@ -551,9 +551,9 @@ namespace DBInstaller
 					this.agb_übergabepfad = "" + text + "AGB\\";
 				} else {
 					if (!File.Exists ("" + text)) {
-						string a = "http://www.vendor-download.example/service/sqlserverinst/AGB.txt";
-						string b = "http://www.vendor-mirror.example/service/sqlserverinst/AGB.txt";
-						this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"AGB.txt","AGB.txt");
+						string link1 = "http://www.vendor-download.example/service/sqlserverinst/AGB.txt";
+						string link2 = "http://www.vendor-mirror.example/service/sqlserverinst/AGB.txt";
+						this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"AGB.txt","AGB.txt");
 						this.agb_übergabepfad = this.übergabepfad;
 					}
 					
@@ -562,9 +562,9 @@ namespace DBInstaller
 				this.cl_datei.WriteFile (Conversions.ToString (DateTime.Now) + ":   Der agb pfad lautet" + text);
 			} catch (Exception ex) {
 				ProjectData.SetProjectError (ex);
-				string a = "http://www.vendor-download.example/service/sqlserverinst/AGB.txt";
-				string b = "http://www.vendor-mirror.example/service/sqlserverinst/AGB.txt";
-				this.cl_download.Downloaddata (this,ProgressBar1,Conversions.ToString (a),Conversions.ToString (b),"AGB.txt","AGB.txt");
+				string link1 = "http://www.vendor-download.example/service/sqlserverinst/AGB.txt";
+				string link2 = "http://www.vendor-mirror.example/service/sqlserverinst/AGB.txt";
+				this.cl_download.Downloaddata (this,ProgressBar1,link1,link2,"AGB.txt","AGB.txt");
 				this.agb_übergabepfad = this.übergabepfad;
 				ProjectData.ClearProjectError ();
 			}
