@@ -64,6 +64,7 @@ namespace EPortoCoreLib.Classes
                 // stream is closed below.
                 MemoryStream buffer = new MemoryStream();
                 stream.CopyTo(buffer);
+                buffer.Position = 0;
                 result = Image.FromStream(buffer);
                 Measurement.Stop("GetImageFromURL");
             }
