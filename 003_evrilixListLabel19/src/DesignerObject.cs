@@ -210,6 +210,7 @@ namespace evrilix.ListLabel19 {
 
                 using(LlMemoryStream managedStream = new LlMemoryStream(stream)) {
                     BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new StoredValueBinder(GetType().Assembly);
                     _objectProperties = (IDictionary)formatter.Deserialize(managedStream);
                 }
             }

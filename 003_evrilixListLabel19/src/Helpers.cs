@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.InteropServices;
 
@@ -276,6 +279,32 @@ namespace evrilix.ListLabel19
                 _resultBuffer = IntPtr.Zero;
             }
             base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>
+    /// Lets the BinaryFormatter build only the types a stored value is made of: primitives, enums,
+    /// strings, Hashtables and arrays of these, and the types of the assembly that stored it. Any
+    /// other type in the stream is refused with a SerializationException.
+    /// </summary>
+    internal class StoredValueBinder : SerializationBinder
+    {
+        private Assembly _ownAssembly;
+
+        public StoredValueBinder(Assembly ownAssembly)
+        {
+            _ownAssembly = ownAssembly;
+        }
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = new AssemblyName(assemblyName).Name == _ownAssembly.GetName().Name ? _ownAssembly.GetType(typeName) : Type.GetType(typeName + ", " + assemblyName);
+            Type elementType = type;
+            while (elementType != null && elementType.IsArray)
+                elementType = elementType.GetElementType();
+            if (elementType == null || !(elementType.Assembly == _ownAssembly || elementType.IsPrimitive || elementType.IsEnum || elementType == typeof(string) || elementType == typeof(Hashtable)))
+                throw new SerializationException("The stored value holds a type that may not be read: " + typeName);
+            return type;
         }
     }
 }

@@ -61,12 +61,15 @@ namespace ListLabel19.Tests
                     ObjectText text = new ObjectText(list.Objects);
                     text.Name = "Title";
                     text.Paragraphs.AddNew().Contents = "\"Customers\"";
+                    TableLineData line = new ObjectReportContainer(list.Objects).SubItems.AddNewTable().Lines.Data.AddNew();
+                    TableFieldDataGraphic graphic = line.Fields.AddNewDataGraphic();
+                    Assert.Same(graphic, line.Fields[0]);
                     list.Save();
                 }
                 using (ProjectList list = new ProjectList(ll))
                 {
                     list.Open(project, LlDomFileMode.Open, LlDomAccessMode.ReadOnly);
-                    ObjectText text = Assert.IsType<ObjectText>(Assert.Single(list.Objects));
+                    ObjectText text = Assert.IsType<ObjectText>(list.Objects[0]);
                     Assert.Equal("Title", text.Name);
                     Assert.Equal("\"Customers\"", text.Paragraphs[0].Contents);
                 }
@@ -120,6 +123,35 @@ namespace ListLabel19.Tests
             public int NotifyParsingError(string bsExpr, string bsErrortext) { return 0; }
         }
 
+        // The engine's stream of a project, in memory.
+        class LlStream : ILlStream
+        {
+            readonly MemoryStream _data = new MemoryStream();
+
+            public int Read(IntPtr pv, int cb, out int pcbRead)
+            {
+                byte[] bytes = new byte[cb];
+                pcbRead = _data.Read(bytes, 0, cb);
+                System.Runtime.InteropServices.Marshal.Copy(bytes, 0, pv, pcbRead);
+                return 0;
+            }
+
+            public int Write(IntPtr pv, int cb, out int pcbWritten)
+            {
+                byte[] bytes = new byte[cb];
+                System.Runtime.InteropServices.Marshal.Copy(pv, bytes, 0, cb);
+                _data.Write(bytes, 0, cb);
+                pcbWritten = cb;
+                return 0;
+            }
+
+            public int Seek(long dlibMove, int dwOrigin, out long plibNewPosition)
+            {
+                plibNewPosition = _data.Seek(dlibMove, (SeekOrigin)dwOrigin);
+                return 0;
+            }
+        }
+
         [Fact]
         public void ADesignerObjectIsCreatedEditedAndDrawnThroughItsInterface()
         {
@@ -150,6 +182,21 @@ namespace ListLabel19.Tests
                 }
                 Assert.Equal(new[] { "create", "edit", "draw 50" }, events);
                 Assert.Equal(1, sink.Updates);
+
+                // The object's properties are stored in the project and read back from it; a
+                // stored type that is neither the object's own nor a plain value is not read.
+                DesignerObject engineObject = (DesignerObject)o;
+                engineObject.ObjectProperties["Text"] = "PAID";
+                LlStream stored = new LlStream();
+                o.GetParameters(stored);
+                engineObject.ObjectProperties["Version"] = new Version(1, 0);
+                LlStream foreign = new LlStream();
+                o.GetParameters(foreign);
+                o.SetParameters(stored);
+                Assert.Equal("PAID", engineObject.ObjectProperties["Text"]);
+                Assert.False(engineObject.ObjectProperties.Contains("Version"));
+                o.SetParameters(foreign);
+                Assert.False(engineObject.ObjectProperties.Contains("Version"));
             }
         }
 

@@ -275,6 +275,7 @@ namespace evrilix.ListLabel19.DesignerExtensions
         if (r != null)
         {
           BinaryFormatter bf = new BinaryFormatter();
+          bf.Binder = new StoredValueBinder(this.Parent.GetType().Assembly);
           try
           {
             using (ComStreamWrapper inputStream = new ComStreamWrapper(result as IStream))

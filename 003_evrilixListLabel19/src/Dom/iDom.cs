@@ -1894,12 +1894,12 @@ namespace evrilix.ListLabel19.Dom
 
 
         /// <summary>
-        /// Returns an enumerator that can iterate through the list of fields.
+        /// Adds a new, field type data graphic object.
         /// </summary>
-        /// <returns>An enumerator over the fields.</returns>
-        public CollectionEnumerator<TableFieldBase> AddNewDataGraphic()
+        /// <returns>The newly created field data graphic.</returns>
+        public TableFieldDataGraphic AddNewDataGraphic()
         {
-            return new CollectionEnumerator<TableFieldBase>(this);
+            return new TableFieldDataGraphic(this);
         }
     }
 }
