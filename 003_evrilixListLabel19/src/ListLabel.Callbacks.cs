@@ -700,6 +700,9 @@ namespace evrilix.ListLabel19 {
             if (this.Core.Options is ExportPrintJobOptions options) {
                 ListLabelExportOptions exportOptions = options.ExportConfiguration.ExportOptions;
 
+                // The target is re-resolved from the configuration first, so the options of this
+                // loop are set for the target that is exported to.
+                exportTarget = ExportEnumHelper.GetString(options.ExportConfiguration.ExportTarget);
                 foreach (string option in exportOptions.Keys) {
                     string value = exportOptions[option];
                     if (value != null && option != null && option.Length > 0 && option != "Export.Target") {
@@ -707,9 +710,6 @@ namespace evrilix.ListLabel19 {
                     }
                 }
 
-                // The target is re-resolved from the configuration. Options set in this loop used
-                // the earlier exportTarget, so they can land under a different target.
-                exportTarget = ExportEnumHelper.GetString(options.ExportConfiguration.ExportTarget);
                 this.Core.LlPrintSetOptionString(LlPrintOptionString.Export, exportTarget);
 
                 this.Core.LlXSetParameter(LlExtensionType.Export, exportTarget, "Export.Target", exportTarget);

@@ -111,6 +111,17 @@ namespace ListLabel19.Tests
         }
 
         [Fact]
+        public void JsonKeyOfTwoTablesGivesTheSecondItsRowsUnderASuffixedName()
+        {
+            IDataProvider provider = new JsonDataProvider("{\"shop\":{\"items\":[{\"no\":1}]},\"stock\":{\"items\":[{\"no\":2}]}}");
+            ITableRow root = provider.Tables[0].Rows.Single();
+            ITableRow stock = root.GetChildTable(provider.GetRelation("Table2stock")).Rows.Single();
+            ITable items = stock.GetChildTable(provider.GetRelation("stock2items1"));
+            Assert.Equal("items1", items.TableName);
+            Assert.Equal(new object[] { 2 }, Values(items.Rows.Single()));
+        }
+
+        [Fact]
         public void FlattenedXmlRowWithoutChildElementsHasAnEmptyChildTable()
         {
             var document = new System.Xml.XmlDocument();

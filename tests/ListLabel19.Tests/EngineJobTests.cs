@@ -43,7 +43,12 @@ namespace ListLabel19.Tests
                     ll.AutoShowSelectFile = false;
                     ll.DataSource = Shop();
                     ll.Design(LlProject.List, project);
-                    ll.Export(new ExportConfiguration(LlExportTarget.Text, file, project));
+                    ExportConfiguration export = new ExportConfiguration(LlExportTarget.Text, file, project);
+                    export.ExportOptions["TXT.FrameChar"] = "'";
+                    ll.Export(export);
+                    // The configuration's options are set for the target exported to.
+                    Assert.Equal("'", ll.Core.LlXGetParameter(LlExtensionType.Export, "TXT", "TXT.FrameChar"));
+                    Assert.Equal("", ll.Core.LlXGetParameter(LlExtensionType.Export, "", "TXT.FrameChar"));
                 }
                 string[] lines = File.ReadAllLines(file);
                 int ada = Array.IndexOf(lines, "  Customers.Name=Ada");

@@ -170,7 +170,7 @@ namespace evrilix.ListLabel19.DataProviders
           {
             if (!IsFlattableR(data[name]))
             {
-              JsonTableRelation r = new JsonTableRelation(GetUniqueRelationName(tableName, childTableName), tableName, childTableName);
+              JsonTableRelation r = new JsonTableRelation(GetUniqueRelationName(tableName, childTableName), tableName, childTableName, name);
 
               _relations.Add(r);
               BuildDom(data[name], childTableName);
@@ -178,7 +178,7 @@ namespace evrilix.ListLabel19.DataProviders
           }
           else if (data[name].IsArray && data[name].Count > 0)
           {
-            JsonTableRelation r = new JsonTableRelation(GetUniqueRelationName(tableName, childTableName), tableName, childTableName);
+            JsonTableRelation r = new JsonTableRelation(GetUniqueRelationName(tableName, childTableName), tableName, childTableName, name);
             _relations.Add(r);
 
             //  we only need one of those
@@ -429,11 +429,22 @@ namespace evrilix.ListLabel19.DataProviders
       private set;
     }
 
-    public JsonTableRelation(string relationName, string parentTableName, string childTableName)
+    /// <summary>
+    /// Gets the key the child rows are stored under in the parent row. It differs from the child
+    /// table name where that name got a suffix, such as "Items1" for the key "Items".
+    /// </summary>
+    internal string ChildKey
+    {
+      get;
+      private set;
+    }
+
+    public JsonTableRelation(string relationName, string parentTableName, string childTableName, string childKey)
     {
       this.RelationName = relationName;
       this.ParentTableName = parentTableName;
       this.ChildTableName = childTableName;
+      this.ChildKey = childKey;
     }
   }
 
@@ -684,9 +695,9 @@ namespace evrilix.ListLabel19.DataProviders
     {
       try
       {
-        // Reads the nested value stored under the child table's name. A missing key yields null
-        // instead of an exception.
-        JsonData childData = this._data[relation.ChildTableName];
+        // Reads the nested value stored under the relation's key, which the child table's name
+        // may carry a suffix on. A missing key yields null instead of an exception.
+        JsonData childData = this._data[((JsonTableRelation)relation).ChildKey];
         if (childData == null)
           return null;
         return new JsonTable(relation.ChildTableName, childData, this._provider);

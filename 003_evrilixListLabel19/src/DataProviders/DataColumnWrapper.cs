@@ -42,9 +42,10 @@ namespace evrilix.ListLabel19.DataProviders
             {
                 if (disposing)
                 {
-                    // This disposes the DataColumn itself, which belongs to its DataTable, not
-                    // only this wrapper.
-                    _dataColumn.Dispose();
+                    // A column of a DataTable belongs to its table and stays; only a column made
+                    // for this wrapper alone is disposed with it.
+                    if (_dataColumn.Table == null)
+                        _dataColumn.Dispose();
                 }
 
                 disposed = true;

@@ -232,17 +232,16 @@ namespace evrilix.ListLabel19.Dom
         #endregion
         #region Objects
         /// <summary>
-        /// Private, so it is not exposed through the public API of PropertyBar. Each read creates a
-        /// new wrapper over the same underlying object.
+        /// Each read creates a new wrapper over the same underlying object.
         /// </summary>
-        private PropertyFillingWithBitmap FillingFinished
+        public PropertyFillingWithBitmap FillingFinished
         {
             get
             {
                 return new PropertyFillingWithBitmap(GetObject("FillingFinished", /* withPropertyValidation */ true));
             }
         }
-        private PropertyFillingWithBitmap FillingUnfinished
+        public PropertyFillingWithBitmap FillingUnfinished
         {
             get
             {
