@@ -69,6 +69,19 @@ namespace Internetmarke.Tests
         }
 
         [Fact]
+        public void LinksAreReplacedByAnUpdateAndTheWalletLinkNamesTheUserWhoAsks()
+        {
+            var store = new LinkStore() { PathDB = path };
+            var wallet = new Link() { Name = "LINK_WALLET", Description = "Portokasse", Url = "https://example.org/wallet?user={0}" };
+            store.Update(new[] { wallet }.ToList());
+            store.Update(new[] { wallet }.ToList());
+            Assert.Equal("https://example.org/wallet?user=erika@example.org", store.Get("LINK_WALLET"));
+            User.Instance.Credentials.Username = "max@example.org";
+            Assert.Equal("https://example.org/wallet?user=max@example.org", store.Get("LINK_WALLET"));
+            Assert.Null(store.Get("LINK_NONE"));
+        }
+
+        [Fact]
         public void AWrongSignatureKeyIsRefusedByTheService()
         {
             User.Instance.Signaturschluessel = "wrong";

@@ -64,14 +64,20 @@ namespace EPortoCoreLib.Database
         public string Get(string name)
         {
             var link = GetLinkByName(name);
+            if (link == null)
+            {
+                return null;
+            }
+
+            string url = link.Url;
             if (name.Equals("LINK_WALLET"))
             {
                 if (!string.IsNullOrEmpty(User.Instance.Credentials.Username))
                 {
                     try
                     {
-                        link.Url = string.Format(link.Url, User.Instance.Credentials.Username);
-                        Log.Debug(link.Url);
+                        url = string.Format(link.Url, User.Instance.Credentials.Username);
+                        Log.Debug(url);
                     }
                     catch (System.FormatException e)
                     {
@@ -83,7 +89,7 @@ namespace EPortoCoreLib.Database
                     }
                 }
             }
-            return link.Url;
+            return url;
         }
 
         List<Link> GetLinks()
