@@ -226,7 +226,7 @@ namespace DBInstaller
 						this.reg_version = this.cl_datei.LeseXML ("maria_v");
 						level = "2";
 						flag = true;
-						this.cl_installation.mysqlinstallation ("/i " + this.übergabepfad + "MariaDB.msi SERVICENAME=MySQL DATADIR=C:\\mariadb" + this.reg_version + "\\data PORT=3306 PASSWORD=PASSWORD_PLACEHOLDER /qn","MARIADB",ref level,this.FunktionsFenster,this.ProgressBar1,"MariaDB-Installer","MariaDB",false,ref flag);
+						this.cl_installation.mysqlinstallation ("/i " + this.übergabepfad + "MariaDB.msi SERVICENAME=MySQL DATADIR=C:\\mariadb" + this.reg_version + "\\data PORT=3306 PASSWORD=" + DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort + " /qn","MARIADB",ref level,this.FunktionsFenster,this.ProgressBar1,"MariaDB-Installer","MariaDB",false,ref flag);
 						this.regSchreiben ();
 						level = "3";
 						flag = false;
@@ -270,7 +270,7 @@ namespace DBInstaller
 						this.cl_installation.mysqlinstallation ("--product=utilities-win" + this.bit + " --catalog=mysql-" + this.reg_version + "-win" + this.bit + " --action=install --nowait","Utilities",ref level,this.FunktionsFenster,this.ProgressBar1,"Utilities.msi","Utilities",false,ref flag);
 						level = "1";
 						flag = true;
-						this.cl_installation.mysqlinstallation ("--action=install --product=mysql-server-" + this.reg_version + "-win" + this.bit + " --config=mysql-server-" + this.reg_version + "-win" + this.bit + ":passwd=PASSWORD_PLACEHOLDER","MYSQL Server",ref level,this.FunktionsFenster,this.ProgressBar1,"MySQL-Server","MYSQL-Server",false,ref flag);
+						this.cl_installation.mysqlinstallation ("--action=install --product=mysql-server-" + this.reg_version + "-win" + this.bit + " --config=mysql-server-" + this.reg_version + "-win" + this.bit + ":passwd=" + DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort,"MYSQL Server",ref level,this.FunktionsFenster,this.ProgressBar1,"MySQL-Server","MYSQL-Server",false,ref flag);
 						DBInstaller.My.MyProject.Forms.Fehlschlag.Timer1.Stop ();
 						this.regSchreiben ();
 						level = "3";
@@ -303,7 +303,7 @@ namespace DBInstaller
 							}
 							
 							streamWriter = File.CreateText (Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.AFSTEMPFAD + "Install",this.cl_installation.WindowsBitversion ()),".bat")));
-							this.installbat = Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.übergabepfad + "SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE /ACTION=Install /Features=SQL /Instancename=SYRINEX2012 /SECURITYMODE=SQL /SAPWD=PASSWORD_PLACEHOLDER /ADDCURRENTUSERASSQLADMIN=True /SQLSVCSTARTUPTYPE=Automatic /NPENABLED=1 /TCPENABLED=1  /SQLSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQL$SYRINEX2012" + '"' + "  /ERRORREPORTING=0 /BROWSERSVCSTARTUPTYPE=Automatic /AGTSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQLSERVER" + '"' + " /IACCEPTSQLSERVERLICENSETERMS /q"));
+							this.installbat = Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.übergabepfad + "SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE /ACTION=Install /Features=SQL /Instancename=SYRINEX2012 /SECURITYMODE=SQL /SAPWD=" + DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort + " /ADDCURRENTUSERASSQLADMIN=True /SQLSVCSTARTUPTYPE=Automatic /NPENABLED=1 /TCPENABLED=1  /SQLSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQL$SYRINEX2012" + '"' + "  /ERRORREPORTING=0 /BROWSERSVCSTARTUPTYPE=Automatic /AGTSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQLSERVER" + '"' + " /IACCEPTSQLSERVERLICENSETERMS /q"));
 							streamWriter.WriteLine (this.installbat);
 							streamWriter.Close ();
 							level = "3";
@@ -512,7 +512,7 @@ namespace DBInstaller
 								if (Operators.ConditionalCompareObjectEqual (this.cl_installation.windowsversion (),"2012",false)) {
 									if (File.Exists (Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + text + "SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".exe")))) {
 										streamWriter = new StreamWriter (Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.übergabepfad + "Install",this.cl_installation.WindowsBitversion ()),".bat")));
-										this.installbat = Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.übergabepfad + "SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE /ACTION=Install /Features=SQL /Instancename=SYRINEX2012 /SECURITYMODE=SQL /SAPWD=PASSWORD_PLACEHOLDER /ADDCURRENTUSERASSQLADMIN=True /SQLSVCSTARTUPTYPE=Automatic /NPENABLED=1 /TCPENABLED=1  /SQLSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQL$SYRINEX2012" + '"' + "  /ERRORREPORTING=0 /BROWSERSVCSTARTUPTYPE=Automatic /AGTSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQLSERVER" + '"' + " /IACCEPTSQLSERVERLICENSETERMS /q"));
+										this.installbat = Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.übergabepfad + "SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE /ACTION=Install /Features=SQL /Instancename=SYRINEX2012 /SECURITYMODE=SQL /SAPWD=" + DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort + " /ADDCURRENTUSERASSQLADMIN=True /SQLSVCSTARTUPTYPE=Automatic /NPENABLED=1 /TCPENABLED=1  /SQLSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQL$SYRINEX2012" + '"' + "  /ERRORREPORTING=0 /BROWSERSVCSTARTUPTYPE=Automatic /AGTSVCACCOUNT=" + '"' + "NT SERVICE\\MSSQLSERVER" + '"' + " /IACCEPTSQLSERVERLICENSETERMS /q"));
 										streamWriter.WriteLine (this.installbat);
 										streamWriter.Close ();
 									} else {
@@ -578,7 +578,7 @@ namespace DBInstaller
 				}
 				
 				if (Operators.ConditionalCompareObjectEqual (this.cl_installation.windowsversion (),"2008",false)) {
-					text = Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.cl_installation.uebergabestring + "Server\\SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE"));
+					text = "" + this.cl_installation.uebergabestring + "Server\\MSSQL Server 2008 R2.exe";
 					if (File.Exists ("" + text)) {
 						this.cl_download.beginndownload = false;
 						this.übergabepfad = "" + this.cl_installation.uebergabestring + "Server\\";
@@ -588,7 +588,7 @@ namespace DBInstaller
 					}
 				} else {
 					if (Operators.ConditionalCompareObjectEqual (this.cl_installation.windowsversion (),"2012",false)) {
-						text = "" + this.cl_installation.uebergabestring + "Server\\MSSQL Server 2008 R2.exe";
+						text = Conversions.ToString (Operators.ConcatenateObject (Operators.ConcatenateObject ("" + this.cl_installation.uebergabestring + "Server\\SYRINEX2012x",this.cl_installation.WindowsBitversion ()),".EXE"));
 						if (File.Exists ("" + text)) {
 							this.übergabepfad = "" + this.cl_installation.uebergabestring + "Server\\";
 							this.cl_download.beginndownload = false;
@@ -614,7 +614,7 @@ namespace DBInstaller
 					}
 					
 					if (Operators.CompareString (this.sql_server_installtyp,"MY_SQL",false) == 0) {
-						Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","MYSQL","PASSWORD_PLACEHOLDER",RegistryValueKind.String);
+						Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","MYSQL",DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort,RegistryValueKind.String);
 						Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","SERVERTYP","MySQL",RegistryValueKind.String);
 						Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","SERVERPFAD","C:\\Programme\\MySQL\\MySQL Server " + this.reg_version + "\\",RegistryValueKind.String);
 						Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","AGB_Bestätigung","MYSQL",RegistryValueKind.String);
@@ -634,7 +634,7 @@ namespace DBInstaller
 							}
 						} else {
 							if (Operators.CompareString (this.sql_server_installtyp,"MARIA_DB",false) == 0) {
-								Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","MYSQL","PASSWORD_PLACEHOLDER",RegistryValueKind.String);
+								Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","MYSQL",DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort,RegistryValueKind.String);
 								Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","SERVERTYP","MySQL",RegistryValueKind.String);
 								Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","SERVERPFAD","C:\\Programme\\MariaDB " + this.reg_version + "\\",RegistryValueKind.String);
 								Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","AGB_Bestätigung","MariaDB",RegistryValueKind.String);
@@ -651,7 +651,7 @@ namespace DBInstaller
 						}
 						
 						if (Operators.CompareString (this.sql_server_installtyp,"MY_SQL",false) == 0) {
-							Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MYSQL","PASSWORD_PLACEHOLDER",RegistryValueKind.String);
+							Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MYSQL",DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort,RegistryValueKind.String);
 							Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","SERVERTYP","MySQL",RegistryValueKind.String);
 							if (Directory.Exists ("C:\\Program Files (x86)\\MySQL\\MySQL Server " + this.reg_version + "\\")) {
 								Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","SERVERPFAD","C:\\Program Files (x86)\\MySQL\\MySQL Server " + this.reg_version + "\\",RegistryValueKind.String);
@@ -668,12 +668,12 @@ namespace DBInstaller
 						} else {
 							if (Operators.CompareString (this.sql_server_installtyp,"MS_SQL",false) == 0) {
 								if (Operators.ConditionalCompareObjectEqual (this.cl_installation.windowsversion (),"2008",false)) {
-									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MSSQL","SYRINEX2012",RegistryValueKind.String);
+									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MSSQL","SYRINEX2008",RegistryValueKind.String);
 									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","SERVERTYP","MSSQL",RegistryValueKind.String);
 									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","AGB_Bestätigung","MSSQL",RegistryValueKind.String);
 								} else {
 									if (Operators.ConditionalCompareObjectEqual (this.cl_installation.windowsversion (),"2012",false)) {
-										Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MSSQL","SYRINEX2008",RegistryValueKind.String);
+										Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MSSQL","SYRINEX2012",RegistryValueKind.String);
 										Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","SERVERTYP","MSSQL",RegistryValueKind.String);
 										Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","AGB_Bestätigung","MSSQL",RegistryValueKind.String);
 									}
@@ -682,7 +682,7 @@ namespace DBInstaller
 								
 							} else {
 								if (Operators.CompareString (this.sql_server_installtyp,"MARIA_DB",false) == 0) {
-									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MYSQL","PASSWORD_PLACEHOLDER",RegistryValueKind.String);
+									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","MYSQL",DBInstaller.My.MySettingsProperty.Settings.Datenbank_Passwort,RegistryValueKind.String);
 									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","SERVERTYP","MySQL",RegistryValueKind.String);
 									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\DorleVio\\SQL_SERVER\\","SERVERPFAD","C:\\Program Files\\MariaDB " + this.reg_version + "\\",RegistryValueKind.String);
 									Registry.SetValue ("HKEY_LOCAL_MACHINE\\Software\\DorleVio\\SQL_SERVER\\","AGB_Bestätigung","MariaDB",RegistryValueKind.String);

@@ -70,6 +70,30 @@ namespace DBInstaller.Tests
             }
         }
 
+        static System.Reflection.FieldInfo Feld(string name)
+        {
+            return typeof(DB_Installer).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        }
+
+        [Fact]
+        public void TheMssqlServerOfTheWindowsVersionIsTakenFromTheServerFolderAndRegistered()
+        {
+            DB_Installer installer = My.MyProject.Forms.DB_Installer;
+            cl_installation installation = (cl_installation)Feld("cl_installation").GetValue(installer);
+            string version = (string)installation.windowsversion();
+            installation.uebergabestring = @"C:\Setup\";
+            File.WriteAllText(@"C:\Setup\Server\" + (version == "2012" ? "SYRINEX2012x" + installation.WindowsBitversion() + ".EXE" : "MSSQL Server 2008 R2.exe"), "");
+            installer.pfadvollständig();
+            Assert.Equal(@"C:\Setup\Server\", Feld("übergabepfad").GetValue(installer));
+            Assert.Equal(false, ((cl_download)Feld("cl_download").GetValue(installer)).beginndownload);
+
+            Feld("sql_server_installtyp").SetValue(installer, "MS_SQL");
+            installer.regSchreiben();
+            string schluessel = Environment.Is64BitOperatingSystem ? @"HKEY_LOCAL_MACHINE\Software\Wow6432Node\DorleVio\SQL_SERVER\" : @"HKEY_LOCAL_MACHINE\Software\DorleVio\SQL_SERVER\";
+            Assert.Equal("SYRINEX" + version, Microsoft.Win32.Registry.GetValue(schluessel, "MSSQL", null));
+            installer.Dispose();
+        }
+
         [Fact]
         public void ClientScreenAndBack()
         {

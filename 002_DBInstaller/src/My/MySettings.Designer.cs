@@ -50,5 +50,16 @@ namespace DBInstaller.My
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("PASSWORD_PLACEHOLDER")]
+        public string Datenbank_Passwort
+        {
+            get
+            {
+                return ((string)(this["Datenbank_Passwort"]));
+            }
+        }
     }
 }
